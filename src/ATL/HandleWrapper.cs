@@ -1,0 +1,27 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace ATL
+{
+    /// <summary>
+    /// Eight-byte native handle. Release and copy are delegated to native routines, not managed
+    /// code.
+    /// </summary>
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct HandleWrapper
+    {
+        [SpecialName]
+        public static unsafe void Release(HandleWrapper* target)
+        {
+            Module1.oih(target);
+        }
+
+        [SpecialName]
+        public static unsafe void CopyFrom(HandleWrapper* target, HandleWrapper* source)
+        {
+            Module1.ohz(target, source);
+        }
+
+        private long _handle;
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Runtime.InteropServices;
+
+internal class CADPolyLineOnSurface : CytaVik.Toolkit.Cad.ICADPolyLineOnSurface, IDisposable
+{
+    private unsafe CCadPolylineOnSurface* m_pPolyline;
+
+    private unsafe void ReleasePolyline()
+    {
+        CCadPolylineOnSurface* polyline = m_pPolyline;
+        if (polyline != null)
+        {
+            Module1.DestroyCadPolyline(polyline, 1u);
+            // Clearing the pointer makes a second release, and so a second Dispose, do nothing.
+            m_pPolyline = null;
+        }
+    }
+
+    public virtual unsafe double MaxT
+    {
+        get
+        {
+            double maxT = Module1.GetPolylineMaxT(m_pPolyline);
+            return maxT;
+        }
+    }
+
+    public virtual unsafe bool IsClosed
+    {
+        [return: MarshalAs(UnmanagedType.U1)]
+        get
+        {
+            bool isClosed = Module1.IsPolylineClosed(m_pPolyline);
+            return isClosed;
+        }
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        // The native polyline is freed only when disposing is true; a call with false releases
+        // nothing.
+        if (disposing)
+        {
+            ReleasePolyline();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}

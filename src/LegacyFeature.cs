@@ -1,0 +1,162 @@
+using System.Runtime.ExceptionServices;
+using CytaVik.Toolkit.Command;
+using CytaVik.Toolkit.Command.Alignments;
+using CytaVik.Toolkit.Command.CommandData;
+using CytaVik.Toolkit.Command.CreationInfo;
+using CytaVik.Toolkit.Features;
+using CytaVik.Toolkit.MathTools;
+
+/// <summary>
+/// Feature view over a native command. Every value goes through the base Get/Set by string key, so
+/// the key names here must match the ones the command stores.
+/// </summary>
+internal unsafe class LegacyFeature : LegacyCommand, IFeature
+{
+    private void ReleaseManagedResources()
+    {
+    }
+
+    public unsafe virtual bool CausesManualControl
+    {
+        get
+        {
+            bool result = false;
+            return result;
+        }
+    }
+
+    public virtual bool MeasurmentFailed
+    {
+        get
+        {
+            bool result = false;
+            return result;
+        }
+    }
+
+    public virtual Point3 MeasCentroid
+    {
+        get
+        {
+            // Reads the "MeasCenter" key, the same key the sphere's MeasCenter uses, so both names
+            // see one value.
+            Point3 result = (Point3)Get("MeasCenter");
+            return result;
+        }
+    }
+
+    public virtual Point3 TheoCentroid
+    {
+        get
+        {
+            // Shares the "TheoCenter" key with the sphere's TheoCenter, so setting either changes
+            // both.
+            Point3 result = (Point3)Get("TheoCenter");
+            return result;
+        }
+        set
+        {
+            Set("TheoCenter", value);
+        }
+    }
+
+    public virtual Point3 TargetCentroid
+    {
+        get
+        {
+            Point3 result = (Point3)Get("TargetCenter");
+            return result;
+        }
+        set
+        {
+            Set("TargetCenter", value);
+        }
+    }
+
+    public virtual Point3 MeasVector
+    {
+        get
+        {
+            Point3 result = (Point3)Get("MeasVector");
+            return result;
+        }
+    }
+
+    public virtual Point3 TheoVector
+    {
+        get
+        {
+            Point3 result = (Point3)Get("TheoVector");
+            return result;
+        }
+    }
+
+    public virtual Point3 TargetVector
+    {
+        get
+        {
+            Point3 result = (Point3)Get("TargetVector");
+            return result;
+        }
+    }
+
+    public unsafe virtual Point3 GetSafeVector(int i_CoordSystem, IAlignment i_Alignment)
+    {
+        Point3 result = null;
+        return result;
+    }
+
+    public unsafe virtual SerializableList<Point3> SpecificData(GetIPoint3 i_pTheoPntFunc, int i_Index)
+    {
+        SerializableList<Point3> result = null;
+        return result;
+    }
+
+    public unsafe virtual ITransform MachineToPartTransform
+    {
+        set
+        {
+            this._Machine2Part = value;
+        }
+    }
+
+    public unsafe virtual ITransform CADToPartTransform
+    {
+        set
+        {
+            this._Cad2Part = value;
+        }
+    }
+
+    public unsafe LegacyFeature(CPCDcommand* i_PCDMISCommand, ICommandManager i_CmdMgr) : base(i_PCDMISCommand, i_CmdMgr)
+    {
+    }
+
+    /// <summary>
+    /// The attribute lets this method's handlers see corrupted-state exceptions from native code.
+    /// The finally makes base disposal run even if the release step throws.
+    /// </summary>
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose(bool i_Disposing)
+    {
+        if (i_Disposing)
+        {
+            try
+            {
+                ReleaseManagedResources();
+            }
+            finally
+            {
+                base.Dispose(true);
+            }
+        }
+        else
+        {
+            base.Dispose(false);
+        }
+    }
+
+    private unsafe ITransform _Machine2Part;
+
+    private unsafe ITransform _Cad2Part;
+}

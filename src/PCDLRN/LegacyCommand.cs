@@ -1,0 +1,577 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using CytaVik.Toolkit;
+using CytaVik.Toolkit.Command;
+using CytaVik.Toolkit.Command.CreationInfo;
+using CytaVik.Toolkit.Command.CommandData;
+using CytaVik.Toolkit.Serialization;
+using CytaVik.PCDMIS;
+using CytaVik.Toolkit.Sensors;
+
+namespace PCDLRN
+{
+	internal partial class LegacyCommand : IToolkitCommand, ISerializationListener, IPCDMISCommand, System.IDisposable
+	{
+		/// <summary>
+		/// Shared by every instance and built once by the static constructor.
+		/// </summary>
+		protected static CommandCreationInfo m_CreationInfo;
+		protected CommandAdapter m_Adapter;
+		protected DataChangeListener m_Listener;
+		protected unsafe CPCDcommand* m_PCDMISCommand;
+		protected ICommandManager m_CommandManager;
+		protected IToolkitCommand m_ParentCommand;
+		protected IDataDictionary m_TempDictionary;
+		protected unsafe CPCDpart_program* m_pPartProgram;
+		protected bool m_bTrueLegacy;
+
+		static LegacyCommand()
+		{
+			// This fixed GUID is the creation identity that CreationInfo reports for every
+			// instance.
+			var gui = new Guid("a1764fdb-364d-4bc0-aa93-6fa969213bfe");
+			m_CreationInfo = new CommandCreationInfo(gui, "BaseCommand", "COM", "Command", "", "");
+		}
+
+		/// <summary>
+		/// A non-null native command marks the instance as true legacy and gets an adapter. With a
+		/// null pointer, values live in the temporary dictionary until a native command is created.
+		/// </summary>
+		public unsafe LegacyCommand(CPCDcommand* i_Cmd, ICommandManager i_CmdMgr)
+		{
+			m_Adapter = null;
+			m_PCDMISCommand = i_Cmd;
+			// Must run after m_PCDMISCommand is assigned, because CreateAdapter only builds an
+			// adapter when that pointer is non-null.
+			CreateAdapter();
+			m_CommandManager = null;
+			m_ParentCommand = null;
+			var tkf = ToolkitFactory.GetInstance();
+			// Holds keys and values written before a native command exists.
+			m_TempDictionary = tkf.CreateIDataDictionary("Generic");
+			m_pPartProgram = null;
+			m_bTrueLegacy = false;
+			if ((IntPtr)m_PCDMISCommand != IntPtr.Zero)
+			{
+				m_bTrueLegacy = true;
+			}
+		}
+
+		private void ReleaseResources()
+		{
+		}
+
+		public virtual DictionaryAlias GetDictionaryAlias(string i_Key)
+		{
+			DictionaryAlias result = null;
+			return result;
+		}
+
+		public virtual DictionaryAliasDelegate GetDictionaryAliasDelegate(string i_Key)
+		{
+			DictionaryAliasDelegate result = null;
+			return result;
+		}
+
+		public virtual bool CanBeUnmarked
+		{
+			get
+			{
+				// Unboxed directly, so a null or non-bool value from Get throws.
+				bool result = (bool)Get(CommandAdapter.CAN_BE_UNMARKED);
+				return result;
+			}
+		}
+
+		public virtual bool CanExecuteOnMultipleArms
+		{
+			get
+			{
+				bool result = (bool)Get(CommandAdapter.CAN_EXECUTE_ON_MULTIPLE_ARMS);
+				return result;
+			}
+		}
+
+		public virtual bool ChangesProbeTip
+		{
+			get
+			{
+				bool result = (bool)Get(CommandAdapter.CHANGES_PROBE_TIP);
+				return result;
+			}
+		}
+
+		public virtual string DisplayID
+		{
+			get
+			{
+				string result = Get("DisplayID") as string;
+				return result;
+			}
+		}
+
+		public virtual bool GeneratesMotion
+		{
+			get
+			{
+				bool result = (bool)Get(CommandAdapter.GENERATES_MOTION);
+				return result;
+			}
+		}
+
+		public virtual string ID
+		{
+			get
+			{
+				string result = Get("ID") as string;
+				return result;
+			}
+		}
+
+		public virtual uint HelpContext
+		{
+			get
+			{
+				object val = null;
+				uint result;
+				val = Get("HelpContext");
+				if (val != null)
+				{
+					// Goes through Int16, so a value outside -32768..32767 throws
+					// OverflowException. In an unchecked context a negative value wraps, for
+					// example -1 becomes 4294967295.
+					result = (uint)Convert.ToInt16(val);
+				}
+				else
+				{
+					// Help context 1 is used when no value is stored.
+					result = 1;
+				}
+				return result;
+			}
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Reading this key does not force the native command to be created. An absent value yields
+		/// the empty Guid.
+		/// </summary>
+		public virtual Guid InstanceGUID
+		{
+			get
+			{
+				object val = null;
+				Guid result;
+				val = Get("InstanceGUID");
+				if (val != null)
+				{
+					result = (Guid)val;
+				}
+				else
+				{
+					Guid guid = default(Guid);
+					result = guid;
+				}
+				return result;
+			}
+		}
+		public virtual string Description
+		{
+			get
+			{
+				object val = null;
+				string result;
+				val = Get("Description");
+				if (val != null)
+				{
+					// A stored value that is not a string comes back as null, not as an empty
+					// string.
+					result = val as string;
+				}
+				else
+				{
+					result = string.Empty;
+				}
+				return result;
+			}
+		}
+		public virtual Guid CreationGUID
+		{
+			get
+			{
+				object val = null;
+				Guid result;
+				val = Get("CreationGUID");
+				if (val != null)
+				{
+					result = (Guid)val;
+				}
+				else
+				{
+					Guid guid = default(Guid);
+					result = guid;
+				}
+				return result;
+			}
+		}
+
+		public virtual System.Collections.Generic.ICollection<object> Values
+		{
+			get
+			{
+				System.Collections.Generic.ICollection<object> result = null;
+				return result;
+			}
+		}
+
+		public virtual ICommandCreationInfo CreationInfo
+		{
+			get
+			{
+				ICommandCreationInfo result = m_CreationInfo;
+				return result;
+			}
+		}
+
+		public virtual System.Collections.Generic.ICollection<string> Keys
+		{
+			get
+			{
+				System.Collections.Generic.ICollection<string> result = null;
+				return result;
+			}
+		}
+
+		public virtual System.Collections.Generic.ICollection<IToolkitMetaData> ToolkitMetaData
+		{
+			get
+			{
+				// A new empty list is built on every call, so unless this is overridden,
+				// GetMetaData finds no match.
+				System.Collections.Generic.ICollection<IToolkitMetaData> result = new System.Collections.Generic.List<CytaVik.Toolkit.Command.CommandData.IToolkitMetaData>();
+				return result;
+			}
+		}
+
+		public virtual DataChangeListener Listener
+		{
+			get
+			{
+				DataChangeListener result = m_Listener;
+				return result;
+			}
+		}
+
+		/// <summary>
+		/// Add and Remove only touch the temporary dictionary. Once a native command exists, both
+		/// calls do nothing.
+		/// </summary>
+		public unsafe virtual void Add(object i_Object, IToolkitMetaData i_ToolkitMetaData)
+		{
+			if ((IntPtr)m_PCDMISCommand == IntPtr.Zero)
+			{
+				m_TempDictionary.Add(i_Object, i_ToolkitMetaData);
+			}
+		}
+
+		public unsafe virtual void Remove(string i_Key)
+		{
+			if ((IntPtr)m_PCDMISCommand == IntPtr.Zero)
+			{
+				m_TempDictionary.Remove(i_Key);
+			}
+		}
+
+		public virtual void SetMetaData(string i_Key, IToolkitMetaData i_ToolkitMetaData)
+		{
+		}
+
+		/// <summary>
+		/// Matches DataType case-insensitively and returns the first match, or null.
+		/// </summary>
+		public virtual IToolkitMetaData GetMetaData(string i_Key)
+		{
+			System.Collections.Generic.IEnumerator<CytaVik.Toolkit.Command.CommandData.IToolkitMetaData> eTor = null;
+			IToolkitMetaData metaData = null;
+			IToolkitMetaData result = null;
+			eTor = ToolkitMetaData.GetEnumerator();
+			try
+			{
+				while (eTor.MoveNext())
+				{
+					metaData = eTor.Current;
+					if (string.Compare(i_Key, metaData.DataType, true) == 0)
+					{
+						result = metaData;
+						break;
+					}
+				}
+			}
+			finally
+			{
+				if (eTor != null)
+				{
+					eTor.Dispose();
+				}
+			}
+			return result;
+		}
+
+		public virtual ICommandManager CommandManager
+		{
+			get
+			{
+				ICommandManager result = m_CommandManager;
+				return result;
+			}
+			set
+			{
+				m_CommandManager = value;
+			}
+		}
+
+		public virtual IToolkitCommand ParentCommand
+		{
+			get
+			{
+				IToolkitCommand result = m_ParentCommand;
+				return result;
+			}
+			set
+			{
+				m_ParentCommand = value;
+			}
+		}
+
+		public virtual IToolkitCommand BaseCommand
+		{
+			get
+			{
+				IToolkitCommand result = null;
+				return result;
+			}
+			set
+			{
+			}
+		}
+
+		public virtual bool IsReady
+		{
+			get
+			{
+				bool result = (bool)Get("IsReady");
+				return result;
+			}
+		}
+
+		/// <summary>
+		/// Reading any key other than ID or InstanceGUID first tries to create the native command.
+		/// If a native command then exists, the adapter serves the read; otherwise the temporary
+		/// dictionary does.
+		/// </summary>
+		public unsafe virtual object Get(string i_Key)
+		{
+			if ((IntPtr)m_PCDMISCommand == IntPtr.Zero && i_Key != "ID" && i_Key != "InstanceGUID")
+			{
+				CreateUnderlyingPCDMISCommand();
+			}
+			object result;
+			if ((IntPtr)m_PCDMISCommand != IntPtr.Zero)
+			{
+				result = m_Adapter.Get(i_Key);
+			}
+			else
+			{
+				result = m_TempDictionary.Get(i_Key);
+			}
+			return result;
+		}
+
+		public unsafe virtual void Set(string i_Key, object i_Object)
+		{
+			// Only ID can be written without first trying to create the native command.
+			if ((IntPtr)m_PCDMISCommand == IntPtr.Zero && i_Key != "ID")
+			{
+				CreateUnderlyingPCDMISCommand();
+			}
+			if ((IntPtr)m_PCDMISCommand != IntPtr.Zero)
+			{
+				m_Adapter.Set(i_Key, i_Object);
+			}
+			else
+			{
+				m_TempDictionary.Set(i_Key, i_Object);
+			}
+		}
+
+		/// <summary>
+		/// Never creates the native command. When one exists and Keys is null, only PCDMISTYPE
+		/// reports true, and only if an adapter is present.
+		/// </summary>
+		public unsafe virtual bool Contains(string i_Key)
+		{
+			bool val = false;
+			if ((IntPtr)m_PCDMISCommand != IntPtr.Zero)
+			{
+				if (Keys != null)
+				{
+					val = Keys.Contains(i_Key.ToUpper());
+				}
+				else if (m_Adapter != null && i_Key.ToUpper() == "PCDMISTYPE")
+				{
+					return true;
+				}
+				return val;
+			}
+			val = m_TempDictionary.Contains(i_Key);
+			return val;
+		}
+
+		/// <summary>
+		/// Returns this same instance, so no independent copy is made.
+		/// </summary>
+		public virtual object Clone()
+		{
+			object result = this;
+			return result;
+		}
+
+		public virtual string IconName
+		{
+			get
+			{
+				string result = null;
+				return result;
+			}
+		}
+
+		public virtual string ImageName
+		{
+			get
+			{
+				string result = null;
+				return result;
+			}
+		}
+		public virtual void DoBeforeSerialization()
+		{
+		}
+
+		public virtual void DoAfterSerialization()
+		{
+		}
+
+		public virtual void DoBeforeDeserialization()
+		{
+		}
+
+		public virtual void DoAfterDeserialization()
+		{
+		}
+
+		public unsafe virtual CPCDcommand* PCDMISCommand
+		{
+			get
+			{
+				// The native command is created lazily on first access.
+				if ((IntPtr)m_PCDMISCommand == IntPtr.Zero)
+				{
+					CreateUnderlyingPCDMISCommand();
+				}
+				CPCDcommand* result = m_PCDMISCommand;
+				return result;
+			}
+		}
+
+		public virtual int DispatchPointer
+		{
+			get
+			{
+				int result = 0;
+				return result;
+			}
+		}
+
+		public unsafe virtual void SetToggleString(int i_Value, int i_DType, long i_TypeIndex)
+		{
+			// Reads through the property so the native command is created first. Narrowing
+			// i_TypeIndex to int drops bits for values outside the int range.
+			Module1.SetCommandToggleString(PCDMISCommand, i_Value, i_DType, (int)i_TypeIndex);
+		}
+
+		public virtual bool HasBeenExecuted
+		{
+			get
+			{
+				bool result = (bool)Get("HasBeenExecutedFlag");
+				return result;
+			}
+			set
+			{
+				Set("HasBeenExecutedFlag", value);
+			}
+		}
+
+		public virtual bool Executing
+		{
+			get
+			{
+				bool result = (bool)Get("ExecutingFlag");
+				return result;
+			}
+			set
+			{
+				Set("ExecutingFlag", value);
+			}
+		}
+
+		public virtual bool Marked
+		{
+			get
+			{
+				bool result = (bool)Get("MarkedFlag");
+				return result;
+			}
+			set
+			{
+				Set("MarkedFlag", value);
+			}
+		}
+
+		protected unsafe bool CreateAdapter()
+		{
+			bool result = false;
+			// Returns false and leaves m_Adapter unchanged when there is no native command.
+			if ((IntPtr)m_PCDMISCommand != IntPtr.Zero)
+			{
+				m_Adapter = new CommandAdapter(m_PCDMISCommand, this);
+				result = true;
+			}
+			return result;
+		}
+
+		protected virtual bool Evaluate()
+		{
+			bool result = false;
+			return result;
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				ReleaseResources();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+	}
+}

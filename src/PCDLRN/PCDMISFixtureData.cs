@@ -1,0 +1,61 @@
+using System;
+using CytaVik.Toolkit.Fixturing;
+
+namespace PCDLRN
+{
+	/// <summary>
+	/// Wraps a native dat-file reader. Every call passes the same datFile pointer.
+	/// </summary>
+	internal class PCDMISFixtureData : IFixtureData, System.IDisposable
+	{
+		private unsafe ReadWriteDatFile* datFile;
+
+		public virtual unsafe void Initialize()
+		{
+			Module1.InitializeDatFile(datFile);
+		}
+
+		public virtual unsafe bool ParseSystemDatFile()
+		{
+			bool bOut = Module1.ParseSystemDatFile(datFile);
+			return bOut;
+		}
+
+		public virtual unsafe void ParseUserDatFile()
+		{
+			Module1.ParseUserDatFile(datFile);
+		}
+
+		public virtual unsafe int GetNext(int index)
+		{
+			int result = Module1.GetNextDatFileEntry(datFile, index);
+			return result;
+		}
+
+		private unsafe void ReleaseDatFile()
+		{
+			// Deletes only a non-null pointer and then clears the field, so a second Dispose does
+			// not delete again.
+			if ((IntPtr)datFile != IntPtr.Zero)
+			{
+				Module1.DeleteReadWriteDatFile(datFile, 1u);
+			}
+			datFile = null;
+		}
+
+
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				ReleaseDatFile();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+	}
+}

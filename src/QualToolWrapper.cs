@@ -1,0 +1,159 @@
+using CytaVik.Toolkit.MathTools;
+using CytaVik.Toolkit.Features;
+using CytaVik.Toolkit.Sensors;
+
+/// <summary>
+/// Presents a qualification tool as a sphere. Each access reads through the native tool data and
+/// part program pointers, so both must stay valid for the wrapper's whole life.
+/// </summary>
+internal unsafe class QualToolWrapper : ISphere
+{
+    public unsafe virtual Point3 MeasCenter
+    {
+        get
+        {
+            // Measured values mirror the nominal ones, so any measured-minus-nominal deviation is
+            // always zero.
+            Point3 result = TheoCenter;
+            return result;
+        }
+    }
+
+    public virtual Point3 TheoCenter
+    {
+        get
+        {
+            Point3 result = Module1.nji(Module1.omg(m_pToolData, m_pPartProgram));
+            return result;
+        }
+    }
+
+    public unsafe virtual double MeasDiameter
+    {
+        get
+        {
+            double result = TheoDiameter;
+            return result;
+        }
+    }
+
+    public virtual double TheoDiameter
+    {
+        get
+        {
+            double result = Module1.ome(m_pToolData, m_pPartProgram);
+            return result;
+        }
+        // Writes the diameter into the native tool data. MeasDiameter follows, since it reads
+        // TheoDiameter.
+        set
+        {
+            Module1.omd(m_pToolData, m_pPartProgram, value);
+        }
+    }
+
+    public unsafe virtual bool Inner
+    {
+        get
+        {
+            bool flag = false;
+            return flag;
+        }
+        set
+        {
+        }
+    }
+
+    public unsafe virtual bool Clockwise
+    {
+        get
+        {
+            bool flag = false;
+            return flag;
+        }
+        set
+        {
+        }
+    }
+
+    public unsafe virtual double StartAngle2
+    {
+        get
+        {
+            double num = 0.0;
+            return num;
+        }
+        set
+        {
+        }
+    }
+
+    public unsafe virtual double EndAngle2
+    {
+        get
+        {
+            double num = 90.0;
+            return num;
+        }
+        set
+        {
+        }
+    }
+
+    public unsafe virtual Point3 PoleVector
+    {
+        get
+        {
+            Point3 result = Module1.nji(Module1.omc(m_pToolData, m_pPartProgram));
+            return result;
+        }
+    }
+
+    public unsafe virtual double StartAngle
+    {
+        get
+        {
+            // The angle range is fixed at 0 to 360 around and 0 to 90 in the second direction.
+            // Assigning any of these angles has no effect.
+            double num = 0.0;
+            return num;
+        }
+        set
+        {
+        }
+    }
+
+    public unsafe virtual double EndAngle
+    {
+        get
+        {
+            double num = 360.0;
+            return num;
+        }
+        set
+        {
+        }
+    }
+
+    public unsafe virtual Point3 ZeroAngleVector
+    {
+        get
+        {
+            // There is no zero-angle vector, so callers must handle null.
+            return null;
+        }
+        set
+        {
+        }
+    }
+
+    public unsafe QualToolWrapper(CPCDtool_data* i_pToolData, CPCDpart_program* i_pPartProgram)
+    {
+        this.m_pToolData = i_pToolData;
+        this.m_pPartProgram = i_pPartProgram;
+    }
+
+    private CPCDtool_data* m_pToolData;
+
+    private CPCDpart_program* m_pPartProgram;
+}
