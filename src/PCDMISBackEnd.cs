@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using CytaVik.Toolkit;
+using CytaVik.Toolkit.PartProgram;
+
+/// <summary>
+/// The start: the host hands in its native part program and gets back the part-program manager
+/// that holds this back end's managers for it.
+/// </summary>
+public static unsafe class PCDMISBackEnd
+{
+    public static IPartProgramManager Start(CPCDpart_program* i_pPartProgram, string i_sPath, string i_LanguageCulture)
+    {
+        PartProgramManager partProgramManager = new PartProgramManager();
+        partProgramManager.ResourceManager = new PCDMISResourceManager();
+        partProgramManager.ControlManager = new PCDMISControlManager(i_pPartProgram);
+        Module1.s_PartProgramManagers[(long)i_pPartProgram] = partProgramManager;
+        return partProgramManager;
+    }
+
+    public static void Stop(CPCDpart_program* i_pPartProgram)
+    {
+        PartProgramManager partProgramManager = (PartProgramManager)Module1.GetIPartProgramManager(i_pPartProgram);
+        Module1.s_PartProgramManagers.Remove((long)i_pPartProgram);
+        partProgramManager?.Dispose();
+    }
+}
+
+static internal partial class Module1
+{
+    internal static readonly Dictionary<long, IPartProgramManager> s_PartProgramManagers = new Dictionary<long, IPartProgramManager>();
+
+    internal static unsafe IPartProgramManager GetIPartProgramManager(CPCDpart_program* i_pPartProgram)
+    {
+        return GetIPartProgramManager((long)i_pPartProgram);
+    }
+
+    internal static IPartProgramManager GetIPartProgramManager(long i_PartProgram)
+    {
+        IPartProgramManager partProgramManager;
+        s_PartProgramManagers.TryGetValue(i_PartProgram, out partProgramManager);
+        return partProgramManager;
+    }
+
+    internal static IToolkitFactory GetIToolkitFactory()
+    {
+        return ToolkitFactory.GetInstance();
+    }
+}
