@@ -20,10 +20,3 @@ namespace CytaVik.Toolkit.Control
         }
     }
 }
-
-namespace CytaVik.Toolkit.Windows.Forms
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
