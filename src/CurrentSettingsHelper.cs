@@ -2,6 +2,7 @@ using System;
 using CytaVik.Toolkit;
 using CytaVik.Toolkit.Command;
 using CytaVik.Toolkit.PartProgram;
+using CommandData = CytaVik.Toolkit.Command.CommandData;
 
 internal partial class CurrentSettingsHelper : IDisposable
 {

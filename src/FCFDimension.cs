@@ -6,6 +6,7 @@ using CytaVik.Toolkit.Command.CommandData;
 using CytaVik.Toolkit.Command.Dimensions;
 using CytaVik.Toolkit.Features;
 using CytaVik.Toolkit.MathTools;
+using PCDLRN;
 
 internal unsafe class FcFDimension : LegacyCommand, IDimension
 {

@@ -5,6 +5,7 @@ using CytaVik.Toolkit.Command.CommandData;
 using CytaVik.Toolkit.Command.CreationInfo;
 using CytaVik.Toolkit.Features;
 using CytaVik.Toolkit.MathTools;
+using PCDLRN;
 
 /// <summary>
 /// Feature view over a native command. Every value goes through the base Get/Set by string key, so
@@ -43,6 +44,10 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
             Point3 result = (Point3)Get("MeasCenter");
             return result;
         }
+        set
+        {
+            Set("MeasCenter", value);
+        }
     }
 
     public virtual Point3 TheoCentroid
@@ -80,6 +85,10 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
             Point3 result = (Point3)Get("MeasVector");
             return result;
         }
+        set
+        {
+            Set("MeasVector", value);
+        }
     }
 
     public virtual Point3 TheoVector
@@ -89,6 +98,10 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
             Point3 result = (Point3)Get("TheoVector");
             return result;
         }
+        set
+        {
+            Set("TheoVector", value);
+        }
     }
 
     public virtual Point3 TargetVector
@@ -97,6 +110,14 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
         {
             Point3 result = (Point3)Get("TargetVector");
             return result;
+        }
+    }
+
+    public virtual SerializableList<IPoint> DataPoints
+    {
+        get
+        {
+            throw new System.NotImplementedException("Commands, features and dimensions work");
         }
     }
 

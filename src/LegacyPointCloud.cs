@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using CytaVik.Toolkit.Command;
 using CytaVik.Toolkit.Features;
 using CytaVik.Toolkit.Sensors;
+using PCDLRN;
 
 /// <summary>
 /// Eight-byte blittable wrapper around a native reference-counted pointer; Copy and Reset forward

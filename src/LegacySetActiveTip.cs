@@ -3,6 +3,7 @@ using CytaVik.Toolkit.Command;
 using System.Runtime.InteropServices;
 using CytaVik.Toolkit.Sensors;
 using System.Runtime.ExceptionServices;
+using PCDLRN;
 
 internal class LegacySetActiveTip : LegacyCommand, ISetActiveTipCommand
 {

@@ -1,8 +1,9 @@
 using CytaVik.Toolkit.Command.Alignments;
 using CytaVik.Toolkit.ExceptionHandling;
 using CytaVik.Toolkit.Sensors;
+using PCDLRN;
 
-internal class ManagedProbeHelper
+internal partial class ManagedProbeHelper
 {
     /// <summary>
     /// Builds a new tip wrapper on every call; nothing is cached.

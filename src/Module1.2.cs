@@ -1,3 +1,5 @@
+using PCDLRN;
+
 internal partial class Module1
 {
     internal static unsafe std.VectorBase* InitVectorBase(

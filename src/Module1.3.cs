@@ -6,28 +6,42 @@ using CytaVik.Toolkit.Execution;
 internal partial class Module1
 {
 	/// <summary>
-	/// These externs carry no DllImport. MethodImplOptions.Unmanaged makes the call go straight to
-	/// native code. SuppressUnmanagedCodeSecurity skips the security stack walk on each call.
+	/// These were externs with MethodImplOptions.Unmanaged and no DllImport, which Mono cannot load.
+	/// The two point helpers are computed here; the hit generation and the CAD value are host calls.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern unsafe double GetPointLength(CPoint3* point);
+	internal static unsafe double GetPointLength(CPoint3* point)
+	{
+		// x, y and z are the doubles at +0, +8 and +16.
+		double* xyz = (double*)point;
+		return System.Math.Sqrt(xyz[0] * xyz[0] + xyz[1] * xyz[1] + xyz[2] * xyz[2]);
+	}
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern unsafe CPoint3* ScalePoint(CPoint3* point, double factor);
+	internal static unsafe CPoint3* ScalePoint(CPoint3* point, double factor)
+	{
+		double* xyz = (double*)point;
+		xyz[0] *= factor;
+		xyz[1] *= factor;
+		xyz[2] *= factor;
+		return point;
+	}
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void GenerateContactHits(CPCDAFLineContact* contact, int mode, [MarshalAs(UnmanagedType.U1)] bool externalCall);
+	internal static unsafe void GenerateContactHits(CPCDAFLineContact* contact, int mode, [MarshalAs(UnmanagedType.U1)] bool externalCall)
+	{
+		HostGenerateContactHits(contact, mode, externalCall);
+	}
 
 	/// <summary>
 	/// This returns the CAD value from native code. Callers reach it through the cylinder and cone
 	/// wrappers, which reinterpret their own feature pointer as the basic feature.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern unsafe ulong GetBasicFeatureValue(CPCDbasic_feature* feature, ulong hCad, int MeasOrTheo, CPCDcommand* pAlign, int CoorSys);
+	internal static unsafe ulong GetBasicFeatureValue(CPCDbasic_feature* feature, ulong hCad, int MeasOrTheo, CPCDcommand* pAlign, int CoorSys)
+	{
+		return HostGetBasicFeatureValue(feature, hCad, MeasOrTheo, pAlign, CoorSys);
+	}
 
 	internal static unsafe int GetBoundValue(CAbsBoundCon* self, int paramType, double* param)
 	{

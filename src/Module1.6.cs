@@ -34,6 +34,14 @@ internal unsafe partial class Module1
 		return result;
 	}
 	/// <summary>
+	/// Every schema is accepted, as for the other contact kinds.
+	/// </summary>
+	internal static int PlaneContactValidateSchema(CPCDAFPlaneContact* d, int Schema)
+	{
+		int result = 1;
+		return result;
+	}
+	/// <summary>
 	/// The command pointer is treated as a toolkit command before the type test, and there is no
 	/// null check here; a null command gives false through the is test.
 	/// </summary>
@@ -528,6 +536,17 @@ internal unsafe partial class Module1
 	{
 		std._Scalar_ptr_iterator_tag tag = GetScalarIteratorTag(_First, _Dest);
 		byte* result = CopyScalarRange(_First, _Last, _Dest, tag);
+		return result;
+	}
+	/// <summary>
+	/// Scalar bytes are copied with one memmove, so overlapping ranges are safe. Returns the end of
+	/// the copied range in the destination.
+	/// </summary>
+	internal static byte* CopyScalarRange(byte* _First, byte* _Last, byte* _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
+	{
+		ulong count = (ulong)(_Last - _First);
+		memmove((void*)_Dest, (void*)_First, count);
+		byte* result = _Dest + count;
 		return result;
 	}
 	/// <summary>

@@ -10,32 +10,118 @@ using clm_win32.services.sap;
 internal partial class Module1 {
 
     /// <summary>
-    /// The entry name is empty, so the library that supplies this export is resolved outside the
-    /// attribute.
+    /// The entry name was empty, so the export is supplied here: it frees a block that @new took
+    /// with Marshal.AllocHGlobal. A null block is ignored, as the CRT does.
     /// </summary>
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static unsafe extern void delete(void* block);
+    internal static unsafe void delete(void* block)
+    {
+        if (block != null)
+        {
+            Marshal.FreeHGlobal((IntPtr)block);
+        }
+    }
 
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern void ojv();
+    // Raises the allocation failure (std::bad_alloc) as the managed out-of-memory exception.
+    internal static void ojv()
+    {
+        throw new OutOfMemoryException("bad allocation");
+    }
 
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static unsafe extern sbyte* tia(sbyte* text, sbyte* pattern);
+    // Finds the first occurrence of pattern in text (strstr). An empty pattern matches at text;
+    // no match, or a null argument, returns null.
+    internal static unsafe sbyte* tia(sbyte* text, sbyte* pattern)
+    {
+        if (text == null || pattern == null)
+        {
+            return null;
+        }
+        if (*pattern == 0)
+        {
+            return text;
+        }
+        for (sbyte* start = text; *start != 0; start++)
+        {
+            sbyte* t = start;
+            sbyte* p = pattern;
+            while (*t != 0 && *t == *p)
+            {
+                t++;
+                p++;
+            }
+            if (*p == 0)
+            {
+                return start;
+            }
+        }
+        return null;
+    }
 
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static unsafe extern int strcat_s(sbyte* destination, ulong size, sbyte* source);
+    // Appends source to the string in destination within size bytes, terminator included.
+    // Returns 0, or EINVAL (22) for a null argument, a zero size or an unterminated destination,
+    // or ERANGE (34) when the result does not fit; on an error destination becomes empty.
+    internal static unsafe int strcat_s(sbyte* destination, ulong size, sbyte* source)
+    {
+        if (destination == null || size == 0uL)
+        {
+            return 22;
+        }
+        if (source == null)
+        {
+            *destination = 0;
+            return 22;
+        }
+        ulong end = 0uL;
+        while (end < size && destination[end] != 0)
+        {
+            end++;
+        }
+        if (end == size)
+        {
+            *destination = 0;
+            return 22;
+        }
+        ulong i = 0uL;
+        for (; end + i < size; i++)
+        {
+            destination[end + i] = source[i];
+            if (source[i] == 0)
+            {
+                return 0;
+            }
+        }
+        *destination = 0;
+        return 34;
+    }
 
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static unsafe extern int strcpy_s(sbyte* destination, ulong size, sbyte* source);
+    // Copies source into destination within size bytes, terminator included. Returns 0, or
+    // EINVAL (22) for a null argument or a zero size, or ERANGE (34) when source does not fit;
+    // on an error destination becomes empty.
+    internal static unsafe int strcpy_s(sbyte* destination, ulong size, sbyte* source)
+    {
+        if (destination == null || size == 0uL)
+        {
+            return 22;
+        }
+        if (source == null)
+        {
+            *destination = 0;
+            return 22;
+        }
+        for (ulong i = 0uL; i < size; i++)
+        {
+            destination[i] = source[i];
+            if (source[i] == 0)
+            {
+                return 0;
+            }
+        }
+        *destination = 0;
+        return 34;
+    }
 
 
     internal static unsafe void NoOpDestroy(std.jq* target, std.ByteBase* _Comp)
@@ -793,6 +879,15 @@ internal partial class Module1 {
         }
 
         return 0;
+    }
+
+    /// <summary>
+    /// Builds the proxy from its address, such as "http://proxy:8080" or "proxy:8080". Nothing is
+    /// contacted here.
+    /// </summary>
+    internal static unsafe IWebProxy createWebProxy(sbyte* proxy)
+    {
+        return new WebProxy(new string(proxy));
     }
 
     internal static unsafe std.ElementPointer* GetValueSlot(std.TreeIterator* iterator)

@@ -45,4 +45,32 @@ static internal partial class Module1
     {
         return ToolkitFactory.GetInstance();
     }
+
+    /// <summary>
+    /// The toolkit factory's handle of the CAD manager; the CAD callbacks fetch the manager with
+    /// it. 0 until the manager is registered.
+    /// </summary>
+    internal static long hToolkitFactory;
+
+    /// <summary>
+    /// Copies the 16 bytes of a managed Guid into the host's GUID record.
+    /// </summary>
+    internal static unsafe void njw(PCDMISGuid* o_pGuid, System.Guid i_Guid)
+    {
+        *(System.Guid*)o_pGuid = i_Guid;
+    }
+
+    /// <summary>
+    /// Reads a native CPoint3 (x, y and z as doubles at +0, +8 and +16) into a toolkit Point3.
+    /// </summary>
+    internal static unsafe CytaVik.Toolkit.MathTools.Point3 ToPoint3(CPoint3* i_pPoint)
+    {
+        double* xyz = (double*)i_pPoint;
+        return new CytaVik.Toolkit.MathTools.Point3(xyz[0], xyz[1], xyz[2]);
+    }
+
+    internal static unsafe CytaVik.Toolkit.MathTools.Point3 nji(CPoint3* i_pPoint)
+    {
+        return ToPoint3(i_pPoint);
+    }
 }

@@ -1,3 +1,5 @@
+using static Module1;
+
 internal unsafe partial class PCDMISBestfitLine : PCDMISBestfit, CytaVik.Toolkit.MathTools.IBestfitLine
 {
     public PCDMISBestfitLine(CPCDpart_program* i_PartProgram) : base(i_PartProgram)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 
+using CytaVik.Toolkit;
 using CytaVik.Toolkit.Command.CommandData;
 using CytaVik.Toolkit.Features;
 using CytaVik.Toolkit.MathTools;

@@ -1,5 +1,6 @@
 using CytaVik.Toolkit.Fixturing;
 using CytaVik.Toolkit.PartProgram;
+using PCDLRN;
 
 internal class PCDMISFixtureManager : BaseFixtureManager
 {

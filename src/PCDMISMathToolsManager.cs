@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;         // Interop
 using CytaVik.Toolkit.MathTools;
 using CytaVik.Toolkit.PartProgram;
 using CytaVik.Toolkit.Measurable;
+using CytaVik.LegacyPlugin;
 
 internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDisposable
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using CytaVik.Toolkit;
 using CytaVik.Toolkit.Command;
+using CytaVik.Toolkit.Command.CommandData;
 using CytaVik.Toolkit.Command.CreationInfo;
 using CytaVik.Toolkit.Sensors;
 
@@ -37,6 +38,13 @@ namespace PCDLRN
 			this.m_pPartProgram = null;
 		}
 
+		public unsafe CommandAdapter(CPCDcommand* i_pPCDMISCommand, IToolkitCommand i_Command)
+		{
+			this.m_Command = i_Command;
+			this.m_pPCDMISCommand = i_pPCDMISCommand;
+			this.m_pPartProgram = null;
+		}
+
 		private void ReleaseResources()
 		{
 		}
@@ -59,6 +67,16 @@ namespace PCDLRN
 
 		public virtual void Remove(string i_Key)
 		{
+		}
+
+		public virtual object Get(string i_Key)
+		{
+			throw new NotImplementedException("Commands, features and dimensions work");
+		}
+
+		public virtual void Set(string i_Key, object i_Object)
+		{
+			throw new NotImplementedException("Commands, features and dimensions work");
 		}
 
 		public virtual void SetMetaData(string i_Key, IToolkitMetaData i_ToolkitMetaData)

@@ -3,7 +3,7 @@ using CytaVik.Toolkit;
 using CytaVik.Toolkit.MathTools;
 using CytaVik.Toolkit.Sensors;
 using CytaVik.Toolkit.Command.Alignments;
-using CytaVik.Toolkit.MathTools.Transform;
+using static CytaVik.Toolkit.MathTools.Transform;
 
 namespace PCDLRN
 {

@@ -43,7 +43,7 @@ namespace CytaVik.LegacyPlugin
 				m_pPartProgram = i_PartProgram;
 				// The fit pointer starts null. Every native call below checks it first, so until
 				// it is set the getters return defaults and the native-backed setters do nothing.
-				m_pBestfit = (CPCDbest_fit_circle*)0;
+				m_pBestfit = (CPCDbest_fit*)(CPCDbest_fit_circle*)0;
 				bInit = true;
 			}
 			finally

@@ -36,7 +36,7 @@ namespace CytaVik.LegacyPlugin
 				m_pPartProgram = i_PartProgram;
 				// The cylinder fit pointer starts null, so PreserveINOUT does nothing until it is
 				// set.
-				m_pBestfit = (CPCDbest_fit_cylinder*)0;
+				m_pBestfit = (CPCDbest_fit*)(CPCDbest_fit_cylinder*)0;
 				bInit = true;
 			}
 			finally

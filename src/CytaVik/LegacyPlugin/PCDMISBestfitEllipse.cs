@@ -43,7 +43,7 @@ namespace CytaVik.LegacyPlugin
 				m_pPartProgram = i_PartProgram;
 				// The ellipse fit pointer starts null. Until it is set, NumOutliersRemoved reads 0
 				// and the outlier and INOUT calls do nothing.
-				m_pBestfit = (CPCDbest_fit_ell*)0;
+				m_pBestfit = (CPCDbest_fit*)(CPCDbest_fit_ell*)0;
 				bInit = true;
 			}
 			finally

@@ -8,6 +8,7 @@ using CytaVik.Toolkit.Helpers;
 using CytaVik.Toolkit.Command.CommandData;
 using CytaVik.Toolkit.Command.Dimensions;
 using CytaVik.Toolkit.Command.Dimensions.Tolerances;
+using PCDLRN;
 
 namespace CytaVik.Toolkit
 {

@@ -2,6 +2,7 @@ using System;
 using CytaVik.Toolkit.Sensors;
 using CytaVik.Toolkit.Command;
 using CytaVik.Toolkit.Command.CommandData;
+using PCDLRN;
 
 namespace CytaVik.Toolkit
 {
@@ -15,6 +16,11 @@ namespace CytaVik.Toolkit
         unsafe protected CPCDload_probes* baseCommand;
 
         public static Guid StaticCreationGUID { get { return new Guid("56C7B568-BD5D-4074-886F-8DD9659F0A00"); } }
+
+        unsafe public LegacyLoadSensor(CPCDcommand* PCDMISCommand, ICommandManager cmdMgr) : base(PCDMISCommand, cmdMgr)
+        {
+            baseCommand = (CPCDload_probes*)PCDMISCommand;
+        }
 
 
         unsafe public virtual void SaveProbeFile()

@@ -38,5 +38,13 @@ namespace CytaVik.Toolkit.MathTools
         {
             return new Point3(this);
         }
+
+        // Takes over the coordinates of i_Point.
+        public void Copy(Point3 i_Point)
+        {
+            X = i_Point.X;
+            Y = i_Point.Y;
+            Z = i_Point.Z;
+        }
     }
 }

@@ -1,0 +1,7 @@
+// Stand-in for the toolkit's command manager of one part program.
+namespace CytaVik.Toolkit.Command
+{
+    public interface ICommandManager
+    {
+    }
+}
