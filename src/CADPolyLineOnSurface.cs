@@ -5,6 +5,14 @@ internal class CADPolyLineOnSurface : CytaVik.Toolkit.Cad.ICADPolyLineOnSurface,
 {
     private unsafe CCadPolylineOnSurface* m_pPolyline;
 
+    /// <summary>
+    /// Wraps the native polyline, which this object then owns: Dispose destroys and frees it.
+    /// </summary>
+    public unsafe CADPolyLineOnSurface(CCadPolylineOnSurface* i_pPolyline)
+    {
+        m_pPolyline = i_pPolyline;
+    }
+
     private unsafe void ReleasePolyline()
     {
         CCadPolylineOnSurface* polyline = m_pPolyline;

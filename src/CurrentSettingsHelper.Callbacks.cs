@@ -1,260 +1,265 @@
-using System;
-
-// The callbacks that InitializeAliases registers for the current settings.
+// The callbacks that InitializeAliases registers for the current settings: each reads or writes the
+// part program's setting in the host. A setter's value must be a boxed value of the setting's type.
 internal partial class CurrentSettingsHelper
 {
+    /// <summary>The host's settings of the part program.</summary>
+    unsafe ProgramSettings Settings
+    {
+        get { return ProgramSettings.Of(m_pPartProgram); }
+    }
+
     object GetSettingsWorkplane()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.Workplane;
     }
 
     object GetSettingsActiveClearplane()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.ActiveClearancePlane;
     }
 
     object GetSettingsClearplane()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.ClearancePlane;
     }
 
     object GetSettingsPolarVectorComp()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.PolarVectorComp;
     }
 
     object GetSettingsProbeComp()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.ProbeComp;
     }
 
     object GetSettingsIgnoreMotionErrors()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.IgnoreMotionErrors;
     }
 
     object GetSettingsTriggerTol()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.TriggerTolerance;
     }
 
     object GetSettingsUseTriggerPlane()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.UseTriggerPlane;
     }
 
     object GetSettingsAutoBeep()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.AutoBeep;
     }
 
     object GetSettingsAutoTrigger()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.AutoTrigger;
     }
 
     object GetSettingsFlyMode()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.FlyMode;
     }
 
     object GetSettingsFlyRadius()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.FlyRadius;
     }
 
     object GetSettingsPrehit()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.Prehit;
     }
 
     void SetSettingsPrehit(object i_Value)
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        Settings.Prehit = (double)i_Value;
     }
 
     object GetSettingsRetract()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.Retract;
     }
 
     void SetSettingsRetract(object i_Value)
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        Settings.Retract = (double)i_Value;
     }
 
     object GetSettingsCheck()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.Check;
     }
 
     void SetSettingsCheck(object i_Value)
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        Settings.Check = (double)i_Value;
     }
 
     object GetSettingsManualRetract()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.ManualRetract;
     }
 
     object GetSettingUsesAbsoluteSpeeds()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.AbsoluteSpeeds;
     }
 
     void SetSettingsUsesAbsoluteSpeeds(object i_Value)
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        Settings.AbsoluteSpeeds = (bool)i_Value;
     }
 
     object GetSettingsTouchSpeed()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.TouchSpeed;
     }
 
     object GetSettingsMoveSpeed()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.MoveSpeed;
     }
 
     object GetSettingsScanSpeed()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.ScanSpeed;
     }
 
     object GetSettingsDisplayPrecision()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.DisplayPrecision;
     }
 
     object GetSettingsTip()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.Tip;
     }
 
     object GetActiveProbeComponent()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.ActiveProbeComponent;
     }
 
     object GetParameterSet()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.ParameterSet;
     }
 
     void SetParameterSet(object i_Value)
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        Settings.ParameterSet = (string)i_Value;
     }
 
     object GetSettingsRotaryTableAxis()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.RotaryTableAxis;
     }
 
     object GetSettingsRotaryTableClockwise()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.RotaryTableClockwise;
     }
 
     object GetSettingsOnlineFlag()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.Online;
     }
 
     object GetPartProgramName()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.Name;
     }
 
     object GetSpecificCulture()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Module1.GetCultureName(Settings.Language);
     }
 
-    object GetManualMode()
+    unsafe object GetManualMode()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Module1.ols(m_pPartProgram)->m_ManualMode != 0;
     }
 
     object GetMainFrame_hWnd()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.MainFrameWindow;
     }
 
     object GetUserHiddenDataPath()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.UserHiddenDataPath;
     }
 
     object GetUserVisibleDataPath()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.UserVisibleDataPath;
     }
 
     object GetSystemHiddenDataPath()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.SystemHiddenDataPath;
     }
 
     object GetSystemVisibleDataPath()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.SystemVisibleDataPath;
     }
 
     object GetSystemReportingPath()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.SystemReportingPath;
     }
 
     object GetBladeScanDirectory()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.BladeScanDirectory;
     }
 
     void SetBladeScanDirectory(object i_Value)
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        Settings.BladeScanDirectory = (string)i_Value;
     }
 
     object GetProductRegistryKey()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.ProductRegistryKey;
     }
 
     object GetMachineDriverVersion()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.MachineDriverVersion;
     }
 
     object GetBaseHelpFileDirectory()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.BaseHelpFileDirectory;
     }
 
     void SetStatusMessage(object i_Value)
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        Settings.StatusMessage = (string)i_Value;
     }
 
     object GetKeysFromTraceField()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.TraceFields.ToArray();
     }
 
     void SetDebugMessage(object i_Value)
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        Settings.DebugMessages.Add((string)i_Value);
     }
 
     object GetPointIDPrefix()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.PointIDPrefix;
     }
 
     object UseDMISPolarConvension()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        return Settings.DMISPolarConvention;
     }
 }

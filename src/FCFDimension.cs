@@ -240,16 +240,16 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
             switch (i_Index)
             {
                 case 0:
-                    Module1.peb((CPCDbasic_dimension*)m_PCDMISCommand, pCDcommand);
+                    Module1.peb((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
                     break;
                 case 1:
-                    Module1.pea((CPCDbasic_dimension*)m_PCDMISCommand, pCDcommand);
+                    Module1.pea((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
                     break;
                 case 2:
-                    Module1.pdz((CPCDbasic_dimension*)m_PCDMISCommand, pCDcommand);
+                    Module1.pdz((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
                     break;
                 case 3:
-                    Module1.pdy((CPCDbasic_dimension*)m_PCDMISCommand, pCDcommand);
+                    Module1.pdy((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
                     break;
             }
         }

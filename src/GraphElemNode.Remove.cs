@@ -4,10 +4,14 @@ using System;
 internal unsafe partial class GraphElemNode
 {
     /// <summary>
-    /// Deletes the node's element handles from the part program's graphics.
+    /// Deletes the node's element handles from the part program's graphics; the handles stay in
+    /// the list.
     /// </summary>
     public void RemoveGraphElemList()
     {
-        throw new NotImplementedException("CAD, graphics, fixtures, current settings and viewer helpers work");
+        foreach (IntPtr hGraphElem in m_hGraphElemList)
+        {
+            Module1.DeleteGraphElem(m_pPartProgram, hGraphElem);
+        }
     }
 }

@@ -117,7 +117,15 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
     {
         get
         {
-            throw new System.NotImplementedException("Commands, features and dimensions work");
+            // Each hit of the native command becomes a contact point at its ball center; a feature
+            // the toolkit made has none until its native command exists.
+            SerializableList<IPoint> points = new SerializableList<IPoint>();
+            CPoint3 center;
+            for (int i = 0; Module1.HostHitCenter(m_PCDMISCommand, i, &center); i++)
+            {
+                points.Add(new ContactPoint { MeasBallCenter = Module1.ToPoint3(&center) });
+            }
+            return points;
         }
     }
 

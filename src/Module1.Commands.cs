@@ -8,7 +8,9 @@ static internal unsafe partial class Module1
 	/// </summary>
 	internal static IToolkitCommand GetIToolkitCommand(CPCDcommand* i_pCommand)
 	{
-		throw new System.NotImplementedException("Commands, features and dimensions work");
+		HostCommand command = HostCommand.Find(i_pCommand);
+		PCDMISCommandManager commandManager = command == null ? null : GetIPartProgramManager(command.PartProgram)?.CommandManager as PCDMISCommandManager;
+		return commandManager?.GetCommand(i_pCommand);
 	}
 
 	/// <summary>
@@ -16,6 +18,7 @@ static internal unsafe partial class Module1
 	/// </summary>
 	internal static CPCDcommand* GetCPCDcommand(CPCDpart_program* i_pPartProgram, IToolkitCommand i_Command)
 	{
-		throw new System.NotImplementedException("Commands, features and dimensions work");
+		PCDMISCommandManager commandManager = GetIPartProgramManager(i_pPartProgram)?.CommandManager as PCDMISCommandManager;
+		return commandManager == null ? null : commandManager.GetPCDMISCommand(i_Command);
 	}
 }

@@ -266,6 +266,24 @@ static internal partial class Module1
         }
     }
 
+    /// <summary>
+    /// Sets up a native logging helper: allocates its LogHandle and attaches a new Auto2Helper, so
+    /// the Log and Is*LogEnabled helpers reach NLog through it.
+    /// </summary>
+    internal static unsafe Automation2Helper* InitAutomation2Helper(Automation2Helper* @this)
+    {
+        SetLogHandleTarget(AllocateLogHandle((LogHandle*)@this), new Auto2Helper());
+        return @this;
+    }
+
+    /// <summary>
+    /// Tears the helper down: frees its LogHandle, after which log calls drop their messages.
+    /// </summary>
+    internal static unsafe void ReleaseAutomation2Helper(Automation2Helper* @this)
+    {
+        FreeLogHandle((LogHandle*)@this);
+    }
+
     [DebuggerStepThrough]
     [System.Security.SecuritySafeCritical()]
     internal static unsafe LogHandle* AllocateLogHandle(LogHandle* @this)
@@ -283,7 +301,7 @@ static internal partial class Module1
     internal static unsafe void FreeLogHandle(LogHandle* @this)
     {
         // Must be called exactly once per AllocateLogHandle. Zeroing the slot afterwards means a
-        // later GetLogHandleTarget reads a zero handle instead of a freed one.
+        // later GetLogHandleTarget reads a zero handle, which it answers as no logger.
         IntPtr v = new IntPtr(*(long*)@this);
         GCHandle hTarget = (GCHandle)v;
         hTarget.Free();
@@ -309,6 +327,10 @@ static internal partial class Module1
     {
         Auto2Helper result = default;
         IntPtr v = new IntPtr(*(long*)@this);
+        if (v == IntPtr.Zero)
+        {
+            return result;
+        }
         GCHandle hTarget = (GCHandle)v;
         result = (Auto2Helper)hTarget.Target;
         return result;

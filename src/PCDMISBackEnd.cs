@@ -13,7 +13,23 @@ public static unsafe class PCDMISBackEnd
         PartProgramManager partProgramManager = new PartProgramManager();
         partProgramManager.ResourceManager = new PCDMISResourceManager();
         partProgramManager.ControlManager = new PCDMISControlManager(i_pPartProgram);
+        partProgramManager.CalibrationManager = new CytaVik.Toolkit.Calibration.CalibrationManager();
+        PCDMISMathToolsManager mathToolsManager = new PCDMISMathToolsManager(i_pPartProgram);
+        mathToolsManager.Initialize(i_sPath, i_LanguageCulture, partProgramManager);
+        partProgramManager.MathToolsManager = mathToolsManager;
+        partProgramManager.CommandManager = new PCDMISCommandManager(i_pPartProgram);
+        partProgramManager.ExecutionManager = new PCDMISExecutionManager(i_pPartProgram);
+        PCDMISCADManager cadManager = new PCDMISCADManager(i_pPartProgram);
+        Module1.hToolkitFactory = ((ToolkitFactory)ToolkitFactory.GetInstance()).AddObject(cadManager);
+        partProgramManager.CADManager = cadManager;
+        partProgramManager.GraphicsManager = new PCDMISGraphicsManager(i_pPartProgram) { PartProgramManager = partProgramManager };
+        partProgramManager.FixtureManager = new PCDMISFixtureManager(i_pPartProgram);
+        partProgramManager.FixtureManager.Initialize(i_sPath, i_LanguageCulture, partProgramManager);
+        partProgramManager.NewCommandViewerHelper = () => new CommandViewerHelper(i_pPartProgram);
+        partProgramManager.NewSummaryViewerHelper = () => new SummaryViewerHelper(i_pPartProgram);
+        partProgramManager.CurrentSettings = new CurrentSettings();
         Module1.s_PartProgramManagers[(long)i_pPartProgram] = partProgramManager;
+        partProgramManager.CurrentSettingsHelper = new CurrentSettingsHelper(i_pPartProgram);
         return partProgramManager;
     }
 

@@ -233,7 +233,7 @@ public virtual void SetOutlierRemoval(bool i_bRemoveOutliers, double i_dStdDevMu
 
 public override int DoMath()
 {
-	// Every DoMath overload funnels into the three-argument base form with a 0.0 third argument,
+	// Every DoMath overload funnels into the three-argument form with a 0.0 third argument,
 	// so a null centre and vector mean no seed values.
 	int nError = DoMath(null, null, 0.0);
     return nError;
@@ -248,6 +248,25 @@ public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr)
 public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr, CytaVik.Toolkit.MathTools.Point3 i_dVec)
 {
 	int nError = DoMath(i_dCtr, i_dVec, 0.0);
+    return nError;
+}
+
+/// <summary>
+/// Fits the line to the measured hits through the native fit, starting from the centre and vector
+/// given (either may be null); the cutoff is not used. 0 when there is no native fit.
+/// </summary>
+public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr, CytaVik.Toolkit.MathTools.Point3 i_dVec, double i_dCutoff)
+{
+	int nError = 0;
+
+	if(m_pBestfit != null)
+	{
+		double* dPt = Point3ToArray(i_dCtr);
+		double* dVec = Point3ToArray(i_dVec);
+		nError = CPCDbest_fit_line_dot_DoMath((CPCDbest_fit_line*)m_pBestfit, dPt, dVec);
+		Delete(dPt);
+		Delete(dVec);
+	}
     return nError;
 }
 #endregion
@@ -421,6 +440,25 @@ public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr)
 public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr, CytaVik.Toolkit.MathTools.Point3 i_dVec)
 {
 	int nError = DoMath(i_dCtr, i_dVec, 0.0);
+    return nError;
+}
+
+/// <summary>
+/// Fits the plane to the measured hits through the native fit, starting from the centre and vector
+/// given (either may be null); the cutoff is not used. 0 when there is no native fit.
+/// </summary>
+public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr, CytaVik.Toolkit.MathTools.Point3 i_dVec, double i_dCutoff)
+{
+	int nError = 0;
+
+	if(m_pBestfit != null)
+	{
+		double* dPt = Point3ToArray(i_dCtr);
+		double* dVec = Point3ToArray(i_dVec);
+		nError = CPCDbest_fit_plane_dot_DoMath((CPCDbest_fit_plane*)m_pBestfit, dPt, dVec);
+		Delete(dPt);
+		Delete(dVec);
+	}
     return nError;
 }
 #endregion
@@ -933,7 +971,7 @@ public virtual void PreserveINOUT()
 }
 
 /// <summary>
-/// Sphere DoMath overloads pass 0.0 as the third argument to the base fit, like the line and plane.
+/// Sphere DoMath overloads pass 0.0 as the third argument to the three-argument fit, like the line and plane.
 /// </summary>
 public override int DoMath()
 {
@@ -950,6 +988,25 @@ public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr)
 public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr, CytaVik.Toolkit.MathTools.Point3 i_dVec)
 {
 	int nError = DoMath(i_dCtr, i_dVec, 0.0);
+    return nError;
+}
+
+/// <summary>
+/// Fits the sphere to the measured hits through the native fit, starting from the centre and vector
+/// given (either may be null); the cutoff is not used. 0 when there is no native fit.
+/// </summary>
+public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr, CytaVik.Toolkit.MathTools.Point3 i_dVec, double i_dCutoff)
+{
+	int nError = 0;
+
+	if(m_pBestfit != null)
+	{
+		double* dPt = Point3ToArray(i_dCtr);
+		double* dVec = Point3ToArray(i_dVec);
+		nError = CPCDbest_fit_sphere_dot_DoMath((CPCDbest_fit_sphere*)m_pBestfit, dPt, dVec);
+		Delete(dPt);
+		Delete(dVec);
+	}
     return nError;
 }
 #endregion

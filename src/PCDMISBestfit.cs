@@ -2,7 +2,7 @@ using CytaVik.Toolkit.MathTools;
 
 internal partial class PCDMISBestfit : IBestfit, global::System.IDisposable
 {
-	protected unsafe CPCDbest_fit* m_pBestfit;
+	protected unsafe CPCDbest_fit* m_pBestfit { get { return GetBestfit(); } set { m_pFit = value; } }
 
 	protected unsafe CPCDpart_program* m_pPartProgram;
 

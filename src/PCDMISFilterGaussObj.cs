@@ -55,10 +55,10 @@ internal class PCDMISFilterGaussObj : PCDMISFilterObj, IFilterGauss, IFilterOutl
                     }
                     cIndex = -1;
                     // OutlierIndex holds one flag per input point, in input order, with true
-                    // meaning keep. The index advances only while flags are in use.
+                    // meaning removed. The index advances only while flags are in use.
                     foreach (IContactPoint point in m_InputPoints) {
                         // 012012 apply the CR conditionally, as belt-and-suspenders, in case it fails for some reason.
-                        bool bNoOutlier = bUseOutlierRemoval ? m_OutlierRemoval.OutlierIndex[++cIndex] : true;
+                        bool bNoOutlier = bUseOutlierRemoval ? !m_OutlierRemoval.OutlierIndex[++cIndex] : true;
                         if (bNoOutlier) {
                             // The copies are what get filtered, so the raw input points are never
                             // changed.

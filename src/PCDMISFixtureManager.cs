@@ -17,14 +17,17 @@ internal class PCDMISFixtureManager : BaseFixtureManager
 		get
 		{
 			// A new fixture data object is returned on every read, so two reads never share state.
-			IFixtureData result = new PCDMISFixtureData();
+			IFixtureData result = new PCDMISFixtureData(m_Path);
 			return result;
 		}
 	}
 
 	public override void Initialize(string path, string languageculture, IPartProgramManager partProgramManager)
 	{
+		m_Path = path;
 	}
 
 	private unsafe CPCDpart_program* m_pPartProgram;
+	// The directory of the fixture .dat files, from Initialize.
+	private string m_Path;
 }

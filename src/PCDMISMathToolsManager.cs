@@ -90,11 +90,12 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
     }
 
     /// <summary>
-    /// Only stores the three values and leaves the part program pointer untouched. A later call
-    /// overwrites all three.
+    /// Stores the three values and marks the manager initialized; the part program pointer stays
+    /// untouched. A later call overwrites all three.
     /// </summary>
     public virtual void Initialize(string i_sPath, string i_LanguageCulture, IPartProgramManager i_PartProgramMgr)
     {
+        m_bIsInitialized = true;
         m_sPath = i_sPath;
         m_sLanguageCulture = i_LanguageCulture;
         m_pPartProgramMgr = i_PartProgramMgr;
@@ -189,8 +190,8 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
     public virtual int IntersectLineLine(Point3 i_ln1_start, Point3 i_ln1_vec, Point3 i_ln2_start, Point3 i_ln2_end, Point3 i_ln2_vec, ref Point3 o_int_pnt, ref Point3 o_int_vec)
     {
         // Unlike the projection and circle-circle shortcuts, which pass 0 as the last argument,
-        // this one passes 1. Callers of the short form rely on the full overload's behaviour for
-        // 1, so keep that value when editing.
+        // this one passes 1: line 2 runs from i_ln2_start to i_ln2_end (0 would take i_ln2_vec).
+        // Callers of the short form rely on that, so keep the value when editing.
         int nRet = IntersectLineLine(i_ln1_start, i_ln1_vec, i_ln2_start, i_ln2_end, i_ln2_vec, ref o_int_pnt, ref o_int_vec, 1);
         return nRet;
     }

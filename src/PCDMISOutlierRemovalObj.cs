@@ -192,6 +192,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 		}
 
 		FinalizeOutlierData(outlierData);
+		m_nNumberOutliersRemoved = i_Filter.InputPoints.Count - outlierData.numValidInputs;
 		return result;
 	}
 

@@ -48,6 +48,7 @@ internal partial class SummaryViewerHelper : IPCDMISSummaryViewerHelper, IDispos
    public void SetCurrentCmdType(Int32 i_Type)
    {
       m_CurrentCmdType = i_Type;
+      FillCurrentCmdDTypeInfoList(i_Type);
    }
    
    public unsafe DTypeInfoObjectList* GetCurrentCmdDTypeInfoList()

@@ -2,14 +2,26 @@ using System;
 
 partial class ToolkitOpticalProbeWrapper
 {
-    public bool IsValid()
+    public unsafe bool IsValid()
     {
-        throw new NotImplementedException("Execution manager, probes and sensors work");
+        return m_pLoadProbe != null && ManagedCalibrationHelper.SensorIsOptical(m_pLoadProbe);
     }
 
-    public virtual void Initialize()
+    /// <summary>
+    /// Puts every parameter back to 0 and marks the probe not calibrated; a read-only or
+    /// non-optical probe refuses before anything is written.
+    /// </summary>
+    public unsafe virtual void Initialize()
     {
-        throw new NotImplementedException("Execution manager, probes and sensors work");
+        CalibratedState = false;
+        for (int i = 0; i < m_NumDoubleValues; i++)
+        {
+            if (i != (int)Index.CALIBRATED_INDEX)
+            {
+                Module1.olt(m_pLoadProbe, i, 0.0);
+            }
+        }
+        m_bMultiAxisStuffComputed = false;
     }
 
     /// <summary>
@@ -17,11 +29,20 @@ partial class ToolkitOpticalProbeWrapper
     /// </summary>
     void ComputeMultiAxisScanningSensorInformation()
     {
-        throw new NotImplementedException("Execution manager, probes and sensors work");
+        if (!m_bMultiAxisStuffComputed)
+        {
+            ManagedProbeHelper.NominalMultiAxisGeometry(m_TipList, out m_NominalPrimarySensorDirection, out m_NominalProbeRadius, out m_NominalSecondarySensorDirection, out m_NominalPrimaryOffset, out m_NominalWristOffset, out m_NominalPreWristOffset);
+            m_bMultiAxisStuffComputed = true;
+        }
     }
 
+    /// <summary>
+    /// The laser stylus runs from the wrist centre to the tip: the length of the nominal primary
+    /// offset.
+    /// </summary>
     double LaserStylusLength()
     {
-        throw new NotImplementedException("Execution manager, probes and sensors work");
+        ComputeMultiAxisScanningSensorInformation();
+        return Math.Sqrt(m_NominalPrimaryOffset.X * m_NominalPrimaryOffset.X + m_NominalPrimaryOffset.Y * m_NominalPrimaryOffset.Y + m_NominalPrimaryOffset.Z * m_NominalPrimaryOffset.Z);
     }
 }

@@ -5,6 +5,7 @@ using CytaVik.Toolkit;
 using CytaVik.Toolkit.Command;
 using CytaVik.Toolkit.Command.CommandData;
 using CytaVik.Toolkit.Command.CreationInfo;
+using CytaVik.Toolkit.MathTools;
 using CytaVik.Toolkit.Sensors;
 
 
@@ -69,15 +70,85 @@ namespace PCDLRN
 		{
 		}
 
-		public virtual object Get(string i_Key)
+		/// <summary>
+		/// Flags, identity and dimension links come from the native command itself; every other
+		/// key is a field of it (a point as three doubles). A field never set yields its native
+		/// default: false, 0.0 or the origin by the key's kind, else null.
+		/// </summary>
+		public unsafe virtual object Get(string i_Key)
 		{
-			throw new NotImplementedException("Commands, features and dimensions work");
+			PCDMISGuid guid;
+			// FeatureN is the ID of the dimension's Nth measured feature ("" for none), FeatureNCommand
+			// its toolkit command.
+			if (i_Key.StartsWith("Feature") && (i_Key.Length == 8 || i_Key.Substring(8) == "Command") && i_Key[7] >= '1' && i_Key[7] <= '3')
+			{
+				CPCDcommand* pFeature = Module1.getFeatMeasured((CPCDbasic_dimension*)m_pPCDMISCommand, i_Key[7] - '1');
+				if (i_Key.Length > 8)
+				{
+					return Module1.GetIToolkitCommand(pFeature);
+				}
+				return pFeature != null ? Module1.GetCommandField(pFeature, "ID") as string ?? "" : "";
+			}
+			switch (i_Key)
+			{
+				case "InstanceGUID":
+					return *(Guid*)Module1.pcd(m_pPCDMISCommand, &guid);
+				case "CreationGUID":
+					return *(Guid*)Module1.kgs(&guid);
+				case "PCDMISType":
+					return (int)Module1.GetCommandType(m_pPCDMISCommand);
+				case "CanBeUnmarked":
+					return Module1.can_be_unmarked(m_pPCDMISCommand);
+				case "CanExecuteOnMultipleArms":
+					return Module1.can_execute_on_multiple_arms(m_pPCDMISCommand);
+				case "ChangesProbeTip":
+					return Module1.changes_probe_tip(m_pPCDMISCommand);
+				case "GeneratesMotion":
+					return Module1.generates_motion(m_pPCDMISCommand);
+				case "IsReady":
+					return Module1.is_ready(m_pPCDMISCommand);
+				case "MarkedFlag":
+					return !Module1.can_be_unmarked(m_pPCDMISCommand) || Module1.GetCommandField(m_pPCDMISCommand, i_Key) as bool? == true;
+				case "Deviation":
+					return Module1.dimension_deviation((CPCDbasic_dimension*)m_pPCDMISCommand);
+				case "OutTolerance":
+					return Module1.dimension_out_tolerance((CPCDbasic_dimension*)m_pPCDMISCommand);
+				case "DisplayID":
+					return Module1.GetCommandField(m_pPCDMISCommand, i_Key) ?? Module1.GetCommandField(m_pPCDMISCommand, "ID");
+			}
+			object value = Module1.GetCommandField(m_pPCDMISCommand, i_Key);
+			double[] xyz = value as double[];
+			if (xyz != null)
+			{
+				return new Point3(xyz[0], xyz[1], xyz[2]);
+			}
+			if (value != null)
+			{
+				return value;
+			}
+			if (i_Key.EndsWith("Flag") || i_Key.StartsWith("Is") || i_Key == "Inner" || i_Key == "Clockwise")
+			{
+				return false;
+			}
+			if (i_Key.EndsWith("Center") || i_Key.EndsWith("Vector") || i_Key.EndsWith("Point") || i_Key.EndsWith("Position"))
+			{
+				return new Point3();
+			}
+			return s_DoubleKeys.Contains(i_Key) || i_Key.EndsWith("Diameter") || i_Key.EndsWith("Length") || i_Key.Contains("Angle") ? (object)0.0 : null;
 		}
 
-		public virtual void Set(string i_Key, object i_Object)
+		/// <summary>
+		/// Stores the field; writing a key that Get answers from the native command itself changes
+		/// nothing Get yields. A point is stored as a copy of its three doubles.
+		/// </summary>
+		public unsafe virtual void Set(string i_Key, object i_Object)
 		{
-			throw new NotImplementedException("Commands, features and dimensions work");
+			Point3 point = i_Object as Point3;
+			Module1.SetCommandField(m_pPCDMISCommand, i_Key, point != null ? new double[] { point.X, point.Y, point.Z } : i_Object);
 		}
+
+		/// <summary>The result keys of a dimension that the native command holds as doubles.</summary>
+		private static readonly HashSet<string> s_DoubleKeys = new HashSet<string> { "Bonus", "Max", "Mean", "Measured", "Min", "MinusTolerance", "Nominal", "PlusTolerance", "StandardDeviation" };
 
 		public virtual void SetMetaData(string i_Key, IToolkitMetaData i_ToolkitMetaData)
 		{
@@ -184,12 +255,12 @@ namespace PCDLRN
 		}
 
 		/// <summary>
-		/// The key is upper-cased before the lookup, so only upper-case stored keys can match. A
-		/// null key throws.
+		/// The key is upper-cased before the lookup, so only upper-case stored keys can match. With
+		/// no keys (Keys is null) nothing is contained.
 		/// </summary>
 		public virtual bool Contains(string i_Key)
 		{
-			bool result = Keys.Contains(i_Key.ToUpper());
+			bool result = Keys != null && Keys.Contains(i_Key.ToUpper());
 			return result;
 		}
 

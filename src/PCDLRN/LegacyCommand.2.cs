@@ -1,4 +1,5 @@
 using System;
+using CytaVik.Toolkit.Command.CommandData;
 using CytaVik.Toolkit.Command.CreationInfo;
 
 namespace PCDLRN
@@ -33,9 +34,24 @@ namespace PCDLRN
 		/// Makes the native command of a toolkit-made command in the command manager's part
 		/// program, builds its adapter and moves the temporary values into it.
 		/// </summary>
-		protected virtual void CreateUnderlyingPCDMISCommand()
+		protected unsafe virtual void CreateUnderlyingPCDMISCommand()
 		{
-			throw new NotImplementedException("Commands, features and dimensions work");
+			PCDMISCommandManager commandManager = m_CommandManager as PCDMISCommandManager;
+			if ((IntPtr)m_PCDMISCommand != IntPtr.Zero || commandManager == null)
+			{
+				return;
+			}
+			m_PCDMISCommand = commandManager.CreatePCDMISCommand(this);
+			CreateAdapter();
+			// ID is the one key Set keeps here without creating; the others came through Add.
+			foreach (IToolkitMetaData metaData in m_TempDictionary.ToolkitMetaData)
+			{
+				m_Adapter.Set(metaData.DataType, m_TempDictionary.Get(metaData.DataType));
+			}
+			if (m_TempDictionary.Contains("ID"))
+			{
+				m_Adapter.Set("ID", m_TempDictionary.Get("ID"));
+			}
 		}
 	}
 }

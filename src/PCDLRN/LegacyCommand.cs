@@ -46,7 +46,7 @@ namespace PCDLRN
 			// Must run after m_PCDMISCommand is assigned, because CreateAdapter only builds an
 			// adapter when that pointer is non-null.
 			CreateAdapter();
-			m_CommandManager = null;
+			m_CommandManager = i_CmdMgr;
 			m_ParentCommand = null;
 			var tkf = ToolkitFactory.GetInstance();
 			// Holds keys and values written before a native command exists.

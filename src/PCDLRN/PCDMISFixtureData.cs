@@ -10,6 +10,14 @@ namespace PCDLRN
 	{
 		private unsafe ReadWriteDatFile* datFile;
 
+		/// <summary>
+		/// Creates the native reader of the fixture .dat files in the directory.
+		/// </summary>
+		public unsafe PCDMISFixtureData(string i_Directory)
+		{
+			datFile = Module1.NewReadWriteDatFile(i_Directory);
+		}
+
 		public virtual unsafe void Initialize()
 		{
 			Module1.InitializeDatFile(datFile);

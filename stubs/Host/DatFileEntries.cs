@@ -21,6 +21,14 @@ internal sealed unsafe class DatFileEntries
         }
     }
 
+    internal static void Add(ReadWriteDatFile* i_pDatFile, string i_SystemDatFile, string i_UserDatFile)
+    {
+        lock (s_Readers)
+        {
+            s_Readers[(long)i_pDatFile] = new DatFileEntries { SystemDatFile = i_SystemDatFile, UserDatFile = i_UserDatFile };
+        }
+    }
+
     internal static void Remove(ReadWriteDatFile* i_pDatFile)
     {
         lock (s_Readers)

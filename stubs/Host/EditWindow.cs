@@ -26,4 +26,12 @@ internal sealed unsafe class EditWindow
             return window;
         }
     }
+
+    internal static void Remove(CPCDpart_program* i_pPartProgram)
+    {
+        lock (s_Windows)
+        {
+            s_Windows.Remove((long)i_pPartProgram);
+        }
+    }
 }

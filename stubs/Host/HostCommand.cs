@@ -19,10 +19,13 @@ internal sealed class HostCommand
     internal static unsafe HostCommand Of(void* i_pCommand)
     {
         HostCommand command;
-        if (!s_Commands.TryGetValue((long)i_pCommand, out command))
+        lock (s_Commands)
         {
-            command = new HostCommand();
-            s_Commands[(long)i_pCommand] = command;
+            if (!s_Commands.TryGetValue((long)i_pCommand, out command))
+            {
+                command = new HostCommand();
+                s_Commands[(long)i_pCommand] = command;
+            }
         }
         return command;
     }
@@ -31,13 +34,19 @@ internal sealed class HostCommand
     internal static unsafe HostCommand Find(void* i_pCommand)
     {
         HostCommand command;
-        s_Commands.TryGetValue((long)i_pCommand, out command);
+        lock (s_Commands)
+        {
+            s_Commands.TryGetValue((long)i_pCommand, out command);
+        }
         return command;
     }
 
     internal static unsafe void Remove(void* i_pCommand)
     {
-        s_Commands.Remove((long)i_pCommand);
+        lock (s_Commands)
+        {
+            s_Commands.Remove((long)i_pCommand);
+        }
     }
 
     /// <summary>Each native command gets its own instance GUID when the host makes it.</summary>
@@ -73,6 +82,12 @@ internal sealed class HostCommand
     public readonly long[] MeasuredFeatures = new long[3];
     /// <summary>True when the command is hidden (an internal command of another one).</summary>
     public bool Hidden;
+    /// <summary>The part program that holds the command (a CPCDpart_program*).</summary>
+    public long PartProgram;
+    /// <summary>The command's type.</summary>
+    public HostCommandType Type;
+    /// <summary>The command's data by key (case-insensitive, as the host's field names).</summary>
+    public readonly Dictionary<string, object> Data = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
     internal static long FieldKey(int i_DType, int i_TypeIndex)
     {

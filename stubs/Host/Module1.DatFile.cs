@@ -3,6 +3,14 @@ using System.IO;
 
 static internal unsafe partial class Module1
 {
+    /// <summary>A reader of the fixture files in the directory: the system file fixture.dat and the user file userfixture.dat.</summary>
+    internal static ReadWriteDatFile* NewReadWriteDatFile(string i_Directory)
+    {
+        ReadWriteDatFile* datFile = (ReadWriteDatFile*)@new((ulong)sizeof(ReadWriteDatFile));
+        DatFileEntries.Add(datFile, Path.Combine(i_Directory ?? "", "fixture.dat"), Path.Combine(i_Directory ?? "", "userfixture.dat"));
+        return datFile;
+    }
+
     /// <summary>Forgets the entries read so far.</summary>
     internal static void InitializeDatFile(ReadWriteDatFile* i_pDatFile)
     {

@@ -38,6 +38,22 @@ static internal unsafe partial class Module1
         return command != null ? command.Hits.Count : 0;
     }
 
+    /// <summary>Writes the x, y and z of the command's hit at the index (a CPoint3); false when it has no such hit.</summary>
+    internal static bool HostHitCenter(void* i_pCommand, int i_Index, CPoint3* o_pCenter)
+    {
+        HostCommand command = HostCommand.Find(i_pCommand);
+        if (command == null || i_Index < 0 || i_Index >= command.Hits.Count)
+        {
+            return false;
+        }
+        double* xyz = (double*)o_pCenter;
+        for (int i = 0; i < 3; i++)
+        {
+            xyz[i] = command.Hits[i_Index][i];
+        }
+        return true;
+    }
+
     internal static void HostSetLanguage(void* i_pCommand, int i_Language)
     {
         HostCommand.Of(i_pCommand).Language = i_Language;

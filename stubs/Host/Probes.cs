@@ -1,6 +1,58 @@
 // Stand-in for the host's native probe data: loaded probes, their properties, tips and qualification tools.
 
 /// <summary>
+/// The host's way of filling a loaded probe (the CPCDload_probes of a load-probe command) and of
+/// making tip data.
+/// </summary>
+public static unsafe class HostProbes
+{
+    /// <summary>
+    /// Gives the probe its subtype (component 0) and property bits, and an analog sub-probe when
+    /// i_bAnalog is set.
+    /// </summary>
+    public static void SetProbeKind(CPCDcommand* i_pLoadProbe, int i_SubType, int i_Properties, bool i_bAnalog)
+    {
+        CPCDload_probes* probe = (CPCDload_probes*)i_pLoadProbe;
+        probe->m_pProps = (CPCDprobe_props*)Module1.@new((ulong)sizeof(CPCDprobe_props));
+        probe->m_pProps->m_SubTypes[0] = i_SubType;
+        probe->m_pProps->m_Properties = i_Properties;
+        probe->m_pSubProbe = (CPCDsub_probe*)Module1.@new((ulong)sizeof(CPCDsub_probe));
+        probe->m_pSubProbe->m_pAnalogProbe = i_bAnalog ? (CPCDanalog_probe*)Module1.@new(1) : null;
+    }
+
+    /// <summary>Writes the probe's parameter slots from slot 0 on.</summary>
+    public static void SetParameters(CPCDcommand* i_pLoadProbe, params double[] i_Values)
+    {
+        for (int i = 0; i < i_Values.Length; i++)
+        {
+            Module1.olt((CPCDload_probes*)i_pLoadProbe, i, i_Values[i]);
+        }
+    }
+
+    public static double GetParameter(CPCDcommand* i_pLoadProbe, int i_Index)
+    {
+        return Module1.olu((CPCDload_probes*)i_pLoadProbe, i_Index);
+    }
+
+    /// <summary>How many times the probe file was saved.</summary>
+    public static int SaveCount(CPCDcommand* i_pLoadProbe)
+    {
+        return ((CPCDload_probes*)i_pLoadProbe)->m_SaveCount;
+    }
+
+    /// <summary>Tip data with the given ID and all else zero; Module1.free releases it.</summary>
+    internal static CPCDtip_data* NewTip(string i_Id)
+    {
+        CPCDtip_data* tip = (CPCDtip_data*)Module1.@new((ulong)sizeof(CPCDtip_data));
+        for (int i = 0; i < i_Id.Length && i < 31; i++)
+        {
+            tip->m_Id[i] = i_Id[i];
+        }
+        return tip;
+    }
+}
+
+/// <summary>
 /// A load-probe command of the host: the command part comes first, so the host's CPCDcommand* of
 /// such a command is also its CPCDload_probes*.
 /// </summary>

@@ -14,6 +14,15 @@ namespace CytaVik.Toolkit.PartProgram
         ICalibrationManager CalibrationManager { get; }
         ICommandManager CommandManager { get; }
         CurrentSettings CurrentSettings { get; }
+        CytaVik.Toolkit.MathTools.IPCDMISMathToolsManager MathToolsManager { get; }
+        CytaVik.Toolkit.Cad.BaseCADManager CADManager { get; }
+        CytaVik.Toolkit.Graphics.BaseGraphicsManager GraphicsManager { get; }
+        CytaVik.Toolkit.Fixturing.BaseFixtureManager FixtureManager { get; }
+        /// <summary>Makes a command viewer helper on the part program (one per use).</summary>
+        Func<CytaVik.PCDMIS.IPCDMISCommandViewerHelper> NewCommandViewerHelper { get; }
+        /// <summary>Makes a summary viewer helper on the part program (one per use).</summary>
+        Func<CytaVik.PCDMIS.IPCDMISSummaryViewerHelper> NewSummaryViewerHelper { get; }
+        CytaVik.Toolkit.Execution.IExecutionManager ExecutionManager { get; }
     }
 
     public class PartProgramManager : IPartProgramManager, IDisposable
@@ -23,11 +32,27 @@ namespace CytaVik.Toolkit.PartProgram
         public ICalibrationManager CalibrationManager { get; set; }
         public ICommandManager CommandManager { get; set; }
         public CurrentSettings CurrentSettings { get; set; }
+        public CytaVik.Toolkit.MathTools.IPCDMISMathToolsManager MathToolsManager { get; set; }
+        public CytaVik.Toolkit.Cad.BaseCADManager CADManager { get; set; }
+        public CytaVik.Toolkit.Graphics.BaseGraphicsManager GraphicsManager { get; set; }
+        public CytaVik.Toolkit.Fixturing.BaseFixtureManager FixtureManager { get; set; }
+        public Func<CytaVik.PCDMIS.IPCDMISCommandViewerHelper> NewCommandViewerHelper { get; set; }
+        public Func<CytaVik.PCDMIS.IPCDMISSummaryViewerHelper> NewSummaryViewerHelper { get; set; }
+        /// <summary>The helper that serves CurrentSettings; disposed with the managers.</summary>
+        public IDisposable CurrentSettingsHelper { get; set; }
+        public CytaVik.Toolkit.Execution.IExecutionManager ExecutionManager { get; set; }
 
         public void Dispose()
         {
             ResourceManager?.Dispose();
             ControlManager?.Dispose();
+            (MathToolsManager as IDisposable)?.Dispose();
+            CADManager?.Dispose();
+            GraphicsManager?.Dispose();
+            FixtureManager?.Dispose();
+            CurrentSettingsHelper?.Dispose();
+            (CommandManager as IDisposable)?.Dispose();
+            (ExecutionManager as IDisposable)?.Dispose();
         }
     }
 }

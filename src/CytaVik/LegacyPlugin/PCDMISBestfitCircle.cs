@@ -64,6 +64,25 @@ namespace CytaVik.LegacyPlugin
 
 		#region ** Public IBestfit Interface Methods - Start **
 
+		/// <summary>
+		/// Fits the circle to the measured hits through the native fit, starting from the centre and
+		/// vector given (either may be null); the cutoff is not used. 0 when there is no native fit.
+		/// </summary>
+		override public unsafe int DoMath(Point3 i_dCtr, Point3 i_dVec, double i_dCutoff)
+		{
+			int nError = 0;
+			if( m_pBestfit != (CPCDbest_fit_circle*)0 )
+			{
+				// The native buffers are freed once the native fit has returned.
+				double* dPt = Point3ToArray( i_dCtr );
+				double* dVec = Point3ToArray( i_dVec );
+				nError = Module1.CPCDbest_fit_circle_dot_DoMath( (CPCDbest_fit_circle*)m_pBestfit, dPt, dVec );
+				Delete( dPt );
+				Delete( dVec );
+			}
+			return nError;
+		}
+
 		#endregion // Public IBestfit Interface Methods - End
 
 		#region ** Public IBestfitCircle Interface Methods - Start **

@@ -277,6 +277,25 @@ namespace CytaVik.LegacyPlugin
 			return DoMath( i_dCtr, i_dVec, 0.0 );
 		}
 
+		/// <summary>
+		/// Fits the cone to the measured hits through the native fit, starting from the centre and
+		/// vector given (either may be null); the cutoff is not used. 0 when there is no native fit.
+		/// </summary>
+		override public unsafe int DoMath(Point3 i_dCtr, Point3 i_dVec, double i_dCutoff)
+		{
+			int nError = 0;
+			if( m_pBestfit != (CPCDbest_fit_cone*)0 )
+			{
+				// The native buffers are freed once the native fit has returned.
+				double* dPt = Point3ToArray( i_dCtr );
+				double* dVec = Point3ToArray( i_dVec );
+				nError = Module1.CPCDbest_fit_cone_dot_DoMath( (CPCDbest_fit_cone*)m_pBestfit, dPt, dVec );
+				Delete( dPt );
+				Delete( dVec );
+			}
+			return nError;
+		}
+
 		#endregion // Public Overriden Methods - End
 
 		#region ** Protected Overriden Methods - Start **

@@ -229,16 +229,16 @@ namespace CytaVik.Toolkit
                 {
                     case 0:
                         // The cast assumes the wrapped native command is a dimension.
-                        Module1.setNominalFeature((CPCDbasic_dimension*)m_PCDMISCommand, pPCDMISCommand);
+                        Module1.setNominalFeature((CPCDbasic_dimension*)PCDMISCommand, pPCDMISCommand);
                         break;
                     case 1:
-                        Module1.setFeat1Measured((CPCDbasic_dimension*)m_PCDMISCommand, pPCDMISCommand);
+                        Module1.setFeat1Measured((CPCDbasic_dimension*)PCDMISCommand, pPCDMISCommand);
                         break;
                     case 2:
-                        Module1.setFeat2Measured((CPCDbasic_dimension*)m_PCDMISCommand, pPCDMISCommand);
+                        Module1.setFeat2Measured((CPCDbasic_dimension*)PCDMISCommand, pPCDMISCommand);
                         break;
                     case 3:
-                        Module1.setFeat3Measured((CPCDbasic_dimension*)m_PCDMISCommand, pPCDMISCommand);
+                        Module1.setFeat3Measured((CPCDbasic_dimension*)PCDMISCommand, pPCDMISCommand);
                         break;
                     default:
                         break;
