@@ -59,6 +59,14 @@ internal static unsafe class Program
 
         new Auto2Helper().Info("logged through Auto2Helper");
 
+        // The host's native code logs through its Automation2Helper and asks for a culture name.
+        Automation2Helper nativeHelper;
+        Module1.InitAutomation2Helper(&nativeHelper);
+        fixed (char* message = "logged through the native entry")
+            Module1.LogInfo(&nativeHelper, message);
+        Module1.ReleaseAutomation2Helper(&nativeHelper);
+        Console.WriteLine("culture (German): " + Module1.GetCultureName(LanguageType.clrGERMAN));
+
         PCDMISBackEnd.Stop(partProgram);
         HostProgram.DeletePartProgram(partProgram);
     }

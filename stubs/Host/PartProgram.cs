@@ -90,6 +90,7 @@ public static unsafe class HostProgram
         }
         Module1.ClosePartProgramViews(i_pPartProgram);
         Module1.DeleteMachine(i_pPartProgram);
+        HostFeature.SetHits(i_pPartProgram);
         Marshal.FreeHGlobal((System.IntPtr)i_pPartProgram);
     }
 }
