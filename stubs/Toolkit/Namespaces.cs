@@ -8,48 +8,6 @@ namespace CytaVik.Communication.Service
     }
 }
 
-namespace CytaVik.PCDMIS
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Pcdmis.Notification
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Pcdmis.Notification.Type
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Alignment.AlignCommand
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Cad
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace CytaVik.Toolkit.Caliper
 {
     internal static class NamespaceMarker
@@ -64,42 +22,7 @@ namespace CytaVik.Toolkit.CartesianAlignment
     }
 }
 
-namespace CytaVik.Toolkit.Command
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Command.Alignments
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Command.CommandData
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Command.CreationInfo
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace CytaVik.Toolkit.Command.CreationInfo.PCDMIS
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Command.Dimensions
 {
     internal static class NamespaceMarker
     {
@@ -113,35 +36,7 @@ namespace CytaVik.Toolkit.Command.Dimensions.Tolerances
     }
 }
 
-namespace CytaVik.Toolkit.Command.Optional
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Editors.Templates
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace CytaVik.Toolkit.ExceptionHandling
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Execution
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Features
 {
     internal static class NamespaceMarker
     {
@@ -155,42 +50,7 @@ namespace CytaVik.Toolkit.File
     }
 }
 
-namespace CytaVik.Toolkit.Fixturing
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Graphics
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace CytaVik.Toolkit.Helpers
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Kinematics
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Managers
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.MathTools
 {
     internal static class NamespaceMarker
     {
@@ -204,28 +64,7 @@ namespace CytaVik.Toolkit.Measurable
     }
 }
 
-namespace CytaVik.Toolkit.Sensors
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Serialization
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace CytaVik.Toolkit.StatsLedger
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace CytaVik.Toolkit.Strategies
 {
     internal static class NamespaceMarker
     {
