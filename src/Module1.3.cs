@@ -6,8 +6,8 @@ using CytaVik.Toolkit.Execution;
 internal partial class Module1
 {
 	/// <summary>
-	/// These were externs with MethodImplOptions.Unmanaged and no DllImport, which Mono cannot load.
 	/// The two point helpers are computed here; the hit generation and the CAD value are host calls.
+	/// SuppressUnmanagedCodeSecurity skips the security stack walk on each call.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe double GetPointLength(CPoint3* point)

@@ -10,8 +10,8 @@ using clm_win32.services.sap;
 internal partial class Module1 {
 
     /// <summary>
-    /// The entry name was empty, so the export is supplied here: it frees a block that @new took
-    /// with Marshal.AllocHGlobal. A null block is ignored, as the CRT does.
+    /// Frees a block that @new took with Marshal.AllocHGlobal. A null block is ignored, as the CRT
+    /// does.
     /// </summary>
     internal static unsafe void delete(void* block)
     {

@@ -37,6 +37,10 @@ public static unsafe class PCDMISBackEnd
     {
         PartProgramManager partProgramManager = (PartProgramManager)Module1.GetIPartProgramManager(i_pPartProgram);
         Module1.s_PartProgramManagers.Remove((long)i_pPartProgram);
+        if (partProgramManager != null && ToolkitFactory.GetInstance().GetObject(Module1.hToolkitFactory) == partProgramManager.CADManager)
+        {
+            Module1.hToolkitFactory = 0;
+        }
         partProgramManager?.Dispose();
     }
 }

@@ -43,11 +43,6 @@ internal unsafe class PCDMISCommandManager : ICommandManager, IDisposable
         m_pPartProgram = i_pPartProgram;
     }
 
-    public CPCDpart_program* PartProgram
-    {
-        get { return m_pPartProgram; }
-    }
-
     /// <summary>
     /// The wrapper of a native command of this part program, the same object each time; null for
     /// a null pointer or a command the part program does not hold.

@@ -72,8 +72,7 @@ namespace PCDLRN
 
 		/// <summary>
 		/// Flags, identity and dimension links come from the native command itself; every other
-		/// key is a field of it (a point as three doubles). A field never set yields its native
-		/// default: false, 0.0 or the origin by the key's kind, else null.
+		/// key is a field of it (a point as three doubles).
 		/// </summary>
 		public unsafe virtual object Get(string i_Key)
 		{
@@ -122,19 +121,7 @@ namespace PCDLRN
 			{
 				return new Point3(xyz[0], xyz[1], xyz[2]);
 			}
-			if (value != null)
-			{
-				return value;
-			}
-			if (i_Key.EndsWith("Flag") || i_Key.StartsWith("Is") || i_Key == "Inner" || i_Key == "Clockwise")
-			{
-				return false;
-			}
-			if (i_Key.EndsWith("Center") || i_Key.EndsWith("Vector") || i_Key.EndsWith("Point") || i_Key.EndsWith("Position"))
-			{
-				return new Point3();
-			}
-			return s_DoubleKeys.Contains(i_Key) || i_Key.EndsWith("Diameter") || i_Key.EndsWith("Length") || i_Key.Contains("Angle") ? (object)0.0 : null;
+			return value;
 		}
 
 		/// <summary>
@@ -147,8 +134,6 @@ namespace PCDLRN
 			Module1.SetCommandField(m_pPCDMISCommand, i_Key, point != null ? new double[] { point.X, point.Y, point.Z } : i_Object);
 		}
 
-		/// <summary>The result keys of a dimension that the native command holds as doubles.</summary>
-		private static readonly HashSet<string> s_DoubleKeys = new HashSet<string> { "Bonus", "Max", "Mean", "Measured", "Min", "MinusTolerance", "Nominal", "PlusTolerance", "StandardDeviation" };
 
 		public virtual void SetMetaData(string i_Key, IToolkitMetaData i_ToolkitMetaData)
 		{

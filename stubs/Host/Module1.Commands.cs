@@ -1,4 +1,5 @@
 // Stand-in for the host program's functions of commands and dimensions (type, data by key, flags, links, results, hidden flag, toggle strings).
+using System.Collections.Generic;
 static internal unsafe partial class Module1
 {
     // ---- CPCDbasic_dimension ----
@@ -72,12 +73,24 @@ static internal unsafe partial class Module1
     {
         HostCommand command = HostCommand.Find(i_pCommand);
         object value = null;
-        if (command != null)
+        if (command != null && command.Data.TryGetValue(i_Key, out value))
         {
-            command.Data.TryGetValue(i_Key, out value);
+            return value;
         }
-        return value;
+        // A field never set holds its native default: false, 0.0 or the origin by the key's kind.
+        if (i_Key.EndsWith("Flag") || i_Key.StartsWith("Is") || i_Key == "Inner" || i_Key == "Clockwise")
+        {
+            return false;
+        }
+        if (i_Key.EndsWith("Center") || i_Key.EndsWith("Vector") || i_Key.EndsWith("Point") || i_Key.EndsWith("Position"))
+        {
+            return new double[3];
+        }
+        return s_DoubleKeys.Contains(i_Key) || i_Key.EndsWith("Diameter") || i_Key.EndsWith("Length") || i_Key.Contains("Angle") ? (object)0.0 : null;
     }
+
+    /// <summary>The result keys of a dimension that the native command holds as doubles.</summary>
+    private static readonly HashSet<string> s_DoubleKeys = new HashSet<string> { "Bonus", "Max", "Mean", "Measured", "Min", "MinusTolerance", "Nominal", "PlusTolerance", "StandardDeviation" };
 
     internal static void SetCommandField(CPCDcommand* i_pCommand, string i_Key, object i_Value)
     {

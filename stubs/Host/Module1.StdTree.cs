@@ -40,25 +40,10 @@ static internal unsafe partial class Module1
         return order < 0 || (order == 0 && leftSize < rightSize);
     }
 
-    /// <summary>
-    /// The string's tidy-up: when built and on the heap, its first newSize bytes move back into
-    /// the inline buffer and the heap block is freed; then size is newSize and capacity 15.
-    /// </summary>
+    /// <summary>The string's tidy-up: the same routine as TidyElementPointer.</summary>
     internal static void jlt(std.ElementPointer* text, bool built, ulong newSize)
     {
-        byte* self = (byte*)text;
-        if (built && *(ulong*)(self + 24) >= (ulong)StringInlineSize)
-        {
-            byte* heap = *(byte**)self;
-            if (newSize > 0uL)
-            {
-                Buffer.MemoryCopy(heap, self, StringInlineSize, (long)newSize);
-            }
-            delete(heap);
-        }
-        *(ulong*)(self + 24) = (ulong)(StringInlineSize - 1);
-        *(ulong*)(self + 16) = newSize;
-        self[newSize] = 0;
+        TidyElementPointer(text, built, newSize);
     }
 
     /// <summary>Constructs at target a copy of the string at source.</summary>

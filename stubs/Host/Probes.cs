@@ -20,15 +20,6 @@ public static unsafe class HostProbes
         probe->m_pSubProbe->m_pAnalogProbe = i_bAnalog ? (CPCDanalog_probe*)Module1.@new(1) : null;
     }
 
-    /// <summary>Writes the probe's parameter slots from slot 0 on.</summary>
-    public static void SetParameters(CPCDcommand* i_pLoadProbe, params double[] i_Values)
-    {
-        for (int i = 0; i < i_Values.Length; i++)
-        {
-            Module1.olt((CPCDload_probes*)i_pLoadProbe, i, i_Values[i]);
-        }
-    }
-
     public static double GetParameter(CPCDcommand* i_pLoadProbe, int i_Index)
     {
         return Module1.olu((CPCDload_probes*)i_pLoadProbe, i_Index);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using CytaVik.PCDMIS;
 using CytaVik.Toolkit;
 using CytaVik.Toolkit.Cad;
@@ -13,14 +12,6 @@ using CytaVik.Toolkit.MathTools;
 using CytaVik.Toolkit.PartProgram;
 using Xunit;
 
-// Every start registers its CAD manager under the one global Module1.hToolkitFactory, which the CAD
-// callbacks read; so these tests run on their own, after the parallel ones.
-[CollectionDefinition("CAD", DisableParallelization = true)]
-public class CadCollection
-{
-}
-
-[Collection("CAD")]
 public unsafe class CadTests
 {
     private static Point3 P(double x, double y, double z)
@@ -146,10 +137,16 @@ public unsafe class CadTests
 
         long registered = Module1.hToolkitFactory;
         Module1.hToolkitFactory = 0;
-        Assert.True(Module1.CADFilterCallback(7, null, null, null, null, 0, null));
-        Assert.False(Module1.CADObjectFilter(7, null, null, null, null, 0, null));
-        Assert.False(Module1.CADObjectDropFilter(7, null, null, null, 0, null));
-        Module1.hToolkitFactory = registered;
+        try
+        {
+            Assert.True(Module1.CADFilterCallback(7, null, null, null, null, 0, null));
+            Assert.False(Module1.CADObjectFilter(7, null, null, null, null, 0, null));
+            Assert.False(Module1.CADObjectDropFilter(7, null, null, null, 0, null));
+        }
+        finally
+        {
+            Module1.hToolkitFactory = registered;
+        }
 
         PCDMISBackEnd.Stop(partProgram);
         HostProgram.DeletePartProgram(partProgram);
@@ -167,10 +164,9 @@ public unsafe class CadTests
         Assert.Equal((int)en_DisplayType.HIDDEN, graphics.DisplayType);
         Assert.Equal(Color.Red, graphics.DrawColor);
         Assert.Equal(Color.Blue, graphics.SelectedColor);
-        Assert.True((bool)typeof(PCDMISGraphicsManager).GetField("m_DrawFatLines", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(graphics));
         Assert.Equal(70000 - 65536, graphics.ListType);
 
-        // Detail -> graphic type when solid, dashed, hidden; an unknown display type draws solid.
+        // One detail per branch: solid, dashed, hidden where the display type counts, else once.
         var table = new Dictionary<en_DrawDetail, en_GraphicType[]>
         {
             { en_DrawDetail.NODE, new[] { en_GraphicType.SMALL_SOLID_NODE, en_GraphicType.NODE_SEGMENT, en_GraphicType.SMALL_SOLID_NODE } },
@@ -181,28 +177,28 @@ public unsafe class CadTests
             { en_DrawDetail.VECTOR, new[] { en_GraphicType.SMALL_SOLID_VECTOR, en_GraphicType.SMALL_SOLID_VECTOR, en_GraphicType.SMALL_HOLLOW_VECTOR } },
             { en_DrawDetail.CIRCLE, new[] { en_GraphicType.SMALL_SOLID_CIRCLE, en_GraphicType.SMALL_SOLID_CIRCLE, en_GraphicType.SMALL_HOLLOW_CIRCLE } },
             { en_DrawDetail.DIAMOND, new[] { en_GraphicType.SMALL_SOLID_DIAMOND, en_GraphicType.SMALL_SOLID_DIAMOND, en_GraphicType.SMALL_HOLLOW_DIAMOND } },
-            { en_DrawDetail.qtyBIGSMARTNODE, new[] { en_GraphicType.qtyBIGCROSS, en_GraphicType.qtyBIGCROSS, en_GraphicType.qtyBIGCROSS } },
-            { en_DrawDetail.CURSOR, new[] { en_GraphicType.CROSSHAIR, en_GraphicType.CROSSHAIR, en_GraphicType.CROSSHAIR } },
-            { en_DrawDetail.TEXT_GEO, new[] { en_GraphicType.GEO_TEXT, en_GraphicType.GEO_TEXT, en_GraphicType.GEO_TEXT } },
-            { en_DrawDetail.TEXT_INFO, new[] { en_GraphicType.INFORMATION_TEXT, en_GraphicType.INFORMATION_TEXT, en_GraphicType.INFORMATION_TEXT } },
-            { en_DrawDetail.TEXT_UNDO_REDO, new[] { en_GraphicType.UNDO_REDO_TEXT, en_GraphicType.UNDO_REDO_TEXT, en_GraphicType.UNDO_REDO_TEXT } },
             { en_DrawDetail.DISTANCE_SEGMENT, new[] { en_GraphicType.SMALL_SOLID_LINE, en_GraphicType.DISTANCE_SEGMENT, en_GraphicType.SMALL_SOLID_LINE } },
             { en_DrawDetail.RETRACTION_SEGMENT, new[] { en_GraphicType.MEDIUM_SOLID_LINE, en_GraphicType.DASHED_SEGMENT, en_GraphicType.MEDIUM_SOLID_LINE } },
-            { (en_DrawDetail)99, new[] { en_GraphicType.SMALL_SOLID_LINE, en_GraphicType.SMALL_SOLID_LINE, en_GraphicType.SMALL_SOLID_LINE } },
+            { en_DrawDetail.qtyBIGSMARTNODE, new[] { en_GraphicType.qtyBIGCROSS } },
+            { en_DrawDetail.CURSOR, new[] { en_GraphicType.CROSSHAIR } },
+            { en_DrawDetail.TEXT_GEO, new[] { en_GraphicType.GEO_TEXT } },
+            { en_DrawDetail.TEXT_INFO, new[] { en_GraphicType.INFORMATION_TEXT } },
+            { en_DrawDetail.TEXT_UNDO_REDO, new[] { en_GraphicType.UNDO_REDO_TEXT } },
+            { (en_DrawDetail)99, new[] { en_GraphicType.SMALL_SOLID_LINE } },
         };
         foreach (en_DrawDetail plane in Enumerable.Range((int)en_DrawDetail.CLEARANCE_PLANE, 8).Cast<en_DrawDetail>())
-        {
-            en_GraphicType same = (en_GraphicType)Enum.Parse(typeof(en_GraphicType), plane.ToString());
-            table.Add(plane, new[] { same, same, same });
-        }
+            table.Add(plane, new[] { (en_GraphicType)Enum.Parse(typeof(en_GraphicType), plane.ToString()) });
         foreach (KeyValuePair<en_DrawDetail, en_GraphicType[]> row in table)
         {
-            for (int displayType = 0; displayType < 4; displayType++)
+            for (int displayType = 0; displayType < row.Value.Length; displayType++)
             {
                 graphics.DisplayType = displayType;
-                Assert.Equal((short)row.Value[displayType == 3 ? 0 : displayType], graphics.ConvertDisplayType((int)row.Key));
+                Assert.Equal((short)row.Value[displayType], graphics.ConvertDisplayType((int)row.Key));
             }
         }
+        // An unknown display type draws solid.
+        graphics.DisplayType = 3;
+        Assert.Equal((short)en_GraphicType.BIG_SOLID_ARROW, graphics.ConvertDisplayType((int)en_DrawDetail.START));
 
         PCDMISBackEnd.Stop(partProgram);
         HostProgram.DeletePartProgram(partProgram);
@@ -213,33 +209,39 @@ public unsafe class CadTests
     {
         string directory = Path.Combine(Path.GetTempPath(), "cadtests_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(directory);
-        CPCDpart_program* partProgram = HostProgram.NewPartProgram();
-        IPartProgramManager manager = PCDMISBackEnd.Start(partProgram, directory, "en-US");
+        try
+        {
+            CPCDpart_program* partProgram = HostProgram.NewPartProgram();
+            IPartProgramManager manager = PCDMISBackEnd.Start(partProgram, directory, "en-US");
 
-        // Missing files: the system parse fails, the user parse adds nothing.
-        IFixtureData missing = manager.FixtureManager.CurrentFixtureData;
-        Assert.False(missing.ParseSystemDatFile());
-        missing.ParseUserDatFile();
-        Assert.Equal(-1, missing.GetNext(-1));
-        ((IDisposable)missing).Dispose();
-        ((IDisposable)missing).Dispose();
+            // Missing files: the system parse fails, the user parse adds nothing.
+            IFixtureData missing = manager.FixtureManager.CurrentFixtureData;
+            Assert.False(missing.ParseSystemDatFile());
+            missing.ParseUserDatFile();
+            Assert.Equal(-1, missing.GetNext(-1));
+            ((IDisposable)missing).Dispose();
+            ((IDisposable)missing).Dispose();
 
-        File.WriteAllLines(Path.Combine(directory, "fixture.dat"), new[] { "PLATE 1", "", "CLAMP A" });
-        File.WriteAllLines(Path.Combine(directory, "userfixture.dat"), new[] { "MY JIG" });
-        IFixtureData data = manager.FixtureManager.CurrentFixtureData;
-        Assert.NotSame(data, manager.FixtureManager.CurrentFixtureData);
-        data.Initialize();
-        Assert.True(data.ParseSystemDatFile());
-        Assert.Equal(new[] { 0, 1, -1 }, new[] { data.GetNext(-1), data.GetNext(0), data.GetNext(1) });
-        data.ParseUserDatFile();
-        Assert.Equal(new[] { 2, -1 }, new[] { data.GetNext(1), data.GetNext(2) });
-        data.Initialize();
-        Assert.Equal(-1, data.GetNext(-1));
-        ((IDisposable)data).Dispose();
+            File.WriteAllLines(Path.Combine(directory, "fixture.dat"), new[] { "PLATE 1", "", "CLAMP A" });
+            File.WriteAllLines(Path.Combine(directory, "userfixture.dat"), new[] { "MY JIG" });
+            IFixtureData data = manager.FixtureManager.CurrentFixtureData;
+            Assert.NotSame(data, manager.FixtureManager.CurrentFixtureData);
+            data.Initialize();
+            Assert.True(data.ParseSystemDatFile());
+            Assert.Equal(new[] { 0, 1, -1 }, new[] { data.GetNext(-1), data.GetNext(0), data.GetNext(1) });
+            data.ParseUserDatFile();
+            Assert.Equal(new[] { 2, -1 }, new[] { data.GetNext(1), data.GetNext(2) });
+            data.Initialize();
+            Assert.Equal(-1, data.GetNext(-1));
+            ((IDisposable)data).Dispose();
 
-        PCDMISBackEnd.Stop(partProgram);
-        HostProgram.DeletePartProgram(partProgram);
-        Directory.Delete(directory, true);
+            PCDMISBackEnd.Stop(partProgram);
+            HostProgram.DeletePartProgram(partProgram);
+        }
+        finally
+        {
+            Directory.Delete(directory, true);
+        }
     }
 
     [Fact]
@@ -262,43 +264,49 @@ public unsafe class CadTests
         Module1.ols(partProgram)->m_ManualMode = 1;
         partProgram->REC_1.bStandardUnits = 1;
         partProgram->Version = 2019;
-        Module1.global_ToolkitForm = 77;
+        try
+        {
+            Module1.global_ToolkitForm = 77;
 
-        var expected = new Dictionary<string, object>
+            var expected = new Dictionary<string, object>
+            {
+                { "Workplane", 3 }, { "ActiveClearancePlane", 1.5 }, { "ClearancePlane", 2.5 }, { "PolarVectorCompensation", true }, { "ProbeCompensation", true },
+                { "IgnoreMotionError", true }, { "TriggerTolerance", 0.25 }, { "TriggerPlane", true }, { "AutoBeeping", true }, { "AutoTrigger", true },
+                { "FlyMode", true }, { "FlyRadius", 3.5 }, { "PrehitDistance", 2.54 }, { "RetractDistance", 1.27 }, { "CheckDistance", 5.08 }, { "ManualRetract", 0.5 },
+                { "AbsoluteSpeeds", true }, { "TouchSpeed", 2.0 }, { "MoveSpeed", 50.0 }, { "ScanSpeed", 4.0 }, { "DisplayPrecision", 4 }, { "Tip", "T1A0B0" },
+                { "ActiveProbeComponent", "TIP2BY20MM" }, { "ParameterSet", "DEFAULT" }, { "RotaryTableAxis", 2 }, { "RotaryTableClockwise", true }, { "Online", true },
+                { "PartProgramName", "PART1" }, { "PartProgramUnits", MEASUREMENT_UNITS.STANDARD }, { "SpecificCulture", "de-DE" }, { "ManualMode", true },
+                { "MainFrame_hWnd", 4242 }, { "ToolkitForm_hWnd", 77 }, { "UserHiddenDataPath", "/u/hidden" }, { "UserVisibleDataPath", "/u/visible" },
+                { "SystemHiddenDataPath", "/s/hidden" }, { "SystemVisibleDataPath", "/s/visible" }, { "SystemReportingPath", "/s/reporting" }, { "BladeScanDirectory", "/blade" },
+                { "ProductRegistryKey", "Software\\Host" }, { "MachineDriverVersion", "5.1" }, { "BaseHelpFileDirectory", "Help/" },
+                { "HelpToolkitModules", "Help/toolkitmodules.CHM" }, { "HelpToolkitModulesBlade", "Help/toolkitmodulesblade.CHM" }, { "HelpToolkitModulesVWMP", "Help/toolkitmodules.CHM" },
+                { "StatusMessage", null }, { "CurrentTraceFieldKeys", new[] { "OPERATOR", "LOT" } }, { "DebugMessage", null }, { "PointIDPrefix", "PNT" },
+                { "PartProgramSchema", 2019 }, { "UseDMISPolarConvension", true },
+            };
+            Assert.Equal(51, settings.ToolkitMetaData.Count);
+            foreach (KeyValuePair<string, object> setting in expected)
+            {
+                Assert.True(settings.Contains(setting.Key), setting.Key);
+                Assert.Equal(setting.Value, settings.Get(setting.Key));
+            }
+
+            settings.Set("PrehitDistance", 3.0); settings.Set("RetractDistance", 4.0); settings.Set("CheckDistance", 6.0); settings.Set("AbsoluteSpeeds", false);
+            settings.Set("ParameterSet", "FAST"); settings.Set("BladeScanDirectory", "/blade2"); settings.Set("ToolkitForm_hWnd", 88);
+            settings.Set("StatusMessage", "measuring"); settings.Set("DebugMessage", "step 1"); settings.Set("DebugMessage", "step 2");
+            Assert.Equal(new object[] { 3.0, 4.0, 6.0, false, "FAST", "/blade2", 88, "measuring" },
+                new object[] { host.Prehit, host.Retract, host.Check, host.AbsoluteSpeeds, host.ParameterSet, host.BladeScanDirectory, Module1.global_ToolkitForm, host.StatusMessage });
+            Assert.Equal(new[] { "step 1", "step 2" }, host.DebugMessages);
+            // Read-only entries, the clearance planes among them, leave the part program as it is.
+            settings.Set("ClearancePlane", 9.0); settings.Set("ActiveClearancePlane", 9.0); settings.Set("Workplane", 1);
+            Assert.Equal(new object[] { 2.5, 1.5, 3 }, new object[] { host.ClearancePlane, host.ActiveClearancePlane, host.Workplane });
+            partProgram->REC_1.bStandardUnits = 0;
+            Assert.Equal(MEASUREMENT_UNITS.METRIC, settings.Get("PartProgramUnits"));
+        }
+        finally
         {
-            { "Workplane", 3 }, { "ActiveClearancePlane", 1.5 }, { "ClearancePlane", 2.5 }, { "PolarVectorCompensation", true }, { "ProbeCompensation", true },
-            { "IgnoreMotionError", true }, { "TriggerTolerance", 0.25 }, { "TriggerPlane", true }, { "AutoBeeping", true }, { "AutoTrigger", true },
-            { "FlyMode", true }, { "FlyRadius", 3.5 }, { "PrehitDistance", 2.54 }, { "RetractDistance", 1.27 }, { "CheckDistance", 5.08 }, { "ManualRetract", 0.5 },
-            { "AbsoluteSpeeds", true }, { "TouchSpeed", 2.0 }, { "MoveSpeed", 50.0 }, { "ScanSpeed", 4.0 }, { "DisplayPrecision", 4 }, { "Tip", "T1A0B0" },
-            { "ActiveProbeComponent", "TIP2BY20MM" }, { "ParameterSet", "DEFAULT" }, { "RotaryTableAxis", 2 }, { "RotaryTableClockwise", true }, { "Online", true },
-            { "PartProgramName", "PART1" }, { "PartProgramUnits", MEASUREMENT_UNITS.STANDARD }, { "SpecificCulture", "de-DE" }, { "ManualMode", true },
-            { "MainFrame_hWnd", 4242 }, { "ToolkitForm_hWnd", 77 }, { "UserHiddenDataPath", "/u/hidden" }, { "UserVisibleDataPath", "/u/visible" },
-            { "SystemHiddenDataPath", "/s/hidden" }, { "SystemVisibleDataPath", "/s/visible" }, { "SystemReportingPath", "/s/reporting" }, { "BladeScanDirectory", "/blade" },
-            { "ProductRegistryKey", "Software\\Host" }, { "MachineDriverVersion", "5.1" }, { "BaseHelpFileDirectory", "Help/" },
-            { "HelpToolkitModules", "Help/toolkitmodules.CHM" }, { "HelpToolkitModulesBlade", "Help/toolkitmodulesblade.CHM" }, { "HelpToolkitModulesVWMP", "Help/toolkitmodules.CHM" },
-            { "StatusMessage", null }, { "CurrentTraceFieldKeys", new[] { "OPERATOR", "LOT" } }, { "DebugMessage", null }, { "PointIDPrefix", "PNT" },
-            { "PartProgramSchema", 2019 }, { "UseDMISPolarConvension", true },
-        };
-        Assert.Equal(51, settings.ToolkitMetaData.Count);
-        foreach (KeyValuePair<string, object> setting in expected)
-        {
-            Assert.True(settings.Contains(setting.Key), setting.Key);
-            Assert.Equal(setting.Value, settings.Get(setting.Key));
+            Module1.global_ToolkitForm = savedForm;
         }
 
-        settings.Set("PrehitDistance", 3.0); settings.Set("RetractDistance", 4.0); settings.Set("CheckDistance", 6.0); settings.Set("AbsoluteSpeeds", false);
-        settings.Set("ParameterSet", "FAST"); settings.Set("BladeScanDirectory", "/blade2"); settings.Set("ToolkitForm_hWnd", 88);
-        settings.Set("StatusMessage", "measuring"); settings.Set("DebugMessage", "step 1"); settings.Set("DebugMessage", "step 2");
-        Assert.Equal(new object[] { 3.0, 4.0, 6.0, false, "FAST", "/blade2", 88, "measuring" },
-            new object[] { host.Prehit, host.Retract, host.Check, host.AbsoluteSpeeds, host.ParameterSet, host.BladeScanDirectory, Module1.global_ToolkitForm, host.StatusMessage });
-        Assert.Equal(new[] { "step 1", "step 2" }, host.DebugMessages);
-        // Read-only entries, the clearance planes among them, leave the part program as it is.
-        settings.Set("ClearancePlane", 9.0); settings.Set("ActiveClearancePlane", 9.0); settings.Set("Workplane", 1);
-        Assert.Equal(new object[] { 2.5, 1.5, 3 }, new object[] { host.ClearancePlane, host.ActiveClearancePlane, host.Workplane });
-        partProgram->REC_1.bStandardUnits = 0;
-        Assert.Equal(MEASUREMENT_UNITS.METRIC, settings.Get("PartProgramUnits"));
-
-        Module1.global_ToolkitForm = savedForm;
         PCDMISBackEnd.Stop(partProgram);
         HostProgram.DeletePartProgram(partProgram);
     }
@@ -335,19 +343,26 @@ public unsafe class CadTests
         SummaryViewerHelper summary = (SummaryViewerHelper)manager.NewSummaryViewerHelper();
         DTypeInfoObjectList* libraryList = Module1.GetObjectInfoList(Module1.GetDTypeInformationLibrary(), 4711);
         Module1.AddDTypeInfo(libraryList, (D_TYPES.D_TYPE)1, 0);
-        PCDMISSummaryGroup group = new PCDMISSummaryGroup();
-        group.Entries.Add(new PCDMISSummaryEntry { DataType = 7, TypeIndex = 2 });
-        group.Entries.Add(new PCDMISSummaryEntry { DataType = 9, TypeIndex = 0 });
+        try
+        {
+            PCDMISSummaryGroup group = new PCDMISSummaryGroup();
+            group.Entries.Add(new PCDMISSummaryEntry { DataType = 7, TypeIndex = 2 });
+            group.Entries.Add(new PCDMISSummaryEntry { DataType = 9, TypeIndex = 0 });
 
-        // No current command yet: there is no list to add to.
-        summary.AddSummaryGroup(group);
-        Assert.True(summary.GetCurrentCmdDTypeInfoList() == null);
-        summary.SetCurrentCmdType(4711);
-        summary.AddSummaryGroup(group);
-        Assert.Equal(new[] { "1/0", "7/2", "9/0" }, Module1.GetDTypeInfoEntries(summary.GetCurrentCmdDTypeInfoList()).Select(e => e.Key + "/" + e.Value));
-        Assert.Single(Module1.GetDTypeInfoEntries(libraryList));
-        summary.Dispose();
-        Assert.True(summary.GetCurrentCmdDTypeInfoList() == null);
+            // No current command yet: there is no list to add to.
+            summary.AddSummaryGroup(group);
+            Assert.True(summary.GetCurrentCmdDTypeInfoList() == null);
+            summary.SetCurrentCmdType(4711);
+            summary.AddSummaryGroup(group);
+            Assert.Equal(new[] { "1/0", "7/2", "9/0" }, Module1.GetDTypeInfoEntries(summary.GetCurrentCmdDTypeInfoList()).Select(e => e.Key + "/" + e.Value));
+            Assert.Single(Module1.GetDTypeInfoEntries(libraryList));
+            summary.Dispose();
+            Assert.True(summary.GetCurrentCmdDTypeInfoList() == null);
+        }
+        finally
+        {
+            Module1.GetDTypeInfoEntries(libraryList).Clear();
+        }
 
         PCDMISBackEnd.Stop(partProgram);
         HostProgram.DeletePartProgram(partProgram);

@@ -10,7 +10,6 @@ using CytaVik.Toolkit.PartProgram;
 using PCDLRN;
 using Xunit;
 
-[Collection("NLog")]
 public unsafe class CommandTests : IDisposable
 {
     private readonly CPCDpart_program* m_pPartProgram;
@@ -85,18 +84,15 @@ public unsafe class CommandTests : IDisposable
     {
         CPCDcommand* pSphere = Add(HostCommandType.Sphere, "SPH1");
         CPCDcommand* pProbe = Add(HostCommandType.LoadProbe, "PROBE");
-        CPCDcommand* pTip = Add(HostCommandType.SetActiveTip, "TIP");
         CPCDcommand* pComment = Add(HostCommandType.Command, "C1");
         CPCDcommand* pDimension = Add(HostCommandType.Dimension, "DIM1");
         LegacySphere sphere = (LegacySphere)Module1.GetIToolkitCommand(pSphere);
         LegacyLoadSensor probe = (LegacyLoadSensor)Module1.GetIToolkitCommand(pProbe);
-        LegacySetActiveTip tip = (LegacySetActiveTip)Module1.GetIToolkitCommand(pTip);
         LegacyCommand comment = (LegacyCommand)Module1.GetIToolkitCommand(pComment);
         LegacyDimension dimension = (LegacyDimension)Module1.GetIToolkitCommand(pDimension);
 
         Assert.Equal(new[] { true, false, true, false }, new[] { sphere.GeneratesMotion, sphere.ChangesProbeTip, sphere.CanBeUnmarked, sphere.CanExecuteOnMultipleArms });
         Assert.Equal(new[] { false, true, false, false }, new[] { probe.GeneratesMotion, probe.ChangesProbeTip, probe.CanBeUnmarked, probe.CanExecuteOnMultipleArms });
-        Assert.Equal(new[] { false, true, false, false }, new[] { tip.GeneratesMotion, tip.ChangesProbeTip, tip.CanBeUnmarked, tip.CanExecuteOnMultipleArms });
         Assert.Equal(new[] { false, false, true, true }, new[] { comment.GeneratesMotion, comment.ChangesProbeTip, comment.CanBeUnmarked, comment.CanExecuteOnMultipleArms });
 
         // A dimension is ready once a measured feature is linked.

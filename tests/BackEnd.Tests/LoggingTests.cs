@@ -3,7 +3,6 @@ using NLog.Config;
 using NLog.Targets;
 using Xunit;
 
-[Collection("NLog")]
 public class LoggingTests
 {
     internal static MemoryTarget ConfigureMemoryTarget(LogLevel i_MinLevel)
@@ -19,17 +18,24 @@ public class LoggingTests
     public void Auto2HelperLogsEnabledLevelsOnly()
     {
         MemoryTarget target = ConfigureMemoryTarget(LogLevel.Info);
-        Auto2Helper helper = new Auto2Helper();
+        try
+        {
+            Auto2Helper helper = new Auto2Helper();
 
-        Assert.True(helper.IsInfoEnabled());
-        Assert.True(helper.IsFatalEnabled());
-        Assert.False(helper.IsDebugEnabled());
-        Assert.False(helper.IsTraceEnabled());
+            Assert.True(helper.IsInfoEnabled());
+            Assert.True(helper.IsFatalEnabled());
+            Assert.False(helper.IsDebugEnabled());
+            Assert.False(helper.IsTraceEnabled());
 
-        helper.Debug("hidden");
-        helper.Warn("shown");
-        helper.Error("also shown");
+            helper.Debug("hidden");
+            helper.Warn("shown");
+            helper.Error("also shown");
 
-        Assert.Equal(new[] { "Warn|shown", "Error|also shown" }, target.Logs);
+            Assert.Equal(new[] { "Warn|shown", "Error|also shown" }, target.Logs);
+        }
+        finally
+        {
+            LogManager.Configuration = null;
+        }
     }
 }

@@ -17,7 +17,6 @@ using NLog;
 using NLog.Targets;
 using Xunit;
 
-[Collection("NLog")]
 public unsafe class NativeEntryTests
 {
     private const int E_INVALIDARG = -2147024809;
@@ -33,24 +32,31 @@ public unsafe class NativeEntryTests
         CPCDpart_program* partProgram = HostProgram.NewPartProgram();
         PCDMISBackEnd.Start(partProgram, "/tmp", "en-US");
         MemoryTarget target = LoggingTests.ConfigureMemoryTarget(LogLevel.Info);
-        Automation2Helper helper;
-        Module1.InitAutomation2Helper(&helper);
-
-        Assert.True(Module1.IsWarnLogEnabled(&helper));
-        Assert.False(Module1.IsDebugLogEnabled(&helper));
-        fixed (char* shown = "from native", hidden = "below the level")
+        try
         {
-            Module1.LogWarn(&helper, shown);
-            Module1.LogDebug(&helper, hidden);
-        }
+            Automation2Helper helper;
+            Module1.InitAutomation2Helper(&helper);
 
-        Module1.ReleaseAutomation2Helper(&helper);
-        fixed (char* dropped = "after release")
-        {
-            Module1.LogError(&helper, dropped);
+            Assert.True(Module1.IsWarnLogEnabled(&helper));
+            Assert.False(Module1.IsDebugLogEnabled(&helper));
+            fixed (char* shown = "from native", hidden = "below the level")
+            {
+                Module1.LogWarn(&helper, shown);
+                Module1.LogDebug(&helper, hidden);
+            }
+
+            Module1.ReleaseAutomation2Helper(&helper);
+            fixed (char* dropped = "after release")
+            {
+                Module1.LogError(&helper, dropped);
+            }
+            Assert.False(Module1.IsErrorLogEnabled(&helper));
+            Assert.Equal(new[] { "Warn|from native" }, target.Logs);
         }
-        Assert.False(Module1.IsErrorLogEnabled(&helper));
-        Assert.Equal(new[] { "Warn|from native" }, target.Logs);
+        finally
+        {
+            LogManager.Configuration = null;
+        }
 
         PCDMISBackEnd.Stop(partProgram);
         HostProgram.DeletePartProgram(partProgram);
@@ -81,14 +87,20 @@ public unsafe class NativeEntryTests
         CNotificationWrapper wrapper;
         TcpListener service = new TcpListener(IPAddress.Loopback, 0);
         service.Start();
-        NotificationEventManager.ServiceEndpoint = (IPEndPoint)service.LocalEndpoint;
+        try
+        {
+            NotificationEventManager.ServiceEndpoint = (IPEndPoint)service.LocalEndpoint;
 
-        Assert.Equal(NotificationConnectionStatusEnum.CONNECTION_ESTABLISHED, Module1.TestMetrologyConnection(&wrapper));
-        service.Stop();
-        Assert.Equal(NotificationConnectionStatusEnum.CONNECTION_FAILED, Module1.TestMetrologyConnection(&wrapper));
-        Assert.Equal(NotificationConnectionStatusEnum.UNKNOWN, Module1.MapConnectionStatus((ConnectionStatusEnum)99));
-
-        NotificationEventManager.ServiceEndpoint = savedEndpoint;
+            Assert.Equal(NotificationConnectionStatusEnum.CONNECTION_ESTABLISHED, Module1.TestMetrologyConnection(&wrapper));
+            service.Stop();
+            Assert.Equal(NotificationConnectionStatusEnum.CONNECTION_FAILED, Module1.TestMetrologyConnection(&wrapper));
+            Assert.Equal(NotificationConnectionStatusEnum.UNKNOWN, Module1.MapConnectionStatus((ConnectionStatusEnum)99));
+        }
+        finally
+        {
+            service.Stop();
+            NotificationEventManager.ServiceEndpoint = savedEndpoint;
+        }
         PCDMISBackEnd.Stop(partProgram);
         HostProgram.DeletePartProgram(partProgram);
     }
@@ -163,24 +175,29 @@ public unsafe class NativeEntryTests
         string savedType = Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE");
         string folder = Path.Combine(Path.GetTempPath(), "eventlog_" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + folder);
-
-        fixed (byte* message = Ansi("licence check failed"), empty = Ansi(""))
+        try
         {
-            Module1.LogError((sbyte*)message);
-            Module1.LogWarning((sbyte*)empty);
-            Module1.LogInfo(null);
+            fixed (byte* message = Ansi("licence check failed"), empty = Ansi(""))
+            {
+                Module1.LogError((sbyte*)message);
+                Module1.LogWarning((sbyte*)empty);
+                Module1.LogInfo(null);
+            }
+            EventLogEntry[] entries;
+            using (EventLog log = new EventLog(EventLog.LogNameFromSourceName(EventLogger.SourceName, ".")))
+            {
+                entries = log.Entries.Cast<EventLogEntry>().Where(e => e.Source == EventLogger.SourceName).ToArray();
+            }
+            Assert.Single(entries);
+            Assert.Equal("licence check failed", entries[0].Message);
+            Assert.Equal(EventLogEntryType.Error, entries[0].EntryType);
         }
-        EventLogEntry[] entries;
-        using (EventLog log = new EventLog(EventLog.LogNameFromSourceName(EventLogger.SourceName, ".")))
+        finally
         {
-            entries = log.Entries.Cast<EventLogEntry>().Where(e => e.Source == EventLogger.SourceName).ToArray();
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", savedType);
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
         }
-        Assert.Single(entries);
-        Assert.Equal("licence check failed", entries[0].Message);
-        Assert.Equal(EventLogEntryType.Error, entries[0].EntryType);
-
-        Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", savedType);
-        Directory.Delete(folder, true);
         PCDMISBackEnd.Stop(partProgram);
         HostProgram.DeletePartProgram(partProgram);
     }

@@ -12,7 +12,7 @@ namespace CytaVik.Pcdmis.Notification
         /// </summary>
         public static IPEndPoint ServiceEndpoint { get; set; } = new IPEndPoint(IPAddress.Loopback, 8743);
 
-        private const int ConnectTimeoutMicroseconds = 500000;
+        private const int ConnectTimeoutMicroseconds = 2000000;
 
         /// <summary>
         /// Tries a TCP connection to the service: established when it is accepted within the
