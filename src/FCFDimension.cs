@@ -289,10 +289,10 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
 
     public virtual void SetInternalCommand(bool i_Value)
     {
-        // This does nothing when no native command is attached.
-        if (m_PCDMISCommand != null)
+        // This does nothing when no native command can be made.
+        if (PCDMISCommand != null)
         {
-            Module1.pdx(m_PCDMISCommand, i_Value);
+            Module1.pdx(PCDMISCommand, i_Value);
         }
     }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CytaVik.Toolkit;
 using CytaVik.Toolkit.PartProgram;
 
@@ -39,7 +40,9 @@ public static unsafe class PCDMISBackEnd
         Module1.s_PartProgramManagers.Remove((long)i_pPartProgram);
         if (partProgramManager != null && ToolkitFactory.GetInstance().GetObject(Module1.hToolkitFactory) == partProgramManager.CADManager)
         {
-            Module1.hToolkitFactory = 0;
+            // The CAD callbacks go on with the CAD manager of a part program that is still started.
+            IPartProgramManager other = Module1.s_PartProgramManagers.Values.FirstOrDefault();
+            Module1.hToolkitFactory = other != null ? ((ToolkitFactory)ToolkitFactory.GetInstance()).AddObject(other.CADManager) : 0;
         }
         partProgramManager?.Dispose();
     }

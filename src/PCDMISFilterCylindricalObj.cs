@@ -103,7 +103,6 @@ internal class PCDMISFilterCylindricalObj : PCDMISFilterObj, IFilterCylindrical,
 
 						Trans = null;
 						// The frame comes from the outlier remover's center when there is one.
-						// That center has already been refitted by RemoveOutliers.
 						if (m_OutlierRemoval != null)
 							Trans = new Transform(this.m_OutlierRemoval.InitialVector, this.m_OutlierRemoval.InitialCenter, Transform.WorkPlanes.None);
 						else if (m_FeatureCenter != null && m_FeatureVector != null)

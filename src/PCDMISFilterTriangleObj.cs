@@ -41,7 +41,7 @@ internal class PCDMISFilterTriangleObj : PCDMISFilterObj, IFilterTriangle, IFilt
                     cIndex = -1;
                     foreach (IContactPoint point in m_InputPoints) {
                         // 012012 apply the CR conditionally, as belt-and-suspenders, in case it fails for some reason.
-                        bool bNoOutlier = bUseOutlierRemoval ? m_OutlierRemoval.OutlierIndex[++cIndex] : true;
+                        bool bNoOutlier = bUseOutlierRemoval ? !m_OutlierRemoval.OutlierIndex[++cIndex] : true;
                         if (bNoOutlier) {
                             IContactPoint goodPoint = ToolkitFactory.GetInstance().CreateIPoint("CONTACT") as IContactPoint;
                             goodPoint.Copy(point);

@@ -166,7 +166,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	/// <summary>
 	/// Picks the removal by filter type: polar Gauss and ENH use a circle fit, plain Gauss uses a
 	/// line fit with a compensation vector, spline and polynomial use a line fit without one. Any
-	/// other filter type returns 0 and still has its center mapped back.
+	/// other filter type returns 0 and keeps its center as it is.
 	/// </summary>
 	public virtual int RemoveOutliers(IFilter i_Filter, IMathToolsManager __unnamed001)
 	{
@@ -191,7 +191,10 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 			result = ApplyLinearRemovalWithoutCompVector(outlierData);
 		}
 
-		FinalizeOutlierData(outlierData);
+		if (IsTransformableFilter(i_Filter))
+		{
+			FinalizeOutlierData(outlierData);
+		}
 		m_nNumberOutliersRemoved = i_Filter.InputPoints.Count - outlierData.numValidInputs;
 		return result;
 	}

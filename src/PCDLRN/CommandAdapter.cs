@@ -79,7 +79,7 @@ namespace PCDLRN
 			PCDMISGuid guid;
 			// FeatureN is the ID of the dimension's Nth measured feature ("" for none), FeatureNCommand
 			// its toolkit command.
-			if (i_Key.StartsWith("Feature") && (i_Key.Length == 8 || i_Key.Substring(8) == "Command") && i_Key[7] >= '1' && i_Key[7] <= '3')
+			if (i_Key.StartsWith("Feature") && i_Key.Length > 7 && (i_Key.Length == 8 || i_Key.Substring(8) == "Command") && i_Key[7] >= '1' && i_Key[7] <= '3')
 			{
 				CPCDcommand* pFeature = Module1.getFeatMeasured((CPCDbasic_dimension*)m_pPCDMISCommand, i_Key[7] - '1');
 				if (i_Key.Length > 8)

@@ -148,6 +148,14 @@ public unsafe class CadTests
             Module1.hToolkitFactory = registered;
         }
 
+        // Stopping another part program leaves the callbacks with this one's manager.
+        CPCDpart_program* other = HostProgram.NewPartProgram();
+        PCDMISBackEnd.Start(other, "/tmp", "en-US");
+        PCDMISBackEnd.Stop(other);
+        HostProgram.DeletePartProgram(other);
+        Assert.False(Module1.CADFilterCallback(7, null, null, null, null, 0, null));
+        Assert.True(Module1.CADObjectFilter(7, null, null, null, null, 0, null));
+
         PCDMISBackEnd.Stop(partProgram);
         HostProgram.DeletePartProgram(partProgram);
     }

@@ -253,6 +253,7 @@ public unsafe class CommandTests : IDisposable
         Assert.Equal(new[] { "Feature1" }, i_Dimension.ToolkitMetaData.Select(m => m.DataType).Where(k => k.Length == 8));
         Assert.True(i_Replace(2, Module1.GetIToolkitCommand(pSecond)));
         Assert.Equal("PLN2", i_Dimension.Get("Feature2"));
+        Assert.Null(i_Dimension.Get("Feature"));
         Assert.Equal(new[] { "Feature1", "Feature2" }, i_Dimension.ToolkitMetaData.Select(m => m.DataType).Where(k => k.Length == 8));
 
         // DataPoints gathers the linked features' hits in link order.
@@ -286,6 +287,9 @@ public unsafe class CommandTests : IDisposable
         // A dimension the toolkit made links its features once its native command is made.
         LegacyDimension made = (LegacyDimension)m_CommandManager.CreateCommand(LegacyDimension.StaticCreationGUID);
         FcFDimension madeFcf = (FcFDimension)m_CommandManager.CreateCommand(FcFDimension.StaticCreationGUID);
+        made.SetInternalCommand(true);
+        madeFcf.SetInternalCommand(true);
+        Assert.True(HostCommand.Of(Module1.GetCPCDcommand(m_pPartProgram, made)).Hidden && HostCommand.Of(Module1.GetCPCDcommand(m_pPartProgram, madeFcf)).Hidden);
         Assert.True(made.ReplaceExternalCommand(1, Module1.GetIToolkitCommand(pFirst)));
         Assert.True(madeFcf.ReplaceExternalCommand(3, Module1.GetIToolkitCommand(pSecond)));
         Assert.Equal((long)pFirst, HostCommand.Of(Module1.GetCPCDcommand(m_pPartProgram, made)).MeasuredFeatures[0]);

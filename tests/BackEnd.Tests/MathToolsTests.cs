@@ -299,6 +299,15 @@ public unsafe class MathToolsTests : IDisposable
         List<Point3> filtered = CheckFilter(cyl, 135 - 6, () => cyl.FilterWidth = 5);
         Near(0.03, filtered[0].Z, 1e-9);
         Assert.DoesNotContain(filtered, p => Math.Abs(Math.Sqrt((p.X - 1) * (p.X - 1) + p.Y * p.Y) - 10) > 0.002);
+
+        // With a removal object the frame is its centre, which the cylindrical run leaves as it is.
+        IOutlierRemoval removal = m_Math.CreateOutlier(P(1, 0, 0), P(0, 0, 1), 20, 2.0);
+        cyl = m_Math.CreateCylindricalFilter(removal, raw, new SerializableList<IPoint>());
+        cyl.CutoffFrequency = 10;
+        Near(0, Centers(cyl.FilterPoints).Zip(filtered, (a, b) => Math.Abs(a.X - b.X) + Math.Abs(a.Y - b.Y) + Math.Abs(a.Z - b.Z)).Sum(), 1e-9);
+        cyl.CutoffFrequency = 11;
+        Assert.NotNull(cyl.FilterPoints);
+        Near(P(1, 0, 0), removal.InitialCenter, 0);
     }
 
     [Fact]
@@ -327,6 +336,24 @@ public unsafe class MathToolsTests : IDisposable
         List<Point3> filtered = CheckFilter(triangle, 72, () => triangle.FilterWidth = 1);
         // wrapping keeps the smoothing the same at the seam as half way round
         Near(Math.Sqrt(filtered[0].X * filtered[0].X + filtered[0].Y * filtered[0].Y), Math.Sqrt(filtered[36].X * filtered[36].X + filtered[36].Y * filtered[36].Y), 1e-9);
+
+        // A caller's removal object that flags one hit of 10: the other 9 are kept.
+        triangle = m_Math.CreateTriangleFilter(new FlagsFifthHit(), Contacts(Circle(10, 0, 0, 10, i => 0)), new SerializableList<IPoint>());
+        Assert.Equal(9, triangle.FilterPoints.Count);
+    }
+
+    private class FlagsFifthHit : PCDMISOutlierRemovalObj
+    {
+        public FlagsFifthHit() : base(null, null, 0, 0, null, null)
+        {
+        }
+
+        public override int RemoveOutliers(IFilter i_Filter, IMathToolsManager i_MathToolsManager)
+        {
+            OutlierIndex.Clear();
+            OutlierIndex.AddRange(i_Filter.InputPoints.Select((p, i) => i == 4));
+            return 1;
+        }
     }
 
     [Fact]

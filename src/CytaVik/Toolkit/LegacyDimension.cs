@@ -285,10 +285,10 @@ namespace CytaVik.Toolkit
         /// </summary>
         unsafe public virtual void SetInternalCommand(bool i_Value)
         {
-            // Does nothing when no native command is attached.
-            if (m_PCDMISCommand != null)
+            // Does nothing when no native command can be made.
+            if (PCDMISCommand != null)
             {
-                Module1.set_HiddenCommand(m_PCDMISCommand, i_Value);
+                Module1.set_HiddenCommand(PCDMISCommand, i_Value);
             }
 
         }

@@ -25,7 +25,7 @@ namespace CytaVik.Toolkit
 
         unsafe public virtual void SaveProbeFile()
         {
-            Module1.SaveProbeFile(baseCommand);
+            Module1.SaveProbeFile((CPCDload_probes*)PCDMISCommand);
         }
 
         public virtual string FileName
@@ -45,7 +45,7 @@ namespace CytaVik.Toolkit
                 // already null.
                 m_Sensor = value;
                 if (value.Tips != null)
-                    Add(ManagedProbeHelper.CreateNewManagedSensor(baseCommand, null, value.Tips), ToolkitFactory.GetInstance().CreateIMetaData("Sensor", false, false));
+                    Add(ManagedProbeHelper.CreateNewManagedSensor((CPCDload_probes*)PCDMISCommand, null, value.Tips), ToolkitFactory.GetInstance().CreateIMetaData("Sensor", false, false));
 
                 return;
             }
