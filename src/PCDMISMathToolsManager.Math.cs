@@ -21,7 +21,9 @@ internal partial class PCDMISMathToolsManager
     {
         Point3 n = Unit(i_pln_vec);
         if (n == null)
+        {
             return 0;
+        }
         o_ctr = Add(i_obj_ctr, n, -Dot(Sub(i_obj_ctr, i_pln_ctr), n));
         o_vec = (i_obj_vec != null) ? Unit(Add(i_obj_vec, n, -Dot(i_obj_vec, n))) : null;
         return (i_obj_vec == null || o_vec != null) ? 1 : 0;
@@ -36,12 +38,18 @@ internal partial class PCDMISMathToolsManager
     {
         Point3 n = Unit(i_CirVec);
         if (n == null || i_Ctrs == null || i_Diams == null || i_Ctrs.Count < 2 || i_Diams.Count < 2)
+        {
             return 0;
+        }
         Point3 c2 = Sub(i_Ctrs[1], i_Ctrs[0]);
         c2 = Add(c2, n, -Dot(c2, n));
-        double d = Norm(c2), r1 = i_Diams[0] / 2.0, r2 = i_Diams[1] / 2.0;
+        double d = Norm(c2);
+        double r1 = i_Diams[0] / 2.0;
+        double r2 = i_Diams[1] / 2.0;
         if (d < 1e-12 || d > r1 + r2 || d < Math.Abs(r1 - r2))
+        {
             return 0;
+        }
         Point3 u = Scale(c2, 1.0 / d);
         double a = (d * d + r1 * r1 - r2 * r2) / (2.0 * d);
         double h = Math.Sqrt(Math.Max(0.0, r1 * r1 - a * a)) * (i_nOption == 1 ? -1.0 : 1.0);
@@ -57,13 +65,20 @@ internal partial class PCDMISMathToolsManager
     /// </summary>
     public virtual int IntersectLineLine(Point3 i_ln1_start, Point3 i_ln1_vec, Point3 i_ln2_start, Point3 i_ln2_end, Point3 i_ln2_vec, ref Point3 o_int_pnt, ref Point3 o_int_vec, int i_nOption)
     {
-        Point3 u = Unit(i_ln1_vec), v = Unit(i_nOption != 1 ? i_ln2_vec : (i_ln2_end != null ? Sub(i_ln2_end, i_ln2_start) : null));
+        Point3 u = Unit(i_ln1_vec);
+        Point3 v = Unit(i_nOption != 1 ? i_ln2_vec : (i_ln2_end != null ? Sub(i_ln2_end, i_ln2_start) : null));
         Point3 n = (u != null && v != null) ? Unit(Cross(u, v)) : null;
         if (n == null)
+        {
             return 0;
+        }
         Point3 w = Sub(i_ln1_start, i_ln2_start);
-        double b = Dot(u, v), d = Dot(u, w), e = Dot(v, w), den = 1.0 - b * b;
-        Point3 p1 = Add(i_ln1_start, u, (b * e - d) / den), p2 = Add(i_ln2_start, v, (e - b * d) / den);
+        double b = Dot(u, v);
+        double d = Dot(u, w);
+        double e = Dot(v, w);
+        double den = 1.0 - b * b;
+        Point3 p1 = Add(i_ln1_start, u, (b * e - d) / den);
+        Point3 p2 = Add(i_ln2_start, v, (e - b * d) / den);
         o_int_pnt = Scale(Add(p1, p2, 1.0), 0.5);
         o_int_vec = n;
         return 1;
@@ -85,7 +100,9 @@ internal partial class PCDMISMathToolsManager
                 double[] mean = Mean(kept);
                 double[] s = LeastSquares(kept, p => new[] { p.X - mean[0], p.Y - mean[1], 1.0 }, p => -Sq(p.X - mean[0]) - Sq(p.Y - mean[1]));
                 if (s == null)
+                {
                     return null;
+                }
                 ctr = new Point3(mean[0] - s[0] / 2.0, mean[1] - s[1] / 2.0, mean[2]);
                 rad = Math.Sqrt(Math.Max(0.0, Sq(s[0] / 2.0) + Sq(s[1] / 2.0) - s[2]));
                 return p => Math.Sqrt(Sq(p.X - ctr.X) + Sq(p.Y - ctr.Y)) - rad;
@@ -108,7 +125,9 @@ internal partial class PCDMISMathToolsManager
                                         Point3 i_dInitXYZ, double i_dInitTheta, double i_dInitDiam_a, double i_dInitDiam_b, bool i_bUseInitialInfo, bool i_bUseVectors)
     {
         Point3 ctr = null;
-        double theta = 0.0, ra = 0.0, rb = 0.0;
+        double theta = 0.0;
+        double ra = 0.0;
+        double rb = 0.0;
         int status = RemoveOutliers(Compensate(i_x, i_T, i_dTipRadii, null), 5, i_dStdDevMultiplier, ref o_bRemovedIndices, ref o_nNumValidInputs, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
             kept =>
             {
@@ -117,13 +136,21 @@ internal partial class PCDMISMathToolsManager
                 double[] s = LeastSquares(kept, p => new[] { Sq(p.X - m[0]), (p.X - m[0]) * (p.Y - m[1]), Sq(p.Y - m[1]), p.X - m[0], p.Y - m[1] }, p => 1.0);
                 double det = (s != null) ? 4.0 * s[0] * s[2] - s[1] * s[1] : 0.0;
                 if (det <= 0.0)
+                {
                     return null;
-                double x0 = (s[1] * s[4] - 2.0 * s[2] * s[3]) / det, y0 = (s[1] * s[3] - 2.0 * s[0] * s[4]) / det;
+                }
+                double x0 = (s[1] * s[4] - 2.0 * s[2] * s[3]) / det;
+                double y0 = (s[1] * s[3] - 2.0 * s[0] * s[4]) / det;
                 double f0 = -1.0 + (s[3] * x0 + s[4] * y0) / 2.0;
-                double t = 0.5 * Math.Atan2(s[1], s[0] - s[2]), c = Math.Cos(t), sn = Math.Sin(t);
-                double l1 = s[0] * c * c + s[1] * c * sn + s[2] * sn * sn, l2 = s[0] * sn * sn - s[1] * c * sn + s[2] * c * c;
+                double t = 0.5 * Math.Atan2(s[1], s[0] - s[2]);
+                double c = Math.Cos(t);
+                double sn = Math.Sin(t);
+                double l1 = s[0] * c * c + s[1] * c * sn + s[2] * sn * sn;
+                double l2 = s[0] * sn * sn - s[1] * c * sn + s[2] * c * c;
                 if (f0 >= 0.0 || l1 <= 0.0 || l2 <= 0.0)
+                {
                     return null;
+                }
                 ra = Math.Sqrt(-f0 / l1);
                 rb = Math.Sqrt(-f0 / l2);
                 if (ra < rb)
@@ -135,7 +162,8 @@ internal partial class PCDMISMathToolsManager
                 ctr = new Point3(m[0] + x0, m[1] + y0, m[2]);
                 return p =>
                 {
-                    double dx = p.X - ctr.X, dy = p.Y - ctr.Y;
+                    double dx = p.X - ctr.X;
+                    double dy = p.Y - ctr.Y;
                     double phi = Math.Atan2(dy, dx) - theta;
                     return Math.Sqrt(dx * dx + dy * dy) - ra * rb / Math.Sqrt(Sq(rb * Math.Cos(phi)) + Sq(ra * Math.Sin(phi)));
                 };
@@ -162,13 +190,15 @@ internal partial class PCDMISMathToolsManager
                                                 ref double o_dLength, double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                                 Point3 i_initXYZ, Point3 i_initVector, bool i_bUseInitialInfo, bool i_bUseVectors, bool i_bUseCompRefVector)
     {
-        Point3 ctr = null, dir = null;
+        Point3 ctr = null;
+        Point3 dir = null;
         double length = 0.0;
         int status = RemoveOutliers(Compensate(i_x, i_v, i_dTipRadii, i_bUseCompRefVector ? i_compRefVector : null), 2, i_dStdDevMultiplier, ref o_bRemovedIndices, ref o_nNumValidInputs, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
             kept =>
             {
                 dir = PrincipalAxis(kept, true, out ctr, i_bUseInitialInfo ? i_initVector : null);
-                double lo = double.MaxValue, hi = double.MinValue;
+                double lo = double.MaxValue;
+                double hi = double.MinValue;
                 foreach (Point3 p in kept)
                 {
                     lo = Math.Min(lo, Dot(Sub(p, ctr), dir));
@@ -201,7 +231,8 @@ internal partial class PCDMISMathToolsManager
                                                 double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                                 Point3 i_initXYZ, Point3 i_initVector, bool i_bUseInitialInfo, bool i_bUseVectors)
     {
-        Point3 ctr = null, nrm = null;
+        Point3 ctr = null;
+        Point3 nrm = null;
         int status = RemoveOutliers(Compensate(i_x, i_v, i_dTipRadii, null), 3, i_dStdDevMultiplier, ref o_bRemovedIndices, ref o_nNumValidInputs, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
             kept =>
             {
@@ -234,7 +265,9 @@ internal partial class PCDMISMathToolsManager
     public virtual int ISOLinearFilter(ref int io_nNumPnts, ref int io_nWidth, double i_dWidth, ref double io_dWavelength, List<Point3> i_Pnts, ref List<Point3> o_Pnts)
     {
         if (i_Pnts == null || i_Pnts.Count < 2)
+        {
             return 0;
+        }
         Point3 ctr;
         Point3 dir = PrincipalAxis(i_Pnts, true, out ctr, null);
         double[] t = new double[i_Pnts.Count];
@@ -248,10 +281,14 @@ internal partial class PCDMISMathToolsManager
         }
         io_dWavelength = Cutoff(io_dWavelength, io_nWidth, Math.Abs(t[t.Length - 1] - t[0]) / (t.Length - 1));
         for (int k = 0; k < 3; k++)
+        {
             off[k] = Gauss(t, off[k], io_dWavelength, 0.0);
+        }
         List<Point3> result = new List<Point3>();
         for (int i = 0; i < t.Length; i++)
+        {
             result.Add(Add(Add(ctr, dir, t[i]), new Point3(off[0][i], off[1][i], off[2][i]), 1.0));
+        }
         return Output(result, ref io_nWidth, ref io_nNumPnts, ref o_Pnts);
     }
 
@@ -273,7 +310,9 @@ internal partial class PCDMISMathToolsManager
     public virtual int SplineFilter(int i_nNumPnts, List<Point3> i_Pnts, ref List<Point3> o_Pnts, ref double io_dSmoothParm)
     {
         if (i_Pnts == null || i_Pnts.Count == 0)
+        {
             return 0;
+        }
         io_dSmoothParm = Math.Min(1.0, Math.Max(0.0, io_dSmoothParm));
         double beta = Math.Min(io_dSmoothParm, 1.0 - 1e-6) / (1.0 - Math.Min(io_dSmoothParm, 1.0 - 1e-6));
         int n = i_Pnts.Count;
@@ -289,14 +328,22 @@ internal partial class PCDMISMathToolsManager
             }
             double[] q = { 1.0, -2.0, 1.0 };
             for (int r = 0; r + 2 < n; r++)
+            {
                 for (int i = 0; i < 3; i++)
+                {
                     for (int j = 0; j < 3; j++)
+                    {
                         a[r + i, j - i + 2] += beta * q[i] * q[j];
+                    }
+                }
+            }
             w[k] = SolveBand(a, z, 2);
         }
         List<Point3> result = new List<Point3>();
         for (int i = 0; i < n; i++)
+        {
             result.Add(new Point3(w[0][i], w[1][i], w[2][i]));
+        }
         int width = 0;
         return Output(result, ref width, ref i_nNumPnts, ref o_Pnts);
     }
@@ -310,10 +357,14 @@ internal partial class PCDMISMathToolsManager
     public virtual int KernelFilter(ref int io_nNumPnts, ref int io_nWidth, double i_dWidth, ref double io_dSmoothParm, List<Point3> i_Pnts, ref List<Point3> o_Pnts, int i_nKernel, bool i_bPolar)
     {
         if (i_Pnts == null || i_Pnts.Count == 0)
+        {
             return 0;
+        }
         int n = i_Pnts.Count;
         if (io_nWidth <= 0)
+        {
             io_nWidth = (int)Math.Round(Math.Min(1.0, io_dSmoothParm) * (n - 1) / 2.0);
+        }
         io_nWidth = Math.Min(io_nWidth, (n - 1) / 2);
         List<Point3> result = new List<Point3>();
         for (int i = 0; i < n; i++)
@@ -324,7 +375,9 @@ internal partial class PCDMISMathToolsManager
             {
                 int j = i_bPolar ? (i + k + n) % n : i + k;
                 if (j < 0 || j >= n)
+                {
                     continue;
+                }
                 double wk = (i_nKernel == 1) ? io_nWidth + 1 - Math.Abs(k) : 1.0;
                 sum = Add(sum, i_Pnts[j], wk);
                 sw += wk;
@@ -386,24 +439,38 @@ internal partial class PCDMISMathToolsManager
                                       Func<List<Point3>, Func<Point3, double>> i_fit)
     {
         if (o_bRemoved == null)
+        {
             o_bRemoved = new List<bool>();
+        }
         o_bRemoved.Clear();
         int n = (i_x != null) ? i_x.Count : 0;
         for (int i = 0; i < n; i++)
+        {
             o_bRemoved.Add(false);
+        }
         o_nNumValid = n;
         if (n < i_nMinPnts)
+        {
             return 0;
+        }
         while (true)
         {
             List<Point3> kept = new List<Point3>();
             for (int i = 0; i < n; i++)
+            {
                 if (!o_bRemoved[i])
+                {
                     kept.Add(i_x[i]);
+                }
+            }
             Func<Point3, double> dev = i_fit(kept);
             if (dev == null)
+            {
                 return 0;
-            double sum = 0.0, max = double.MinValue, min = double.MaxValue;
+            }
+            double sum = 0.0;
+            double max = double.MinValue;
+            double min = double.MaxValue;
             foreach (Point3 p in kept)
             {
                 double d = dev(p);
@@ -414,8 +481,12 @@ internal partial class PCDMISMathToolsManager
             double std = Math.Sqrt(sum / kept.Count);
             List<int> flag = new List<int>();
             for (int i = 0; i < n && i_dMultiplier > 0.0; i++)
+            {
                 if (!o_bRemoved[i] && Math.Abs(dev(i_x[i])) > i_dMultiplier * std + 1e-9)
+                {
                     flag.Add(i);
+                }
+            }
             if (flag.Count == 0 || kept.Count - flag.Count < i_nMinPnts)
             {
                 o_nNumValid = kept.Count;
@@ -425,7 +496,9 @@ internal partial class PCDMISMathToolsManager
                 return 1;
             }
             foreach (int i in flag)
+            {
                 o_bRemoved[i] = true;
+            }
         }
     }
 
@@ -436,7 +509,9 @@ internal partial class PCDMISMathToolsManager
     private static List<Point3> Compensate(List<Point3> i_x, List<Point3> i_v, List<double> i_r, Point3 i_ref)
     {
         if (i_x == null)
+        {
             return null;
+        }
         List<Point3> result = new List<Point3>();
         for (int i = 0; i < i_x.Count; i++)
         {
@@ -455,14 +530,23 @@ internal partial class PCDMISMathToolsManager
     {
         double[] m = Mean(i_x);
         o_ctr = new Point3(m[0], m[1], m[2]);
-        double[,] a = new double[3, 3], v = { { 1, 0, 0 }, { 0, 1, 0 }, { 0, 0, 1 } };
+        double[,] a = new double[3, 3];
+        double[,] v = { { 1, 0, 0 }, { 0, 1, 0 }, { 0, 0, 1 } };
         foreach (Point3 p in i_x)
+        {
             for (int r = 0; r < 3; r++)
+            {
                 for (int c = 0; c < 3; c++)
+                {
                     a[r, c] += (p[r] - m[r]) * (p[c] - m[c]);
+                }
+            }
+        }
         // Jacobi rotations
         for (int sweep = 0; sweep < 20; sweep++)
+        {
             for (int p = 0; p < 2; p++)
+            {
                 for (int q = p + 1; q < 3; q++)
                 {
                     double t = 0.5 * Math.Atan2(2.0 * a[p, q], a[p, p] - a[q, q]);
@@ -473,10 +557,16 @@ internal partial class PCDMISMathToolsManager
                     a = Mul(Mul(rot, a, true), rot, false);
                     v = Mul(v, rot, false);
                 }
+            }
+        }
         int k = 0;
         for (int i = 1; i < 3; i++)
+        {
             if (i_bLargest ? a[i, i] > a[k, k] : a[i, i] < a[k, k])
+            {
                 k = i;
+            }
+        }
         Point3 axis = new Point3(v[0, k], v[1, k], v[2, k]);
         return (i_toward != null && Dot(axis, i_toward) < 0.0) ? Scale(axis, -1.0) : axis;
     }
@@ -485,9 +575,15 @@ internal partial class PCDMISMathToolsManager
     {
         double[,] result = new double[3, 3];
         for (int r = 0; r < 3; r++)
+        {
             for (int c = 0; c < 3; c++)
+            {
                 for (int k = 0; k < 3; k++)
+                {
                     result[r, c] += (i_bTransposeA ? i_a[k, r] : i_a[r, k]) * i_b[k, c];
+                }
+            }
+        }
         return result;
     }
 
@@ -505,7 +601,9 @@ internal partial class PCDMISMathToolsManager
             for (int r = 0; r < m; r++)
             {
                 for (int c = 0; c < m; c++)
+                {
                     a[r, c] += row[r] * row[c];
+                }
                 a[r, m] += row[r] * i_rhs(p);
             }
         }
@@ -513,10 +611,16 @@ internal partial class PCDMISMathToolsManager
         {
             int piv = c;
             for (int r = c + 1; r < m; r++)
+            {
                 if (Math.Abs(a[r, c]) > Math.Abs(a[piv, c]))
+                {
                     piv = r;
+                }
+            }
             if (Math.Abs(a[piv, c]) < 1e-12)
+            {
                 return null;
+            }
             for (int k = 0; k <= m; k++)
             {
                 double t = a[c, k]; a[c, k] = a[piv, k]; a[piv, k] = t;
@@ -525,12 +629,16 @@ internal partial class PCDMISMathToolsManager
             {
                 double f = (r != c) ? a[r, c] / a[c, c] : 0.0;
                 for (int k = c; k <= m; k++)
+                {
                     a[r, k] -= f * a[c, k];
+                }
             }
         }
         double[] s = new double[m];
         for (int r = 0; r < m; r++)
+        {
             s[r] = a[r, m] / a[r, r];
+        }
         return s;
     }
 
@@ -543,17 +651,23 @@ internal partial class PCDMISMathToolsManager
         int n = i_b.Length;
         double[] x = (double[])i_b.Clone();
         for (int i = 0; i < n; i++)
+        {
             for (int r = i + 1; r <= Math.Min(n - 1, i + k); r++)
             {
                 double f = i_a[r, i - r + k] / i_a[i, k];
                 for (int c = i; c <= Math.Min(n - 1, i + k); c++)
+                {
                     i_a[r, c - r + k] -= f * i_a[i, c - i + k];
+                }
                 x[r] -= f * x[i];
             }
+        }
         for (int i = n - 1; i >= 0; i--)
         {
             for (int c = i + 1; c <= Math.Min(n - 1, i + k); c++)
+            {
                 x[i] -= i_a[i, c - i + k] * x[c];
+            }
             x[i] /= i_a[i, k];
         }
         return x;
@@ -566,21 +680,28 @@ internal partial class PCDMISMathToolsManager
     private static int RadialFilter(ref int io_nNumPnts, ref int io_nWidth, ref double io_dCutoff, List<Point3> i_Pnts, ref List<Point3> o_Pnts, bool i_bClosed)
     {
         if (i_Pnts == null || i_Pnts.Count < 2)
+        {
             return 0;
+        }
         int n = i_Pnts.Count;
-        double[] phi = new double[n], r = new double[n];
+        double[] phi = new double[n];
+        double[] r = new double[n];
         for (int i = 0; i < n; i++)
         {
             phi[i] = Math.Atan2(i_Pnts[i].Y, i_Pnts[i].X);
             if (!i_bClosed && i > 0)
+            {
                 phi[i] = phi[i - 1] + Math.IEEERemainder(phi[i] - phi[i - 1], 2.0 * Math.PI);
+            }
             r[i] = Math.Sqrt(Sq(i_Pnts[i].X) + Sq(i_Pnts[i].Y));
         }
         io_dCutoff = Cutoff(io_dCutoff, io_nWidth, i_bClosed ? 2.0 * Math.PI / n : Math.Abs(phi[n - 1] - phi[0]) / (n - 1));
         r = Gauss(phi, r, io_dCutoff, i_bClosed ? 2.0 * Math.PI : 0.0);
         List<Point3> result = new List<Point3>();
         for (int i = 0; i < n; i++)
+        {
             result.Add(new Point3(r[i] * Math.Cos(phi[i]), r[i] * Math.Sin(phi[i]), i_Pnts[i].Z));
+        }
         int width = 0;
         return i_bClosed ? Output(result, ref width, ref io_nNumPnts, ref o_Pnts) : Output(result, ref io_nWidth, ref io_nNumPnts, ref o_Pnts);
     }
@@ -603,7 +724,8 @@ internal partial class PCDMISMathToolsManager
         double a = Math.Sqrt(Math.Log(2.0) / Math.PI) * i_dCutoff;
         for (int i = 0; i < i_t.Length && a > 0.0; i++)
         {
-            double sw = 0.0, s = 0.0;
+            double sw = 0.0;
+            double s = 0.0;
             for (int j = 0; j < i_t.Length; j++)
             {
                 double dx = (i_dPeriod > 0.0) ? Math.IEEERemainder(i_t[j] - i_t[i], i_dPeriod) : i_t[j] - i_t[i];
@@ -624,10 +746,14 @@ internal partial class PCDMISMathToolsManager
     {
         List<Point3> pts = new List<Point3>(i_Pnts);
         if (o_Pnts == null)
+        {
             o_Pnts = new List<Point3>();
+        }
         o_Pnts.Clear();
         if (io_nWidth < 0 || 2 * io_nWidth >= pts.Count)
+        {
             io_nWidth = 0;
+        }
         o_Pnts.AddRange(pts.GetRange(io_nWidth, pts.Count - 2 * io_nWidth));
         o_nNumPnts = o_Pnts.Count;
         return 1;
@@ -637,8 +763,12 @@ internal partial class PCDMISMathToolsManager
     {
         double[] m = new double[3];
         foreach (Point3 p in i_x)
+        {
             for (int k = 0; k < 3; k++)
+            {
                 m[k] += p[k] / i_x.Count;
+            }
+        }
         return m;
     }
 

@@ -1,5 +1,4 @@
 namespace clm_win32 {
-    using System;
     using System.Diagnostics;
     
     
@@ -15,16 +14,10 @@ namespace clm_win32 {
         public const string SourceName = "clm_win32";
         
         /// <summary>
-        /// Writes one entry. A log that cannot be written to (no right to create the source, no log)
-        /// is reported on the trace output and the message is dropped, so the caller never fails.
+        /// Writes one entry.
         /// </summary>
         public static void Write(string message, EventLogEntryType type) {
-            try {
-                EventLog.WriteEntry(SourceName, message, type);
-            }
-            catch (Exception ex) {
-                Trace.WriteLine("EventLogger: " + ex.Message);
-            }
+            EventLog.WriteEntry(SourceName, message, type);
         }
     }
 }

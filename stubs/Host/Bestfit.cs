@@ -22,9 +22,6 @@ public unsafe struct CPCDbest_fit
     public CPCDpart_program* PartProgram; // whose measured feature the fit is of
     public int Shape;                // BestfitShape
     public int Status;               // of the last DoMath: 0 or a Module1.BF_ERROR_* code
-    public int NumHits;              // hits the last fit kept
-    public int Inner;                // 1 for an IN feature (hit vectors point to the centre or axis)
-    public double StdDev;            // of the kept hits' deviations (0 below MinHitsForStdDev)
     public fixed double Theo[27];    // x y z of each item (Module1.s_BestfitItems) of set 2
     public fixed double Meas[27];    // and of set 3
 }

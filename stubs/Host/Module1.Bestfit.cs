@@ -206,7 +206,7 @@ static internal unsafe partial class Module1
             internal double[][] Items = new double[s_BestfitItems.Length][];
             internal double[] Dev;             // each hit's deviation from the fitted shape
             internal double Diameter;
-            internal int Inner = -1, Clockwise = -1;
+            internal int Clockwise = -1;
 
             internal void Set(int i_nItem, double[] i_Value)
             {
@@ -249,7 +249,6 @@ static internal unsafe partial class Module1
                 return BF_ERROR_TOO_FEW_HITS;
             }
             int nRemoved = 0;
-            double dStdDev = 0.0;
             for (int nPass = 0; ; nPass++)
             {
                 int nStatus = FitShape(f, r);
@@ -260,14 +259,13 @@ static internal unsafe partial class Module1
                 // The std dev needs MinHitsForStdDev hits. Outlier removal drops, once, the hits
                 // beyond its multiple (deviations at rounding level never count) and fits again.
                 int n = r.Hits.Count;
-                dStdDev = 0.0;
                 if (r.Dev == null || n < Math.Max(f->MinHitsForStdDev, 2))
                 {
                     break;
                 }
                 double[] dev = r.Dev;
                 double dMean = dev.Average();
-                dStdDev = Math.Sqrt(dev.Sum(d => (d - dMean) * (d - dMean)) / (n - 1));
+                double dStdDev = Math.Sqrt(dev.Sum(d => (d - dMean) * (d - dMean)) / (n - 1));
                 double dLimit = Math.Max(f->StdDevMultiple * dStdDev, 1e-9);
                 List<double[]> kept = r.Hits.Where((p, i) => Math.Abs(dev[i] - dMean) <= dLimit).ToList();
                 if (nPass > 0 || f->RemoveOutliers == 0 || kept.Count == n || kept.Count < nMin)
@@ -286,10 +284,7 @@ static internal unsafe partial class Module1
                 }
             }
             f->NumOutliersRemoved = nRemoved;
-            f->NumHits = r.Hits.Count;
-            f->StdDev = dStdDev;
             f->Clockwise = (r.Clockwise >= 0) ? r.Clockwise : f->Clockwise;
-            f->Inner = (r.Inner >= 0 && f->PreserveInOut == 0) ? r.Inner : f->Inner;
             feature.Diameter = (r.Diameter > 0.0) ? r.Diameter : feature.Diameter;
             return 0;
         }
@@ -351,7 +346,6 @@ static internal unsafe partial class Module1
             r.Set(1, n);
             r.Diameter = 2.0 * k[2];
             r.Dev = r.Hits.Select(p => Radial(p, c, n) - k[2]).ToArray();
-            r.Inner = Inner(r.Hits, c, n);
             r.Clockwise = (Dot(Travel(r.Hits, c), n) < 0.0) ? 1 : 0;
             return 0;
         }
@@ -369,7 +363,6 @@ static internal unsafe partial class Module1
             r.Set(0, c);
             r.Set(1, Unit(r.Ref(Travel(r.Hits, c))));
             r.Diameter = 2.0 * Math.Sqrt(s[3] + Dot(cr, cr));
-            r.Inner = Inner(r.Hits, c, null);
             return 0;
         }
 
@@ -412,7 +405,6 @@ static internal unsafe partial class Module1
             r.Set(1, axis);
             // End angle: the hits' span about the axis, 360 less the widest gap between them.
             r.Set(16, new[] { 360.0 - ang.Select((a, i) => ((i + 1 < ang.Length) ? ang[i + 1] : ang[0] + 360.0) - a).Max(), 0.0, 0.0 });
-            r.Inner = Inner(r.Hits, p0, axis);
             return 0;
         }
 
@@ -452,7 +444,6 @@ static internal unsafe partial class Module1
             r.Set(0, c);
             r.Set(1, n);
             r.Set(19, (i_bSlot && Dot(Sub(r.Hits[0], c), major) < 0.0) ? Mul(major, -1) : major);
-            r.Inner = Inner(r.Hits, c, n);
             return 0;
         }
 
@@ -467,11 +458,12 @@ static internal unsafe partial class Module1
             }
             double[] o, n, u, v, c = Mean(r.Hits, 0);
             Frame(r, out o, out n, out u, out v);
-            int nInner = Inner(r.Hits, c, n);
+            // Hit vectors that point to the centre are turned outward.
+            bool bInner = r.Hits.Sum(p => Dot(IJK(p), RadialVec(p, c, n))) < 0.0;
             double step = 2.0 * Math.PI / i_nSides;
             double[] ang = r.Hits.Select(p =>
             {
-                double[] w = (Dot(IJK(p), IJK(p)) > 0.0) ? Mul(IJK(p), nInner == 1 ? -1 : 1) : Sub(p, c);
+                double[] w = (Dot(IJK(p), IJK(p)) > 0.0) ? Mul(IJK(p), bInner ? -1 : 1) : Sub(p, c);
                 return Math.Atan2(Dot(w, v), Dot(w, u));
             }).ToArray();
             double phi = Math.Atan2(ang.Sum(a => Math.Sin(i_nSides * a)), ang.Sum(a => Math.Cos(i_nSides * a))) / i_nSides;
@@ -484,7 +476,6 @@ static internal unsafe partial class Module1
             r.Set(0, Add(Add(o, u, s[0]), v, s[1]));
             r.Set(1, n);
             r.Set(29, Add(Mul(u, Math.Cos(side[0])), v, Math.Sin(side[0])));
-            r.Inner = nInner;
             return 0;
         }
 
@@ -502,13 +493,6 @@ static internal unsafe partial class Module1
         {
             double[] s = LeastSquares(i_Hits.Select(p => { double x = Dot(Sub(p, o), u), y = Dot(Sub(p, o), v); return new[] { x, y, 1.0, x * x + y * y }; }));
             return (s == null) ? null : new[] { s[0] / 2.0, s[1] / 2.0, Math.Sqrt(s[2] + (s[0] * s[0] + s[1] * s[1]) / 4.0) };
-        }
-
-        // 1 when the hit vectors point to the centre (or axis), 0 when away, -1 without vectors.
-        private static int Inner(List<double[]> i_Hits, double[] c, double[] axis)
-        {
-            double s = i_Hits.Sum(p => Dot(IJK(p), RadialVec(p, c, axis)));
-            return (s < 0.0) ? 1 : (s > 0.0) ? 0 : -1;
         }
 
         // Normal by the right hand of the order the hits were taken in about c.

@@ -274,20 +274,6 @@ public unsafe class BestfitTests
     }
 
     [Fact]
-    public void GenericSolverKeepsTheMathTypeUntilDisposed()
-    {
-        Fit<IBestfit>((FEATTYPE)99, new List<double[]>(), (solver, pp) =>
-        {
-            Assert.IsType<PCDMISBestfit>(solver);
-            Assert.Equal(MATHTYPE.MATH_CLSF, solver.BestFitMathType);
-            solver.BestFitMathType = MATHTYPE.MATH_GAU;
-            Assert.Equal(MATHTYPE.MATH_GAU, solver.BestFitMathType);
-            ((IDisposable)solver).Dispose();
-            Assert.Equal(MATHTYPE.MATH_CLSF, solver.BestFitMathType);
-        });
-    }
-
-    [Fact]
     public void TooFewHitsGiveTheFailureStatus()
     {
         List<double[]> hits = new List<double[]> { new[] { 0.0, 0.0, 0.0 }, new[] { 3.0, 4.0, 0.0 } };

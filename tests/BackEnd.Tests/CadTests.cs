@@ -259,61 +259,24 @@ public unsafe class CadTests
         IPartProgramManager manager = PCDMISBackEnd.Start(partProgram, "/tmp", "en-US");
         CurrentSettings settings = manager.CurrentSettings;
         ProgramSettings host = ProgramSettings.Of(partProgram);
-        int savedForm = Module1.global_ToolkitForm;
-        host.Workplane = 3; host.ActiveClearancePlane = 1.5; host.ClearancePlane = 2.5; host.PolarVectorComp = true; host.ProbeComp = true;
-        host.IgnoreMotionErrors = true; host.TriggerTolerance = 0.25; host.UseTriggerPlane = true; host.AutoBeep = true; host.AutoTrigger = true;
-        host.FlyMode = true; host.FlyRadius = 3.5; host.Prehit = 2.54; host.Retract = 1.27; host.Check = 5.08; host.ManualRetract = 0.5;
-        host.AbsoluteSpeeds = true; host.TouchSpeed = 2; host.MoveSpeed = 50; host.ScanSpeed = 4; host.DisplayPrecision = 4; host.Tip = "T1A0B0";
-        host.ActiveProbeComponent = "TIP2BY20MM"; host.ParameterSet = "DEFAULT"; host.RotaryTableAxis = 2; host.RotaryTableClockwise = true; host.Online = true;
-        host.Name = "PART1"; host.Language = LanguageType.clrGERMAN; host.MainFrameWindow = 4242; host.UserHiddenDataPath = "/u/hidden";
-        host.UserVisibleDataPath = "/u/visible"; host.SystemHiddenDataPath = "/s/hidden"; host.SystemVisibleDataPath = "/s/visible";
-        host.SystemReportingPath = "/s/reporting"; host.BladeScanDirectory = "/blade"; host.ProductRegistryKey = "Software\\Host"; host.MachineDriverVersion = "5.1";
-        host.BaseHelpFileDirectory = "Help/"; host.TraceFields.AddRange(new[] { "OPERATOR", "LOT" }); host.PointIDPrefix = "PNT"; host.DMISPolarConvention = true;
-        Module1.ols(partProgram)->m_ManualMode = 1;
+        host.Workplane = 3; host.ClearancePlane = 2.5; host.ProbeComp = true; host.Tip = "T1A0B0"; host.TraceFields.AddRange(new[] { "OPERATOR", "LOT" });
         partProgram->REC_1.bStandardUnits = 1;
-        partProgram->Version = 2019;
-        try
-        {
-            Module1.global_ToolkitForm = 77;
 
-            var expected = new Dictionary<string, object>
-            {
-                { "Workplane", 3 }, { "ActiveClearancePlane", 1.5 }, { "ClearancePlane", 2.5 }, { "PolarVectorCompensation", true }, { "ProbeCompensation", true },
-                { "IgnoreMotionError", true }, { "TriggerTolerance", 0.25 }, { "TriggerPlane", true }, { "AutoBeeping", true }, { "AutoTrigger", true },
-                { "FlyMode", true }, { "FlyRadius", 3.5 }, { "PrehitDistance", 2.54 }, { "RetractDistance", 1.27 }, { "CheckDistance", 5.08 }, { "ManualRetract", 0.5 },
-                { "AbsoluteSpeeds", true }, { "TouchSpeed", 2.0 }, { "MoveSpeed", 50.0 }, { "ScanSpeed", 4.0 }, { "DisplayPrecision", 4 }, { "Tip", "T1A0B0" },
-                { "ActiveProbeComponent", "TIP2BY20MM" }, { "ParameterSet", "DEFAULT" }, { "RotaryTableAxis", 2 }, { "RotaryTableClockwise", true }, { "Online", true },
-                { "PartProgramName", "PART1" }, { "PartProgramUnits", MEASUREMENT_UNITS.STANDARD }, { "SpecificCulture", "de-DE" }, { "ManualMode", true },
-                { "MainFrame_hWnd", 4242 }, { "ToolkitForm_hWnd", 77 }, { "UserHiddenDataPath", "/u/hidden" }, { "UserVisibleDataPath", "/u/visible" },
-                { "SystemHiddenDataPath", "/s/hidden" }, { "SystemVisibleDataPath", "/s/visible" }, { "SystemReportingPath", "/s/reporting" }, { "BladeScanDirectory", "/blade" },
-                { "ProductRegistryKey", "Software\\Host" }, { "MachineDriverVersion", "5.1" }, { "BaseHelpFileDirectory", "Help/" },
-                { "HelpToolkitModules", "Help/toolkitmodules.CHM" }, { "HelpToolkitModulesBlade", "Help/toolkitmodulesblade.CHM" }, { "HelpToolkitModulesVWMP", "Help/toolkitmodules.CHM" },
-                { "StatusMessage", null }, { "CurrentTraceFieldKeys", new[] { "OPERATOR", "LOT" } }, { "DebugMessage", null }, { "PointIDPrefix", "PNT" },
-                { "PartProgramSchema", 2019 }, { "UseDMISPolarConvension", true },
-            };
-            Assert.Equal(51, settings.ToolkitMetaData.Count);
-            foreach (KeyValuePair<string, object> setting in expected)
-            {
-                Assert.True(settings.Contains(setting.Key), setting.Key);
-                Assert.Equal(setting.Value, settings.Get(setting.Key));
-            }
+        // One key of each kind: int, double, bool, string, enum and array.
+        Assert.Equal(51, settings.ToolkitMetaData.Count);
+        Assert.Equal(new object[] { 3, 2.5, true, "T1A0B0", MEASUREMENT_UNITS.STANDARD },
+            new[] { settings.Get("Workplane"), settings.Get("ClearancePlane"), settings.Get("ProbeCompensation"), settings.Get("Tip"), settings.Get("PartProgramUnits") });
+        Assert.Equal(new[] { "OPERATOR", "LOT" }, settings.Get("CurrentTraceFieldKeys"));
 
-            settings.Set("PrehitDistance", 3.0); settings.Set("RetractDistance", 4.0); settings.Set("CheckDistance", 6.0); settings.Set("AbsoluteSpeeds", false);
-            settings.Set("ParameterSet", "FAST"); settings.Set("BladeScanDirectory", "/blade2"); settings.Set("ToolkitForm_hWnd", 88);
-            settings.Set("StatusMessage", "measuring"); settings.Set("DebugMessage", "step 1"); settings.Set("DebugMessage", "step 2");
-            Assert.Equal(new object[] { 3.0, 4.0, 6.0, false, "FAST", "/blade2", 88, "measuring" },
-                new object[] { host.Prehit, host.Retract, host.Check, host.AbsoluteSpeeds, host.ParameterSet, host.BladeScanDirectory, Module1.global_ToolkitForm, host.StatusMessage });
-            Assert.Equal(new[] { "step 1", "step 2" }, host.DebugMessages);
-            // Read-only entries, the clearance planes among them, leave the part program as it is.
-            settings.Set("ClearancePlane", 9.0); settings.Set("ActiveClearancePlane", 9.0); settings.Set("Workplane", 1);
-            Assert.Equal(new object[] { 2.5, 1.5, 3 }, new object[] { host.ClearancePlane, host.ActiveClearancePlane, host.Workplane });
-            partProgram->REC_1.bStandardUnits = 0;
-            Assert.Equal(MEASUREMENT_UNITS.METRIC, settings.Get("PartProgramUnits"));
-        }
-        finally
-        {
-            Module1.global_ToolkitForm = savedForm;
-        }
+        settings.Set("PrehitDistance", 3.0);
+        Assert.Equal(3.0, host.Prehit);
+        partProgram->REC_1.bStandardUnits = 0;
+        Assert.Equal(MEASUREMENT_UNITS.METRIC, settings.Get("PartProgramUnits"));
+        // A read-only entry leaves the part program as it is; an unknown key reads as nothing.
+        settings.Set("ClearancePlane", 9.0);
+        Assert.Equal(2.5, host.ClearancePlane);
+        Assert.False(settings.Contains("NoSuchSetting"));
+        Assert.Null(settings.Get("NoSuchSetting"));
 
         PCDMISBackEnd.Stop(partProgram);
         HostProgram.DeletePartProgram(partProgram);

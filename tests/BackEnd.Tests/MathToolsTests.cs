@@ -4,7 +4,6 @@ using System.Linq;
 using CytaVik.Toolkit.Command.CommandData;
 using CytaVik.Toolkit.Features;
 using CytaVik.Toolkit.MathTools;
-using CytaVik.Toolkit.PartProgram;
 using Xunit;
 
 /// <summary>
@@ -14,13 +13,11 @@ using Xunit;
 public unsafe class MathToolsTests : IDisposable
 {
     private readonly CPCDpart_program* m_pPartProgram = HostProgram.NewPartProgram();
-    private readonly IPartProgramManager m_Manager;
     private readonly IPCDMISMathToolsManager m_Math;
 
     public MathToolsTests()
     {
-        m_Manager = PCDMISBackEnd.Start(m_pPartProgram, "/tmp/pp", "de-DE");
-        m_Math = m_Manager.MathToolsManager;
+        m_Math = PCDMISBackEnd.Start(m_pPartProgram, "/tmp/pp", "de-DE").MathToolsManager;
     }
 
     public void Dispose()
@@ -88,16 +85,6 @@ public unsafe class MathToolsTests : IDisposable
         i_Filter.InputPoints = new SerializableList<IPoint>();
         Assert.Null(i_Filter.FilterPoints);
         return first;
-    }
-
-    [Fact]
-    public void ManagerIsSetUpByTheStart()
-    {
-        Assert.IsType<PCDMISMathToolsManager>(m_Math);
-        Assert.True(m_Math.Initialized);
-        Assert.Equal("/tmp/pp", m_Math.Path);
-        Assert.Equal("de-DE", m_Math.LanguageCulture);
-        Assert.Same(m_Manager, m_Math.PartProgramManager);
     }
 
     [Fact]

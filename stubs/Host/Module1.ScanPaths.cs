@@ -1,3 +1,4 @@
+// Stand-in for the host's scan paths (nge, ngf, ngd) that PCDMISExecutionManager calls.
 using System;
 using CytaVik.Toolkit.Command.CommandData;
 using CytaVik.Toolkit.Features;
