@@ -673,8 +673,15 @@ static internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName()]
     internal static unsafe _bstr_t* AssignBstrWrapper(_bstr_t* @this, _bstr_t* s)
     {
-        (*(long*)@this) = (*(long*)s);
+        // The shared data is referenced before the old data is released, so assigning a wrapper
+        // to itself keeps its data.
+        long data = (*(long*)s);
+        if (data != 0)
+        {
+            AddRefBstrData(data);
+        }
         ReleaseBstrWrapper(@this);
+        (*(long*)@this) = data;
         return @this;
     }
 

@@ -54,14 +54,14 @@ internal class PCDMISFilterObj : IFilter
                 else {
                     length = 0; }
                 // The flag is cleared before the rebuild, so only the first read after a change
-                // rebuilds. With no input points that read returns null and leaves the list as it
-                // was.
+                // rebuilds. With no input points that read returns null and later reads return the
+                // emptied list.
                 if(m_bIsDirty) {
                     m_bIsDirty = false;
+                    // Clears the list passed to the constructor, so its owner sees the same
+                    // contents.
+                    m_FilterPoints.Clear();
                     if((length > 0)) {
-                        // Clears the list passed to the constructor, so its owner sees the same
-                        // contents.
-                        m_FilterPoints.Clear();
                         foreach(IPoint point in m_InputPoints) {
                             IContactPoint oip = ((IContactPoint)(point));
                             IContactPoint iFiltered = ((IContactPoint)(ToolkitFactory.GetInstance().CreateIPoint("Contact")));

@@ -11,6 +11,7 @@ internal class PCDMISControlManager : BaseControlManager, IPCDMISControlManager,
     private unsafe CPCDpart_program* m_pPartProgram;
     public unsafe PCDMISControlManager(CPCDpart_program* i_PartProgram)
     {
+        this.m_pPartProgram = i_PartProgram;
     }
     unsafe private void ReleasePartProgram()
     {

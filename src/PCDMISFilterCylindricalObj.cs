@@ -54,11 +54,11 @@ internal class PCDMISFilterCylindricalObj : PCDMISFilterObj, IFilterCylindrical,
 			if (m_bIsDirty)
 			{
 				m_bIsDirty = false;
+				m_FilterPoints.Clear();
 				// With no input points the getter returns null, not an empty list.
 				if (Count > 0)
 				{
 					bool isOutlierRemovalPerformed = false;
-					m_FilterPoints.Clear();
 					if (m_OutlierRemoval != null)
 					{
 						int outlierExecutionResult = m_OutlierRemoval.RemoveOutliers(this, m_MathToolsMgr);

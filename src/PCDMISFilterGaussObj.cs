@@ -40,13 +40,13 @@ internal class PCDMISFilterGaussObj : PCDMISFilterObj, IFilterGauss, IFilterOutl
             int cIndex = -1;
             if (m_bIsDirty) {
                 // Cleared before the work starts. An empty input returns null once, and later
-                // reads return the old list until a setting changes.
+                // reads return the emptied list until a setting changes.
                 m_bIsDirty = false;
+                m_FilterPoints.Clear();
                 int cnt = (m_InputPoints != null) ? m_InputPoints.Count : 0;
                 if (cnt > 0) {
                     bool bUseOutlierRemoval = false;
                     int status = -1;
-                    m_FilterPoints.Clear();
                     if (m_OutlierRemoval != null) {
                         status = m_OutlierRemoval.RemoveOutliers(this, m_MathToolsMgr);
                         // Outlier flags are used only when removal reports status 1. Any other

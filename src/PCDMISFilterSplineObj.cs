@@ -24,10 +24,10 @@ internal class PCDMISFilterSplineObj : PCDMISFilterObj, IFilterSpline, IFilterOu
             int cIndex = -1;
             if (m_bIsDirty) {
                 m_bIsDirty = false;
+                m_FilterPoints.Clear();
                 int cnt = (m_InputPoints != null) ? m_InputPoints.Count : 0;
                 if (cnt > 0) {
                     int status = -1;
-                    m_FilterPoints.Clear();
 
                     {
                         cIndex = -1;

@@ -63,6 +63,7 @@ internal class PCDMISFilterUniformObj : PCDMISFilterObj, IFilterUniform, IFilter
                 // The flag is cleared before the work starts. Only the property setters set it
                 // again, so a failure below is not retried on the next read.
                 m_bIsDirty = false;
+                m_FilterPoints.Clear();
 
                 if (iOutlierCount > 0)
                 {
@@ -70,8 +71,6 @@ internal class PCDMISFilterUniformObj : PCDMISFilterObj, IFilterUniform, IFilter
 
                     bHasOutliers = false;
                     iResult = -1;
-
-                    m_FilterPoints.Clear();
 
                     // see if this filter has a outlier remover
                     if (m_OutlierRemoval != null)

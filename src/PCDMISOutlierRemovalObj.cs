@@ -35,7 +35,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 		m_dStdDev = 0.0;
 		m_nNumberOutliersRemoved = 0;
 		m_bOutlierIndex = new List<Boolean>();
-		m_InputPoints = new SerializableList<IPoint>();
+		m_InputPoints = i_InputPoints ?? new SerializableList<IPoint>();
 		m_FilterPoints = new SerializableList<IPoint>();
 		this.mathToolsManager = mathToolsManager;
 	}

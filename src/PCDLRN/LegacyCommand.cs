@@ -139,10 +139,9 @@ namespace PCDLRN
 				val = Get("HelpContext");
 				if (val != null)
 				{
-					// Goes through Int16, so a value outside -32768..32767 throws
-					// OverflowException. In an unchecked context a negative value wraps, for
-					// example -1 becomes 4294967295.
-					result = (uint)Convert.ToInt16(val);
+					// Goes through Int32, so help topic ids above 32767 are read as they are. In an
+					// unchecked context a negative value wraps, for example -1 becomes 4294967295.
+					result = (uint)Convert.ToInt32(val);
 				}
 				else
 				{

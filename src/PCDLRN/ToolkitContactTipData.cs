@@ -215,8 +215,8 @@ namespace PCDLRN
 		}
 
 		/// <summary>
-		/// Always returns a new point and leaves i_Point unchanged. With no alignment, the three
-		/// components are copied as they are.
+		/// Always returns a new point and leaves i_Point unchanged. An alignment only rotates the
+		/// vector; with no alignment, the three components are copied as they are.
 		/// </summary>
 		private Point3 RotateMachineToPart(Point3 i_Point)
 		{
@@ -225,7 +225,7 @@ namespace PCDLRN
 			point = new Point3();
 			if (m_Alignment != null)
 			{
-				m_Alignment.TransformMachineToPart(TransformOptions.TO_TRANSLATE, i_Point, ref point, WorkPlanes.NONE);
+				m_Alignment.TransformMachineToPart(TransformOptions.TRANSFORM_VECTOR, i_Point, ref point, WorkPlanes.NONE);
 			}
 			else
 			{
@@ -251,7 +251,7 @@ namespace PCDLRN
 			point = new Point3();
 			if (m_Alignment != null)
 			{
-				m_Alignment.TransformPartToMachine(TransformOptions.TO_TRANSLATE, i_Point, ref point, WorkPlanes.NONE);
+				m_Alignment.TransformPartToMachine(TransformOptions.TRANSFORM_VECTOR, i_Point, ref point, WorkPlanes.NONE);
 			}
 			else
 			{

@@ -82,6 +82,11 @@ static internal unsafe partial class Module1
     }
 
     // _bstr_t's shared data: the BSTR (+0), its narrow copy (+8) and the reference count (+16).
+    internal static void AddRefBstrData(long data)
+    {
+        ++*(uint*)((byte*)data + 16);
+    }
+
     // The last release frees all three.
     internal static void ReleaseBstrData(long data)
     {

@@ -115,10 +115,8 @@ public unsafe class CommandTests : IDisposable
         comment.Set("Description", "a comment");
         Assert.Equal("a comment", comment.Description);
         Assert.Equal(1u, comment.HelpContext);
-        comment.Set("HelpContext", 42);
-        Assert.Equal(42u, comment.HelpContext);
         comment.Set("HelpContext", 40000);
-        Assert.Throws<OverflowException>(() => comment.HelpContext);
+        Assert.Equal(40000u, comment.HelpContext);
 
         Assert.False(sphere.HasBeenExecuted || sphere.Executing || sphere.Marked);
         sphere.HasBeenExecuted = true;
@@ -188,11 +186,12 @@ public unsafe class CommandTests : IDisposable
         Assert.True(plane.IsCenterSelectionEnabled);
         AssertPoint(0, 0, 1, plane.MeasVector);
 
-        // The cylinder reads TheoAxisVector from TheoVector but writes it under its own key.
+        // The cylinder keeps TheoAxisVector under TheoVector.
         LegacyCylinder cylinder = (LegacyCylinder)Module1.GetIToolkitCommand(Add(HostCommandType.Cylinder, "CYL1"));
         cylinder.TheoVector = new Point3(0, 1, 0);
         cylinder.TheoAxisVector = new Point3(1, 0, 0);
-        AssertPoint(0, 1, 0, cylinder.TheoAxisVector);
+        AssertPoint(1, 0, 0, cylinder.TheoAxisVector);
+        AssertPoint(1, 0, 0, cylinder.TheoVector);
         cylinder.MeasLength = 40;
         cylinder.Clockwise = true;
         Assert.Equal(40.0, cylinder.MeasLength);
@@ -207,11 +206,9 @@ public unsafe class CommandTests : IDisposable
         AssertPoint(0, 0, -1, line.TheoVector);
         Assert.Equal(12.5, line.MeasLength);
 
-        // The high point writes its measured centroid to MeasMidPoint but reads MeasCenter.
         LegacyHighPoint highPoint = (LegacyHighPoint)Module1.GetIToolkitCommand(Add(HostCommandType.HighPoint, "PNT1"));
         highPoint.MeasCentroid = new Point3(7, 8, 9);
-        AssertPoint(0, 0, 0, highPoint.MeasCentroid);
-        AssertPoint(7, 8, 9, (Point3)highPoint.Get("MeasMidPoint"));
+        AssertPoint(7, 8, 9, highPoint.MeasCentroid);
         highPoint.TheoCentroid = new Point3(3, 3, 3);
         AssertPoint(3, 3, 3, (Point3)highPoint.Get("TheoStartPoint"));
     }

@@ -168,6 +168,26 @@ public unsafe class NativeEntryTests
     }
 
     [Fact]
+    public void BstrWrapperAssignmentSharesTheNewDataAndReleasesTheOld()
+    {
+        // Shared data blocks as a _bstr_t holds them, with no text and two holders each.
+        byte* oldData = (byte*)Module1.@new(24);
+        byte* newData = (byte*)Module1.@new(24);
+        *(uint*)(oldData + 16) = 2;
+        *(uint*)(newData + 16) = 2;
+        long target = (long)oldData;
+        long source = (long)newData;
+
+        Module1.AssignBstrWrapper((_bstr_t*)&target, (_bstr_t*)&source);
+
+        Assert.Equal((long)newData, target);
+        Assert.Equal(3u, *(uint*)(newData + 16));
+        Assert.Equal(1u, *(uint*)(oldData + 16));
+        Module1.free(oldData);
+        Module1.free(newData);
+    }
+
+    [Fact]
     public void EventLogMessagesAreWrittenAndEmptyOnesSkipped()
     {
         CPCDpart_program* partProgram = HostProgram.NewPartProgram();

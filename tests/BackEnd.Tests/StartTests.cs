@@ -12,6 +12,7 @@ public unsafe class StartTests
         Assert.Same(manager, Module1.GetIPartProgramManager(partProgram));
         Assert.IsType<PCDMISResourceManager>(manager.ResourceManager);
         Assert.IsType<PCDMISControlManager>(manager.ControlManager);
+        Assert.True(manager.MathToolsManager.Initialized);
 
         PCDMISBackEnd.Stop(partProgram);
         Assert.Null(Module1.GetIPartProgramManager(partProgram));

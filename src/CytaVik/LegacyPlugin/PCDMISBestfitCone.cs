@@ -65,9 +65,11 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				Point3 pt = null;
-				// Index 71 selects the vertex. Unlike the circle, no coordinate transform is
-				// applied, so the point comes back exactly as the native data holds it.
+				// Index 71 selects the vertex. Like the circle's centroid, it is mapped back into
+				// the current coordinate system when a transform is set.
 				pt = gp_helper_point3( 71, 3 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Position, pt);
 				return pt;
 			}
 			set
@@ -85,6 +87,8 @@ namespace CytaVik.LegacyPlugin
 			{
 				Point3 pt = null;
 				pt = gp_helper_point3( 71, 2 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Position, pt);
 				return pt;
 			}
 			set
@@ -103,6 +107,8 @@ namespace CytaVik.LegacyPlugin
 				// The axis uses index 1, the same item the circle uses for its vector. Set 3 is
 				// measured and set 2 is theoretical.
 				pt = gp_helper_point3( 1, 3 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Orientation, pt);
 				return pt;
 			}
 			set
@@ -118,8 +124,10 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				Point3 pt = null;
-				// Like the measured axis, this is returned untransformed.
+				// Like the measured axis, this is mapped back as a direction.
 				pt = gp_helper_point3( 1, 2 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Orientation, pt);
 				return pt;
 			}
 			set

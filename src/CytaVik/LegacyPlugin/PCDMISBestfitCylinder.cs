@@ -58,9 +58,11 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				Point3 pt = null;
-				// The axis uses index 1 with set 3 (measured) or 2 (theoretical), and no
-				// coordinate transform is applied.
+				// The axis uses index 1 with set 3 (measured) or 2 (theoretical), and is mapped
+				// back as a direction when a transform is set.
 				pt = gp_helper_point3( 1, 3 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Orientation, pt);
 				return pt;
 			}
 			set
@@ -77,6 +79,8 @@ namespace CytaVik.LegacyPlugin
 			{
 				Point3 pt = null;
 				pt = gp_helper_point3( 1, 2 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Orientation, pt);
 				return pt;
 			}
 			set
@@ -145,8 +149,10 @@ namespace CytaVik.LegacyPlugin
 			{
 				Point3 pt = null;
 				// The end-point items are 7 (start), 8 (mid) and 9 (end); the last argument is 3
-				// for measured and 2 for theoretical. All are returned untransformed.
+				// for measured and 2 for theoretical. All are mapped back as positions.
 				pt = gp_helper_point3( 8, 3 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Position, pt);
 				return pt;
 			}
 			set
@@ -167,6 +173,8 @@ namespace CytaVik.LegacyPlugin
 				Point3 pt = null;
 				// Same item as MeasMidPoint, read from the theoretical set.
 				pt = gp_helper_point3( 8, 2 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Position, pt);
 				return pt;
 			}
 			set
@@ -188,6 +196,8 @@ namespace CytaVik.LegacyPlugin
 				// The start point uses index 7; keep it distinct from the mid (8) and end (9)
 				// indices.
 				pt = gp_helper_point3( 7, 3 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Position, pt);
 				return pt;
 			}
 			set
@@ -207,6 +217,8 @@ namespace CytaVik.LegacyPlugin
 			{
 				Point3 pt = null;
 				pt = gp_helper_point3( 7, 2 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Position, pt);
 				return pt;
 			}
 			set
@@ -225,8 +237,10 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				Point3 pt = null;
-				// The end point uses index 9, read untransformed like the other end points.
+				// The end point uses index 9, mapped back like the other end points.
 				pt = gp_helper_point3( 9, 3 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Position, pt);
 				return pt;
 			}
 			set
@@ -246,6 +260,8 @@ namespace CytaVik.LegacyPlugin
 			{
 				Point3 pt = null;
 				pt = gp_helper_point3( 9, 2 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Position, pt);
 				return pt;
 			}
 			set

@@ -19,7 +19,7 @@ namespace CytaVik.LegacyPlugin
 	/// </summary>
 	[ClassInterface( ClassInterfaceType.None )]
 	[Guid( "8E16452C-04F0-4350-AA84-3235BB3C55B1" )]
-	[ComponentManager.Component( ComponentName = "PCDMIS Best-Fit Circle" )]
+	[ComponentManager.Component( ComponentName = "PCDMIS Best-Fit Ellipse" )]
 	internal partial class PCDMISBestfitEllipse : PCDMISBestfit, IBestfitEllipse
 	{
 		#region ** Constructors and Destructor **
@@ -67,6 +67,8 @@ namespace CytaVik.LegacyPlugin
 				Point3 pt = null;
 				// Index 19 selects the major axis. Set 3 is measured and set 2 is theoretical.
 				pt = gp_helper_point3( 19, 3 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Orientation, pt);
 				return pt;
 			}
 		}
@@ -80,6 +82,8 @@ namespace CytaVik.LegacyPlugin
 			{
 				Point3 pt = null;
 				pt = gp_helper_point3( 19, 2 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Orientation, pt);
 				return pt;
 			}
 		}
@@ -108,9 +112,10 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				Point3 pt = null;
-				// The centroid uses index 0 like the circle's. No coordinate transform is applied,
-				// so it comes back exactly as the native data holds it.
+				// The centroid uses index 0 and is mapped back like the circle's.
 				pt = gp_helper_point3( 0, 3 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Position, pt);
 				return pt;
 			}
 		}
@@ -125,6 +130,8 @@ namespace CytaVik.LegacyPlugin
 			{
 				Point3 pt = null;
 				pt = gp_helper_point3( 0, 2 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Position, pt);
 				return pt;
 			}
 		}
@@ -140,9 +147,10 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				Point3 pt = null;
-				// The vector uses index 1 and is returned untransformed, unlike the circle's
-				// vector.
+				// The vector uses index 1 and is mapped back like the circle's vector.
 				pt = gp_helper_point3( 1, 3 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Orientation, pt);
 				return pt;
 			}
 		}
@@ -157,6 +165,8 @@ namespace CytaVik.LegacyPlugin
 			{
 				Point3 pt = null;
 				pt = gp_helper_point3( 1, 2 );
+				if( m_Transform != null )
+					pt = m_Transform.TransformPointBack(Transform.TransformOptions.Orientation, pt);
 				return pt;
 			}
 		}

@@ -116,8 +116,8 @@ namespace CytaVik.Toolkit
         }
 
         /// <summary>
-        /// Reads of "TheoAxisVector" are served from the "TheoVector" key. Set is not overridden,
-        /// so writes keep the key they were given. All other keys pass through unchanged.
+        /// Reads and writes of "TheoAxisVector" are served from the "TheoVector" key. All other
+        /// keys pass through unchanged.
         /// </summary>
         public override object Get(string i_Key)
         {
@@ -127,6 +127,16 @@ namespace CytaVik.Toolkit
             }
 
             return base.Get(i_Key);
+        }
+
+        public override void Set(string i_Key, object i_Object)
+        {
+            if (i_Key == "TheoAxisVector")
+            {
+                i_Key = "TheoVector";
+            }
+
+            base.Set(i_Key, i_Object);
         }
 
 

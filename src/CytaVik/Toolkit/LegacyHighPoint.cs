@@ -7,7 +7,7 @@ namespace CytaVik.Toolkit
 {
 
     /// <summary>
-    /// High-point feature exposed as a point. Centroids map onto start, center and mid-point keys.
+    /// High-point feature exposed as a point. Centroids map onto the start and center keys.
     /// </summary>
     internal class LegacyHighPoint : LegacyFeature, IPoint
     {
@@ -27,12 +27,12 @@ namespace CytaVik.Toolkit
         }
 
         /// <summary>
-        /// Reads use the "MeasCenter" key, but writes go to "MeasMidPoint".
+        /// The measured centroid is stored under "MeasCenter".
         /// </summary>
         override public Point3 MeasCentroid
         {
             get { return (Point3)Get("MeasCenter"); }
-            set { Set("MeasMidPoint", value); }
+            set { Set("MeasCenter", value); }
         }
 
         override public Point3 TheoVector

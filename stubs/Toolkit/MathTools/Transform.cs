@@ -13,8 +13,7 @@ namespace CytaVik.Toolkit.MathTools
             TRANSFORM_POINT,
             TRANSFORM_VECTOR,
             OFFSET_SCALE,
-            OFFSET_SCALE_VECTOR,
-            TO_TRANSLATE
+            OFFSET_SCALE_VECTOR
         }
 
         public enum WorkPlanes
