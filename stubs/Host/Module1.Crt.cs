@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 static internal unsafe partial class Module1
 {
-    // operator new: a zero-filled block from the process heap; delete (Module1.7) frees it.
+    // operator new: a zero-filled block from the process heap; delete (Module1.CppRuntime) frees it.
     internal static void* @new(ulong size)
     {
         IntPtr block = Marshal.AllocHGlobal((IntPtr)(long)(size == 0ul ? 1ul : size));

@@ -1,4 +1,4 @@
-// Stand-in for the host's C++ library routines behind Module1.7: the set-of-strings tree (find, step, node), its std::string element, and the licence-entry arrays.
+// Stand-in for the host's C++ library routines behind Module1.CppRuntime: the set-of-strings tree (find, step, node), its std::string element, and the licence-entry arrays.
 using System;
 
 static internal unsafe partial class Module1
