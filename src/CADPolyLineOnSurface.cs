@@ -28,8 +28,7 @@ internal class CADPolyLineOnSurface : CytaVik.Toolkit.Cad.ICADPolyLineOnSurface,
     {
         get
         {
-            double maxT = Module1.GetPolylineMaxT(m_pPolyline);
-            return maxT;
+            return Module1.GetPolylineMaxT(m_pPolyline);
         }
     }
 
@@ -38,8 +37,7 @@ internal class CADPolyLineOnSurface : CytaVik.Toolkit.Cad.ICADPolyLineOnSurface,
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            bool isClosed = Module1.IsPolylineClosed(m_pPolyline);
-            return isClosed;
+            return Module1.IsPolylineClosed(m_pPolyline);
         }
     }
 

@@ -16,8 +16,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
         {
             // The unboxing cast throws if Get yields null or a boxed value of another type, such
             // as a boxed int. Every getter in this class behaves the same way.
-            var num = (double)Get("Bonus");
-            return num;
+            return (double)Get("Bonus");
         }
     }
 
@@ -25,8 +24,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("Deviation");
-            return num;
+            return (double)Get("Deviation");
         }
     }
 
@@ -34,8 +32,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("DeviationAngle");
-            return num;
+            return (double)Get("DeviationAngle");
         }
     }
 
@@ -43,8 +40,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var result = (Point3)Get("DeviationPosition");
-            return result;
+            return (Point3)Get("DeviationPosition");
         }
     }
 
@@ -52,8 +48,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var result = (Point3)Get("DeviationVector");
-            return result;
+            return (Point3)Get("DeviationVector");
         }
     }
 
@@ -61,8 +56,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("Max");
-            return num;
+            return (double)Get("Max");
         }
     }
 
@@ -70,8 +64,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("Mean");
-            return num;
+            return (double)Get("Mean");
         }
     }
 
@@ -79,8 +72,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("Measured");
-            return num;
+            return (double)Get("Measured");
         }
     }
 
@@ -88,8 +80,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("Min");
-            return num;
+            return (double)Get("Min");
         }
     }
 
@@ -97,8 +88,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("MinusTolerance");
-            return num;
+            return (double)Get("MinusTolerance");
         }
     }
 
@@ -106,8 +96,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("Nominal");
-            return num;
+            return (double)Get("Nominal");
         }
     }
 
@@ -115,8 +104,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("NominalAngle");
-            return num;
+            return (double)Get("NominalAngle");
         }
         // NominalAngle is the only value this class lets callers write.
         set
@@ -129,8 +117,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("OutTolerance");
-            return num;
+            return (double)Get("OutTolerance");
         }
     }
 
@@ -138,8 +125,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("PlusTolerance");
-            return num;
+            return (double)Get("PlusTolerance");
         }
     }
 
@@ -147,8 +133,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var num = (double)Get("StandardDeviation");
-            return num;
+            return (double)Get("StandardDeviation");
         }
     }
 
@@ -300,8 +285,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
     {
         get
         {
-            var staticCreationGUID = StaticCreationGUID;
-            return staticCreationGUID;
+            return StaticCreationGUID;
         }
     }
 

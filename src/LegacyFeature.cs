@@ -21,8 +21,7 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
     {
         get
         {
-            bool result = false;
-            return result;
+            return false;
         }
     }
 
@@ -30,8 +29,7 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
     {
         get
         {
-            bool result = false;
-            return result;
+            return false;
         }
     }
 
@@ -41,8 +39,7 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
         {
             // Reads the "MeasCenter" key, the same key the sphere's MeasCenter uses, so both names
             // see one value.
-            Point3 result = (Point3)Get("MeasCenter");
-            return result;
+            return (Point3)Get("MeasCenter");
         }
         set
         {
@@ -56,8 +53,7 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
         {
             // Shares the "TheoCenter" key with the sphere's TheoCenter, so setting either changes
             // both.
-            Point3 result = (Point3)Get("TheoCenter");
-            return result;
+            return (Point3)Get("TheoCenter");
         }
         set
         {
@@ -69,8 +65,7 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
     {
         get
         {
-            Point3 result = (Point3)Get("TargetCenter");
-            return result;
+            return (Point3)Get("TargetCenter");
         }
         set
         {
@@ -82,8 +77,7 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
     {
         get
         {
-            Point3 result = (Point3)Get("MeasVector");
-            return result;
+            return (Point3)Get("MeasVector");
         }
         set
         {
@@ -95,8 +89,7 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
     {
         get
         {
-            Point3 result = (Point3)Get("TheoVector");
-            return result;
+            return (Point3)Get("TheoVector");
         }
         set
         {
@@ -108,8 +101,7 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
     {
         get
         {
-            Point3 result = (Point3)Get("TargetVector");
-            return result;
+            return (Point3)Get("TargetVector");
         }
     }
 
@@ -131,14 +123,12 @@ internal unsafe class LegacyFeature : LegacyCommand, IFeature
 
     public unsafe virtual Point3 GetSafeVector(int i_CoordSystem, IAlignment i_Alignment)
     {
-        Point3 result = null;
-        return result;
+        return null;
     }
 
     public unsafe virtual SerializableList<Point3> SpecificData(GetIPoint3 i_pTheoPntFunc, int i_Index)
     {
-        SerializableList<Point3> result = null;
-        return result;
+        return null;
     }
 
     public unsafe virtual ITransform MachineToPartTransform

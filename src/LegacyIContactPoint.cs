@@ -105,8 +105,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     {
         get
         {
-            byte num = 0;
-            return num;
+            return 0;
         }
         set
         {
@@ -117,8 +116,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     {
         get
         {
-            byte num = 0;
-            return num;
+            return 0;
         }
         set
         {
@@ -133,8 +131,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     {
         get
         {
-            ICollection<object> result = null;
-            return result;
+            return null;
         }
     }
 
@@ -142,8 +139,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     {
         get
         {
-            ICommandCreationInfo result = null;
-            return result;
+            return null;
         }
     }
 
@@ -151,8 +147,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     {
         get
         {
-            ICollection<string> result = null;
-            return result;
+            return null;
         }
     }
 
@@ -163,8 +158,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     {
         get
         {
-            ICollection<IToolkitMetaData> result = new List<IToolkitMetaData>();
-            return result;
+            return new List<IToolkitMetaData>();
         }
     }
 
@@ -172,8 +166,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     {
         get
         {
-            DataChangeListener result = null;
-            return result;
+            return null;
         }
     }
 
@@ -183,8 +176,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     /// </summary>
     public virtual object Get(string i_Key)
     {
-        object result = null;
-        return result;
+        return null;
     }
 
     public virtual void Set(string i_Key, object i_Object)
@@ -205,26 +197,22 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
 
     public virtual IToolkitMetaData GetMetaData(string i_Key)
     {
-        IToolkitMetaData result = null;
-        return result;
+        return null;
     }
 
     public virtual DictionaryAlias GetDictionaryAlias(string i_Key)
     {
-        DictionaryAlias result = null;
-        return result;
+        return null;
     }
 
     public virtual DictionaryAliasDelegate GetDictionaryAliasDelegate(string i_Key)
     {
-        DictionaryAliasDelegate result = null;
-        return result;
+        return null;
     }
 
     public virtual bool Contains(string i_Key)
     {
-        bool result = false;
-        return result;
+        return false;
     }
 
     /// <summary>
@@ -233,8 +221,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     /// </summary>
     public virtual object Clone()
     {
-        object result = this;
-        return result;
+        return this;
     }
 
     protected CPCDbasic_hit* m_PCDMISBasicHitCmd;
@@ -262,8 +249,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     {
         get
         {
-            string result = "";
-            return result;
+            return "";
         }
     }
 
@@ -271,8 +257,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     {
         get
         {
-            string result = null;
-            return result;
+            return null;
         }
     }
 
@@ -280,8 +265,7 @@ internal unsafe class LegacyIContactPoint : IContactCalibrationPoint, IDisposabl
     {
         get
         {
-            string result = null;
-            return result;
+            return null;
         }
     }
 }

@@ -71,8 +71,7 @@ internal class LegacySetActiveTip : LegacyCommand, ISetActiveTipCommand
 	{
 		get
 		{
-			Guid staticCreationGUID = LegacySetActiveTip.StaticCreationGUID;
-			return staticCreationGUID;
+			return LegacySetActiveTip.StaticCreationGUID;
 		}
 	}
 

@@ -21,8 +21,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
     {
         get
         {
-            Point3 result = (Point3)Get("MeasCenter");
-            return result;
+            return (Point3)Get("MeasCenter");
         }
         set
         {
@@ -34,8 +33,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
     {
         get
         {
-            Point3 result = (Point3)Get("TheoCenter");
-            return result;
+            return (Point3)Get("TheoCenter");
         }
         set
         {
@@ -49,8 +47,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
         {
             // Unboxing to double throws if the stored value is null or another boxed type. For
             // example, 5 stored as a boxed int fails here, so it must be stored as a boxed double.
-            double result = (double)Get("MeasDiameter");
-            return result;
+            return (double)Get("MeasDiameter");
         }
         set
         {
@@ -62,8 +59,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
     {
         get
         {
-            double result = (double)Get("TheoDiameter");
-            return result;
+            return (double)Get("TheoDiameter");
         }
         set
         {
@@ -76,8 +72,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
         get
         {
             // The same holds for bool: a null or non-bool stored value throws on this cast.
-            bool result = (bool)Get("Inner");
-            return result;
+            return (bool)Get("Inner");
         }
         set
         {
@@ -89,8 +84,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
     {
         get
         {
-            bool result = false;
-            return result;
+            return false;
         }
         set
         {
@@ -101,8 +95,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
     {
         get
         {
-            double result = (double)Get("StartAngle2");
-            return result;
+            return (double)Get("StartAngle2");
         }
         set
         {
@@ -114,8 +107,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
     {
         get
         {
-            double result = (double)Get("EndAngle2");
-            return result;
+            return (double)Get("EndAngle2");
         }
         set
         {
@@ -129,8 +121,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
         {
             // The pole vector has no key of its own. It reads and writes "TheoVector", so setting
             // it also changes the feature's TheoVector.
-            Point3 result = (Point3)Get("TheoVector");
-            return result;
+            return (Point3)Get("TheoVector");
         }
         set
         {
@@ -142,8 +133,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
     {
         get
         {
-            double result = (double)Get("StartAngle");
-            return result;
+            return (double)Get("StartAngle");
         }
         set
         {
@@ -155,8 +145,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
     {
         get
         {
-            double result = (double)Get("EndAngle");
-            return result;
+            return (double)Get("EndAngle");
         }
         set
         {
@@ -168,8 +157,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
     {
         get
         {
-            Point3 result = (Point3)Get("ZeroAngleVector");
-            return result;
+            return (Point3)Get("ZeroAngleVector");
         }
         set
         {
@@ -196,8 +184,7 @@ internal unsafe class LegacySphere : LegacyFeature, ISphere
     {
         get
         {
-            Guid result = StaticCreationGUID;
-            return result;
+            return StaticCreationGUID;
         }
     }
 

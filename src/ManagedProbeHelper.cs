@@ -10,8 +10,7 @@ internal partial class ManagedProbeHelper
     /// </summary>
     public unsafe static ISensorTip ManagedTipFromPCDMISTip(CPCDtip_data* i_pTip, IAlignment i_Alignment)
     {
-        ISensorTip result = new ToolkitContactTipData(i_pTip, i_Alignment);
-        return result;
+        return new ToolkitContactTipData(i_pTip, i_Alignment);
     }
 
     /// <summary>
@@ -48,7 +47,6 @@ internal partial class ManagedProbeHelper
             }
         }
         num = result;
-        int result2 = num;
-        return result2;
+        return num;
     }
 }

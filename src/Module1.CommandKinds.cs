@@ -14,8 +14,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint HighPointTypeNumber(CPCDAFHighPoint* instance)
     {
-        uint num = 0x2afd;
-        return num;
+        return 0x2afd;
     }
 
     /// <summary>
@@ -67,8 +66,7 @@ internal partial class Module1
 
     internal static unsafe uint SphereTypeNumber(CPCDAFSphere* instance)
     {
-        uint num = 10u;
-        return num;
+        return 10u;
     }
 
     /// <summary>
@@ -76,8 +74,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint SphereDataSize(CPCDAFSphere* instance)
     {
-        uint num = 0x659a;
-        return num;
+        return 0x659a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -94,8 +91,7 @@ internal partial class Module1
 
     internal static unsafe uint SphereColorCode(CPCDAFSphere* instance)
     {
-        uint num = 0x10f4;
-        return num;
+        return 0x10f4;
     }
 
     internal static unsafe int SphereStatus(CPCDAFSphere* instance)
@@ -169,8 +165,7 @@ internal partial class Module1
 
     internal static unsafe uint PlaneTypeNumber(CPCDAFPlane* instance)
     {
-        uint num = 0x133u;
-        return num;
+        return 0x133u;
     }
 
     /// <summary>
@@ -178,14 +173,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint PlaneDataSize(CPCDAFPlane* instance)
     {
-        uint num = 0x65a1;
-        return num;
+        return 0x65a1;
     }
 
     internal static unsafe uint PlaneColorCode(CPCDAFPlane* instance)
     {
-        uint num = 0x10ecu;
-        return num;
+        return 0x10ecu;
     }
 
     internal static unsafe int PlaneIsEnabled(CPCDAFPlane* instance)
@@ -708,8 +701,7 @@ internal partial class Module1
     {
         // The instance is read as a generic command, so this gives the same result as the count
         // for the medium block kind.
-        uint num = pcm((CPCDcommand*)instance);
-        return num;
+        return pcm((CPCDcommand*)instance);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeAGetToggleTable(CommandTypeA* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
@@ -725,8 +717,7 @@ internal partial class Module1
         // The toolkit command is passed to IsStepExecute even when the lookup returns null, so how
         // null is handled is decided entirely inside that check.
         var argresult = GetIToolkitCommand((CPCDcommand*)instance);
-        bool result = IsStepExecute(argresult);
-        return result;
+        return IsStepExecute(argresult);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -861,8 +852,7 @@ internal partial class Module1
 
     internal static unsafe uint CommandTypeBCount(OpaqueBlockMedium* instance)
     {
-        uint num = pcm((CPCDcommand*)instance);
-        return num;
+        return pcm((CPCDcommand*)instance);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeBGetToggleTable(OpaqueBlockMedium* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
@@ -883,8 +873,7 @@ internal partial class Module1
     internal static unsafe bool CommandTypeBIsToolkitMatch(OpaqueBlockMedium* instance)
     {
         var argresult = GetIToolkitCommand((CPCDcommand*)instance);
-        bool result = IsStepExecute(argresult);
-        return result;
+        return IsStepExecute(argresult);
     }
 
     /// <summary>
@@ -1021,8 +1010,7 @@ internal partial class Module1
     internal static unsafe uint CommandTypeCCountValue(CommandTypeC* instance)
     {
         // The count value here is the line schema id, not a count of items.
-        uint num = GetLineSchemaId((CPCDAFLine*)instance);
-        return num;
+        return GetLineSchemaId((CPCDAFLine*)instance);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeCGetToggleTable(CommandTypeC* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
@@ -1050,8 +1038,7 @@ internal partial class Module1
     internal static unsafe bool CommandTypeCIsToolkitMatch(CommandTypeC* instance)
     {
         var argresult = GetIToolkitCommand((CPCDcommand*)instance);
-        bool result = IsStepExecute(argresult);
-        return result;
+        return IsStepExecute(argresult);
     }
 
     internal static unsafe int CommandTypeCPassCount(CommandTypeC* instance, int step_number, int mode)
@@ -1186,8 +1173,7 @@ internal partial class Module1
     internal static unsafe uint CommandTypeKCountValue(CommandTypeK* instance)
     {
         // The count value here is the circle schema id, not a count of items.
-        uint num = GetCircleSchemaId((CPCDAFCircle*)instance);
-        return num;
+        return GetCircleSchemaId((CPCDAFCircle*)instance);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeKGetToggleTable(CommandTypeK* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
@@ -1214,8 +1200,7 @@ internal partial class Module1
     internal static unsafe bool CommandTypeKIsToolkitMatch(CommandTypeK* instance)
     {
         var argresult = GetIToolkitCommand((CPCDcommand*)instance);
-        bool result = IsStepExecute(argresult);
-        return result;
+        return IsStepExecute(argresult);
     }
 
     internal static unsafe int CommandTypeKPassCount(CommandTypeK* instance, int step_number, int mode)

@@ -23,8 +23,7 @@ internal partial class Module1
         std.VectorBase* self, 
       ulong _Count)
     {
-        std.NativeBlock16H* returnValue = AllocateElementsRaw((std.AllocatorBase*)self, _Count);
-        return returnValue;
+        return AllocateElementsRaw((std.AllocatorBase*)self, _Count);
     }
 
     internal static unsafe void DeallocateElements(
@@ -42,8 +41,7 @@ internal partial class Module1
       std.AllocatorBase* _Al)
     {
         CopyAllocator(_Al, self);
-        std.AllocatorBase* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe std.StringBase* InitStringBase(
@@ -78,8 +76,7 @@ internal partial class Module1
       std.StringAllocator* _Al)
     {
         CopyStringAllocatorValue(_Al, self);
-        std.StringAllocator* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe std.Iterator* InitIterator(
@@ -121,8 +118,7 @@ internal partial class Module1
       std.AllocatorBase* target)
     {
         AssignAllocatorOp(target, source);
-        std.AllocatorBase* returnValue = target;
-        return returnValue;
+        return target;
     }
 
     internal static unsafe std.AllocatorBase* InitAllocator(
@@ -154,15 +150,13 @@ internal partial class Module1
         std.AllocatorBase* self, 
       ulong _Count)
     {
-        std.NativeBlock16H* returnValue = AllocateElementBlock(_Count, null);
-        return returnValue;
+        return AllocateElementBlock(_Count, null);
     }
 
     internal static unsafe ulong GetVectorMaxSize(
         std.VectorBase* self)
     {
-        ulong returnValue = GetAllocatorMaxSize((std.AllocatorBase*)self);
-        return returnValue;
+        return GetAllocatorMaxSize((std.AllocatorBase*)self);
     }
 
     internal static unsafe std.StringAllocator* CopyStringAllocatorValue(
@@ -172,8 +166,7 @@ internal partial class Module1
       std.StringAllocator* target)
     {
         AssignStringAllocatorOp(target, source);
-        std.StringAllocator* returnValue = target;
-        return returnValue;
+        return target;
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
@@ -196,38 +189,33 @@ internal partial class Module1
     internal static unsafe ulong GetAllocatorMaxSize(
         std.AllocatorBase* _Al)
     {
-        ulong returnValue = GetAllocatorMaxCount(_Al);
-        return returnValue;
+        return GetAllocatorMaxCount(_Al);
     }
 
     internal static unsafe char* AllocateChars(
         std.StringBase* self, 
       ulong _Count)
     {
-        char* returnValue = AllocateCharsRaw((std.StringAllocator*)self, _Count);
-        return returnValue;
+        return AllocateCharsRaw((std.StringAllocator*)self, _Count);
     }
 
     internal static unsafe ulong GetStringMaxSize(
         std.StringBase* self)
     {
-        ulong returnValue = GetStringAllocMax((std.StringAllocator*)self);
-        return returnValue;
+        return GetStringAllocMax((std.StringAllocator*)self);
     }
 
     internal static unsafe sbyte* AllocateBytes(
         std.ByteBase* self, 
       ulong _Count)
     {
-        sbyte* returnValue = AllocateBytesRaw((std.AllocTag*)self, _Count);
-        return returnValue;
+        return AllocateBytesRaw((std.AllocTag*)self, _Count);
     }
 
     internal static unsafe ulong GetByteMaxSize(
         std.ByteBase* self)
     {
-        ulong returnValue = GetByteAllocMax((std.AllocTag*)self);
-        return returnValue;
+        return GetByteAllocMax((std.AllocTag*)self);
     }
 
     internal static unsafe ulong GetAllocatorMaxCount(
@@ -235,53 +223,46 @@ internal partial class Module1
     {
         // Equals ulong.MaxValue / 16, the element limit AllocateElementBlock enforces for 16-byte
         // elements.
-        ulong returnValue = 1152921504606846975ul;
-        return returnValue;
+        return 1152921504606846975ul;
     }
 
     internal static unsafe char* AllocateCharsRaw(
         std.StringAllocator* self, 
       ulong _Count)
     {
-        char* returnValue = AllocateCharBlock(_Count, null);
-        return returnValue;
+        return AllocateCharBlock(_Count, null);
     }
 
     internal static unsafe ulong GetStringAllocMax(
         std.StringAllocator* _Al)
     {
-        ulong returnValue = GetCharMaxCount(_Al);
-        return returnValue;
+        return GetCharMaxCount(_Al);
     }
 
     internal static unsafe sbyte* AllocateBytesRaw(
         std.AllocTag* self, 
       ulong _Count)
     {
-        sbyte* returnValue = AllocateByteBlock(_Count, null);
-        return returnValue;
+        return AllocateByteBlock(_Count, null);
     }
 
     internal static unsafe ulong GetByteAllocMax(
         std.AllocTag* _Al)
     {
-        ulong returnValue = GetByteMaxCount(_Al);
-        return returnValue;
+        return GetByteMaxCount(_Al);
     }
 
     internal static unsafe ulong GetCharMaxCount(
         std.StringAllocator* self)
     {
         // Equals ulong.MaxValue / 2, the char limit AllocateCharBlock enforces.
-        ulong returnValue = 9223372036854775807ul;
-        return returnValue;
+        return 9223372036854775807ul;
     }
 
     internal static unsafe ulong GetByteMaxCount(
         std.AllocTag* self)
     {
-        ulong returnValue = ulong.MaxValue;
-        return returnValue;
+        return ulong.MaxValue;
     }
 
     internal static unsafe int TryAddSize(
@@ -406,8 +387,7 @@ internal partial class Module1
         CopyPointData(self, point);
         // Copies the 24 bytes at point over self, so Point is assumed to hold exactly three 8-byte
         // doubles with nothing else a shallow copy would break.
-        Point* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe VectorBase3* InitVectorBase3(
@@ -436,8 +416,7 @@ internal partial class Module1
         [System.Runtime.InteropServices.OutAttribute()]
       sbyte* _Val)
     {
-        sbyte* returnValue = _Val;
-        return returnValue;
+        return _Val;
     }
 
     internal static unsafe void ConstructChars(
@@ -459,8 +438,7 @@ internal partial class Module1
         [System.Runtime.InteropServices.OutAttribute()]
       char* _Val)
     {
-        char* returnValue = _Val;
-        return returnValue;
+        return _Val;
     }
 
     internal static unsafe void DestroyRange(
@@ -493,8 +471,7 @@ internal partial class Module1
                 ThrowBadAlloc();
             }
         }
-        std.NativeBlock16H* returnValue = ((std.NativeBlock16H*)pVoid);
-        return returnValue;
+        return ((std.NativeBlock16H*)pVoid);
     }
 
     internal static unsafe char* AllocateCharBlock(
@@ -515,8 +492,7 @@ internal partial class Module1
                 ThrowBadAlloc();
             }
         }
-        char* returnValue = ((char*)pVoid);
-        return returnValue;
+        return ((char*)pVoid);
     }
 
     internal static unsafe sbyte* AllocateByteBlock(
@@ -537,8 +513,7 @@ internal partial class Module1
                 ThrowBadAlloc();
             }
         }
-        sbyte* returnValue = ((sbyte*)pVoid);
-        return returnValue;
+        return ((sbyte*)pVoid);
     }
 
     internal static unsafe void ReleaseTabInfo(
@@ -560,8 +535,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe void* DeletePolyline(
@@ -574,8 +548,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe void* DeleteDatumRefData(
@@ -588,8 +561,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe void* DeleteToleranceSpecification(
@@ -602,8 +574,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe void* DeleteToleranceContainer(
@@ -616,8 +587,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe void ReleaseSerializeException(
@@ -733,8 +703,7 @@ internal partial class Module1
         [System.Runtime.InteropServices.OutAttribute()]
       sbyte** _Arg)
     {
-        sbyte** returnValue = _Arg;
-        return returnValue;
+        return _Arg;
     }
 
     internal static unsafe void ConstructByteAt(
@@ -756,8 +725,7 @@ internal partial class Module1
         [System.Runtime.InteropServices.OutAttribute()]
       char** _Arg)
     {
-        char** returnValue = _Arg;
-        return returnValue;
+        return _Arg;
     }
 
     internal static unsafe void ConstructCharAt(
@@ -794,8 +762,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe void* DeleteIz(
@@ -808,8 +775,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe void* DeleteCNode(
@@ -822,8 +788,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe void ReleaseCNode(
@@ -874,8 +839,7 @@ internal partial class Module1
     internal static unsafe PolylineBase* AsPolylineBase(
         Polyline* self)
     {
-        PolylineBase* returnValue = ((PolylineBase*)self);
-        return returnValue;
+        return ((PolylineBase*)self);
     }
 
     internal static unsafe void ReleaseRefCount(
@@ -923,8 +887,7 @@ internal partial class Module1
     internal static unsafe std.NativeBlock16H* GetIteratorTarget(
         std.Iterator* self)
     {
-        std.NativeBlock16H* returnValue = ((std.NativeBlock16H*)((long*)self)[0]);
-        return returnValue;
+        return ((std.NativeBlock16H*)((long*)self)[0]);
     }
 
     internal static unsafe std.Iterator* AdvanceIterator(
@@ -932,8 +895,7 @@ internal partial class Module1
       std.Iterator* self)
     {
         ((long*)self)[0] = (((long*)self)[0] + 16);
-        std.Iterator* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -951,8 +913,7 @@ internal partial class Module1
         {
             num = 0;
         }
-        bool returnValue = (num != 0);
-        return returnValue;
+        return (num != 0);
     }
 
     internal static unsafe Association* InitAssociation(
@@ -990,8 +951,7 @@ internal partial class Module1
         {
             num = 0;
         }
-        bool returnValue = (((num != 0) == true));
-        return returnValue;
+        return (((num != 0) == true));
     }
 
     internal static unsafe void CheckIteratorCompat(
@@ -1029,8 +989,7 @@ internal partial class Module1
       Association* other)
     {
         AssignPointBase((PointBase*)self, (PointBase*)other);
-        Association* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe LevelMap.CAssoc* InitAssocWithKey(
@@ -1080,8 +1039,7 @@ internal partial class Module1
         [System.Runtime.InteropServices.OutAttribute()]
       std.NativeBlock16H* _Arg)
     {
-        std.NativeBlock16H* returnValue = _Arg;
-        return returnValue;
+        return _Arg;
     }
 
     internal static unsafe void ConstructElementAtAlloc(
@@ -1107,8 +1065,7 @@ internal partial class Module1
       PointBase* point)
     {
         CopyPointBaseData(self, point);
-        PointBase* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
@@ -1119,8 +1076,7 @@ internal partial class Module1
     {
         ((long*)self)[0] = 0L;
         ReplaceRefCounted(self, smartPtr);
-        RefCounted* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe void* DeleteElement(
@@ -1132,8 +1088,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe void ConstructElementValue(
@@ -1187,8 +1142,7 @@ internal partial class Module1
             // hold one count on the shared counter.
             AddRef(pCRefCounter);
         }
-        RefCounted* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe void CopyPointBaseData(
@@ -1209,8 +1163,7 @@ internal partial class Module1
       CTargetBase* target)
     {
         // Always false: this edge description never claims a target.
-        bool returnValue = false;
-        return returnValue;
+        return false;
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1220,8 +1173,7 @@ internal partial class Module1
       CTargetBase* target)
     {
         // Always false for any surface target.
-        bool returnValue = false;
-        return returnValue;
+        return false;
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1240,15 +1192,13 @@ internal partial class Module1
         {
             num = 0;
         }
-        bool returnValue = ((num != 0) == true);
-        return returnValue;
+        return ((num != 0) == true);
     }
 
     internal static unsafe void* AllocateRaw(
         ulong nSize)
     {
-        void* pVoid = @new(nSize);
-        return pVoid;
+        return @new(nSize);
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1267,8 +1217,7 @@ internal partial class Module1
         {
             num = 0;
         }
-        bool returnValue = ((num != 0) != false);
-        return returnValue;
+        return ((num != 0) != false);
     }
 
     internal static unsafe void* DeleteReadWriteDatFile(
@@ -1281,16 +1230,14 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe HardwareComponent** GetHardwareComponentAt(
         HardwareList* self, 
       long nIndex)
     {
-        HardwareComponent** returnValue = GetHardwareElement(self, nIndex);
-        return returnValue;
+        return GetHardwareElement(self, nIndex);
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
@@ -1301,8 +1248,7 @@ internal partial class Module1
       Point* point)
     {
         CopyPointData(self, point);
-        Point* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe Point32* CreatePoint3(
@@ -1316,8 +1262,7 @@ internal partial class Module1
         // GetPointZ at indexes 0, 1 and 2.
         InitPoint((Point*)self);
         SetPointComponents(self, x, y, z);
-        Point32* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe Vector3* CreateVector3(
@@ -1330,8 +1275,7 @@ internal partial class Module1
         // Base init comes first, then the components are written at indexes 0, 1 and 2.
         InitVectorBase3((VectorBase3*)self);
         SetVectorComponents(self, x, y, z);
-        Vector3* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe PackedLong* InitRefPtr(
@@ -1363,8 +1307,7 @@ internal partial class Module1
         {
             num = 0;
         }
-        bool returnValue = (((num != 0) == true));
-        return returnValue;
+        return (((num != 0) == true));
     }
 
     internal static unsafe PackedLong* AssignRefPtr(
@@ -1382,31 +1325,27 @@ internal partial class Module1
             CRefCounter* pCRefCounter = ((CRefCounter*)((long*)self)[0]);
             AddRef(pCRefCounter);
         }
-        PackedLong* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe CCadInstance* GetRefPtrInstance(
         [System.Runtime.InteropServices.InAttribute()]
       PackedLong* self)
     {
-        CCadInstance* returnValue = ((CCadInstance*)((long*)self)[0]);
-        return returnValue;
+        return ((CCadInstance*)((long*)self)[0]);
     }
 
     internal static unsafe CCadPartInstance* GetPartInstance(
         PartInstanceSource* self)
     {
-        CCadPartInstance* returnValue = ((CCadPartInstance*)((long*)self)[0]);
-        return returnValue;
+        return ((CCadPartInstance*)((long*)self)[0]);
     }
 
     internal static unsafe CCadPartInstance* GetPartInstanceHandle(
         [System.Runtime.InteropServices.InAttribute()]
       PartInstanceSource* self)
     {
-        CCadPartInstance* returnValue = ((CCadPartInstance*)((long*)self)[0]);
-        return returnValue;
+        return ((CCadPartInstance*)((long*)self)[0]);
     }
 
     internal static unsafe void* DeleteProbeTolerData(
@@ -1419,8 +1358,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* returnValue = ((void*)self);
-        return returnValue;
+        return ((void*)self);
     }
 
     internal static unsafe void ReleaseProbeTolerData(
@@ -1472,60 +1410,48 @@ internal partial class Module1
         [System.Runtime.InteropServices.OutAttribute()]
       Vector3* self)
     {
-        double* returnValue = 
-            GetVectorComponent(((VectorBase3*)self), 0)
+        return GetVectorComponent(((VectorBase3*)self), 0)
         ;
-        return returnValue;
     }
 
     internal static unsafe double* GetVectorY(
         [System.Runtime.InteropServices.OutAttribute()]
       Vector3* self)
     {
-        double* returnValue = 
-            GetVectorComponent(((VectorBase3*)self), 1)
+        return GetVectorComponent(((VectorBase3*)self), 1)
         ;
-        return returnValue;
     }
 
     internal static unsafe double* GetVectorZ(
         [System.Runtime.InteropServices.OutAttribute()]
       Vector3* self)
     {
-        double* returnValue = 
-            GetVectorComponent(((VectorBase3*)self), 2)
+        return GetVectorComponent(((VectorBase3*)self), 2)
         ;
-        return returnValue;
     }
 
     internal static unsafe double* GetPointX(
         [System.Runtime.InteropServices.OutAttribute()]
       Point32* self)
     {
-        double* returnValue = 
-            GetPointComponent(((Point*)self), 0)
+        return GetPointComponent(((Point*)self), 0)
         ;
-        return returnValue;
     }
 
     internal static unsafe double* GetPointY(
         [System.Runtime.InteropServices.OutAttribute()]
       Point32* self)
     {
-        double* returnValue = 
-            GetPointComponent(((Point*)self), 1)
+        return GetPointComponent(((Point*)self), 1)
         ;
-        return returnValue;
     }
 
     internal static unsafe double* GetPointZ(
         [System.Runtime.InteropServices.OutAttribute()]
       Point32* self)
     {
-        double* returnValue = 
-            GetPointComponent(((Point*)self), 2)
+        return GetPointComponent(((Point*)self), 2)
         ;
-        return returnValue;
     }
 
     internal static unsafe void SetPointComponents(
@@ -1545,8 +1471,7 @@ internal partial class Module1
       CAuxiliaryMethodsForFeature* self, 
       CAuxiliaryMethodsForFeature* other)
     {
-        CAuxiliaryMethodsForFeature* returnValue = self;
-        return returnValue;
+        return self;
     }
 
     internal static unsafe CalibrationManagerHelper* InitCalibrationHelper(
@@ -1679,8 +1604,7 @@ internal partial class Module1
         {
             num = 0;
         }
-        bool returnValue = (((num != 0) == true));
-        return returnValue;
+        return (((num != 0) == true));
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
@@ -1704,8 +1628,7 @@ internal partial class Module1
         {
             num = ((double)i_Obj);
         }
-        double returnValue = num;
-        return returnValue;
+        return num;
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1722,8 +1645,7 @@ internal partial class Module1
         {
             num = 0;
         }
-        bool returnValue = (((num != 0) == true));
-        return returnValue;
+        return (((num != 0) == true));
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1740,8 +1662,7 @@ internal partial class Module1
         {
             num = 0;
         }
-        bool returnValue = (((num != 0) == true));
-        return returnValue;
+        return (((num != 0) == true));
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1758,8 +1679,7 @@ internal partial class Module1
         {
             num = 0;
         }
-        bool returnValue = (((num != 0) == true));
-        return returnValue;
+        return (((num != 0) == true));
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1776,8 +1696,7 @@ internal partial class Module1
         {
             num = 0;
         }
-        bool returnValue = (((num != 0) == true));
-        return returnValue;
+        return (((num != 0) == true));
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1803,8 +1722,7 @@ internal partial class Module1
       DataStore* self)
     {
         // Always returns 15001, whatever the state of the store.
-        int returnValue = 15001;
-        return returnValue;
+        return 15001;
     }
 
     internal static unsafe void InitializeBoundCon(
@@ -1822,8 +1740,7 @@ internal partial class Module1
         CAbsBoundCon* self)
     {
         // Always null; callers must handle a missing boundary condition.
-        CAbsBoundCon* returnValue = null;
-        return returnValue;
+        return null;
     }
 
     internal static unsafe CAbsBoundCon.BC_STATUS GetExecutionStatus(
@@ -1832,8 +1749,7 @@ internal partial class Module1
       CExecStNextData* nextData)
     {
         // Always status 1, whatever the previous and next data.
-        CAbsBoundCon.BC_STATUS returnValue = (CAbsBoundCon.BC_STATUS)1;
-        return returnValue;
+        return (CAbsBoundCon.BC_STATUS)1;
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1842,8 +1758,7 @@ internal partial class Module1
       CPCDinterface* pInterface)
     {
         // Always false: no interface is accepted.
-        bool returnValue = false;
-        return returnValue;
+        return false;
     }
 
     internal static unsafe void ApplyActionInfo(
@@ -1886,8 +1801,7 @@ internal partial class Module1
       CPCDBasicScan* scan)
     {
         // Always 0, and none of the output pointers are written.
-        int returnValue = 0;
-        return returnValue;
+        return 0;
     }
 
     internal static unsafe void AddCommandPage(
@@ -1905,7 +1819,6 @@ internal partial class Module1
       CPropertySheet* sheet)
     {
         // Always null; no page is created.
-        CAbsBoundCon* returnValue = null;
-        return returnValue;
+        return null;
     }
 }

@@ -181,8 +181,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CountCylinderExcludedScans(CommandTypeE* command, int ExcludeEnd, int ExcludeScans)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     /// <summary>
@@ -190,8 +189,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetCylinderDefaultCount(CommandTypeE* command)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     /// <summary>
@@ -397,8 +395,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CountConeExcludedScans(CommandTypeF* command, int ExcludeEnd, int ExcludeScans)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     /// <summary>
@@ -406,8 +403,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetConeDefaultCount(CommandTypeF* command)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe int CountConeMaskedBits(CommandTypeF* command, CBitVector* mask)
@@ -603,8 +599,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CountVectorPointExcludedScans(CommandTypeG* command, int ExcludeEnd, int ExcludeScans)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     /// <summary>
@@ -612,8 +607,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetVectorPointDefaultCount(CommandTypeG* command)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe int CountVectorPointMaskedBits(CommandTypeG* command, CBitVector* mask)
@@ -799,8 +793,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CountHighPointExcludedScans(CommandTypeH* command, int ExcludeEnd, int ExcludeScans)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     /// <summary>
@@ -808,8 +801,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetHighPointDefaultCount(CommandTypeH* command)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe int CountHighPointMaskedBits(CommandTypeH* command, CBitVector* mask)
@@ -999,8 +991,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CountSphereExcludedScans(CommandTypeI* command, int ExcludeEnd, int ExcludeScans)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     /// <summary>
@@ -1008,8 +999,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetSphereDefaultCount(CommandTypeI* command)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe int CountSphereMaskedBits(CommandTypeI* command, CBitVector* mask)
@@ -1201,8 +1191,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CountPlaneExcludedScans(CommandTypeJ* command, int ExcludeEnd, int ExcludeScans)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     /// <summary>
@@ -1210,8 +1199,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetPlaneDefaultCount(CommandTypeJ* command)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe int CountPlaneMaskedBits(CommandTypeJ* command, CBitVector* mask)

@@ -47,38 +47,32 @@ internal partial class Module1
 	{
 		// Every bound getter returns 0 and leaves its output untouched, so callers keep their own
 		// preset values.
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetBoundValue(CAbsBoundCon* self, int paramType, int* param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetBoundValue(CAbsBoundCon* self, int paramType, int param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetBoundValue(CAbsBoundCon* self, int paramType, double param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetBoundPoints(CAbsBoundCon* self, int paramType, CPoint3* point, int index)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetBoundVectors(CAbsBoundCon* self, int paramType, CPoint3* point, int index)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -90,8 +84,7 @@ internal partial class Module1
 		{
 			*param = 0.0;
 		}
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int ClearBoundIntOutput(CAbsBoundCon* self, int paramType, int* param)
@@ -100,8 +93,7 @@ internal partial class Module1
 		{
 			*param = 0;
 		}
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -111,8 +103,7 @@ internal partial class Module1
 	internal static unsafe int ClearBoundIntOutputStrict(CAbsBoundCon* self, int paramType, int* param)
 	{
 		*param = 0;
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -121,8 +112,7 @@ internal partial class Module1
 	internal static unsafe int ClearBoundDoubleOutputStrict(CAbsBoundCon* self, int paramType, double* param)
 	{
 		*param = 0.0;
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -134,8 +124,7 @@ internal partial class Module1
 	{
 		ScalePoint(InVec, 0.0);
 		GetPointLength(InVec);
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -145,8 +134,7 @@ internal partial class Module1
 	internal static unsafe int ApplyBoundPoint(CAbsBoundCon* self, int paramType, CPoint3* InPnt, int index)
 	{
 		ScalePoint(InPnt, 0.0);
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -163,15 +151,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsHitTypeEqual(CAbsHitType* self, CAbsHitType* obj)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe CPCDcommand* GetHitTypeCommand(CAbsHitType* self, CPCDcommand* command, CExecStNextData* nextData)
 	{
 		// Returns null, so callers must handle a missing command.
-		CPCDcommand* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe void NotifyHitTypeOutFile(CAbsHitType* self, int language, PostOutFile* outfile, CPCDcommand* owner)
@@ -184,8 +170,7 @@ internal partial class Module1
 
 	internal static unsafe int GetHitTypeScanData(CAbsHitType* self, int Schema, int* Field, int* Line, D_TYPES.D_TYPE* dtype, int* typeindex, CPCDBasicScan* pScan)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe void ConfigureHitTypePropertySheet(CAbsHitType* self, CPCDcommand* pCmd, CPropertySheet* pInSheet)
@@ -194,15 +179,13 @@ internal partial class Module1
 
 	internal static unsafe CAbsHitType* GetHitTypeSheetOwner(CAbsHitType* self, CPCDcommand* pCmd, CPropertySheet* InSheet)
 	{
-		CAbsHitType* result = null;
-		return result;
+		return null;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsHitTypeScanHit(CAbsHitType* self, tagScanHitType* hitType)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	internal static unsafe void ProcessScanHit(CAbsHitType* self, tagScanHitType* hitType)
@@ -232,8 +215,7 @@ internal partial class Module1
 
 	internal static unsafe CAbsHitType* GetHitTypeParent(CAbsHitType* self)
 	{
-		CAbsHitType* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe void ResetHitType(CAbsHitType* self, CPCDcommand* command)
@@ -242,38 +224,32 @@ internal partial class Module1
 
 	internal static unsafe int GetHitTypeValue(CAbsHitType* self, int paramType, double* param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetHitTypeValue(CAbsHitType* self, int paramType, int* param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetHitTypeValue(CAbsHitType* self, int paramType, int param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetHitTypeValue(CAbsHitType* self, int paramType, double param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetHitTypeVector(CAbsHitType* self, int paramType, CPoint3* point, int index)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetHitTypePoint(CAbsHitType* self, int paramType, CPoint3* point, int index)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -285,8 +261,7 @@ internal partial class Module1
 		{
 			*param = 0.0;
 		}
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int ClearHitTypeIntOutput(CAbsHitType* self, int paramType, int* param)
@@ -295,8 +270,7 @@ internal partial class Module1
 		{
 			*param = 0;
 		}
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -305,8 +279,7 @@ internal partial class Module1
 	internal static unsafe int ClearHitTypeIntOutputStrict(CAbsHitType* self, int paramType, int* param)
 	{
 		*param = 0;
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -315,8 +288,7 @@ internal partial class Module1
 	internal static unsafe int ClearHitTypeDoubleOutputStrict(CAbsHitType* self, int paramType, double* param)
 	{
 		*param = 0.0;
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -327,15 +299,13 @@ internal partial class Module1
 	{
 		ScalePoint(InVec, 0.0);
 		GetPointLength(InVec);
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int ApplyHitTypePoint(CAbsHitType* self, int paramType, CPoint3* InPnt, int index)
 	{
 		ScalePoint(InPnt, 0.0);
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -344,8 +314,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsNomsProcEqual(CAbsNomsProc* self, CAbsNomsProc* obj)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe void ProcessNomsOutput(CAbsNomsProc* self, CPCDcommand* command, int value, int* output)
@@ -354,8 +323,7 @@ internal partial class Module1
 
 	internal static unsafe int GetNomsTypeInfo(CAbsNomsProc* self, int Schema, int* Field, int* Line, D_TYPES.D_TYPE* dtype, int* typeindex, CPCDBasicScan* pScan)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe void ConfigureNomsPropertySheet(CAbsNomsProc* self, CPCDcommand* pCmd, CPropertySheet* pInSheet)
@@ -364,8 +332,7 @@ internal partial class Module1
 
 	internal static unsafe CAbsNomsProc* GetNomsSheetOwner(CAbsNomsProc* self, CPCDcommand* pCmd, CPropertySheet* InSheet)
 	{
-		CAbsNomsProc* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe void NotifyNomsOutFile(CAbsNomsProc* self, int language, PostOutFile* outfile, CPCDcommand* owner)
@@ -387,15 +354,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ShouldUpdateNomsTolerance(CAbsNomsProc* self, CScanRunData* CurrHitData, [MarshalAs(UnmanagedType.U1)] bool GetVector, bool* bAlreadyPopUpNewFindNomsTolMsgBox, bool* bAlreadyPopUpDelHitsMsgBox, bool* bDelBadNoms, bool* bNewGlobalFindNomsTol, bool* bNewFindNomsTol)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool HasNomsTolerance(CAbsNomsProc* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	internal static unsafe void ApplyNomsScan(CAbsNomsProc* self, CPCDBasicScan* InScan)
@@ -405,8 +370,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsNomsEnabled(CAbsNomsProc* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe void ApplyNomsAlignment(CAbsNomsProc* self, CPCDcommand* pAlign)
@@ -427,44 +391,37 @@ internal partial class Module1
 
 	internal static unsafe CAbsNomsProc* GetNomsOwner(CAbsNomsProc* self)
 	{
-		CAbsNomsProc* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe int GetNomsParamValue(CAbsNomsProc* self, int ParamType, double* param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetNomsParamValue(CAbsNomsProc* self, int ParamType, int* param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetNomsParamValue(CAbsNomsProc* self, int ParamType, int param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetNomsParamValue(CAbsNomsProc* self, int ParamType, double param)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetNomsVector(CAbsNomsProc* self, int ParamType, CPoint3* InVec, int Indx)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetNomsPoint(CAbsNomsProc* self, int ParamType, CPoint3* InPnt, int Indx)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -476,8 +433,7 @@ internal partial class Module1
 		{
 			*param = 0.0;
 		}
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int ClearNomsIntOutput(CAbsNomsProc* self, int ParamType, int* param)
@@ -486,8 +442,7 @@ internal partial class Module1
 		{
 			*param = 0;
 		}
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -496,8 +451,7 @@ internal partial class Module1
 	internal static unsafe int ClearNomsIntOutputStrict(CAbsNomsProc* self, int ParamType, int* param)
 	{
 		*param = 0;
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -506,8 +460,7 @@ internal partial class Module1
 	internal static unsafe int ClearNomsDoubleOutputStrict(CAbsNomsProc* self, int ParamType, double* param)
 	{
 		*param = 0.0;
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -517,15 +470,13 @@ internal partial class Module1
 	{
 		ScalePoint(InVec, 0.0);
 		GetPointLength(InVec);
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int ApplyNomsPoint(CAbsNomsProc* self, int ParamType, CPoint3* InPnt, int Indx)
 	{
 		ScalePoint(InPnt, 0.0);
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe void SetNomsErase(CAbsNomsProc* self, short erase)
@@ -542,15 +493,13 @@ internal partial class Module1
 
 	internal static unsafe CAbsCompProc* GetCompParent(CAbsCompProc* self)
 	{
-		CAbsCompProc* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe int GetCircleCompStatus(CCircleCompProc* self)
 	{
 		// A fixed status code is returned for every circle.
-		int result = 400103;
-		return result;
+		return 400103;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -558,21 +507,18 @@ internal partial class Module1
 	{
 		// The type test is false for a null manager and true for subclasses of
 		// PCDMISExecutionManager.
-		bool result = manager is PCDMISExecutionManager;
-		return result;
+		return manager is PCDMISExecutionManager;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCommandFlagSet(CPCDcommand* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	internal static unsafe int GetCommandValue(CPCDcommand* self)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe CPCDcommand* GetCommandWithoutSampleHits(CPCDcommand* self, [MarshalAs(UnmanagedType.U1)] bool ignoreSampleHits)
@@ -580,60 +526,51 @@ internal partial class Module1
 		// The incoming flag is overwritten before use, so the value the caller passes has no
 		// effect. The result is always null.
 		ignoreSampleHits = false;
-		CPCDcommand* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe CPCDcommand* GetCommandParent(CPCDcommand* self)
 	{
-		CPCDcommand* result = null;
-		return result;
+		return null;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool HasCommandHits(CPCDcommand* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCommandActive(CPCDcommand* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	internal static unsafe CPCDcommand* GetCommandChild(CPCDcommand* self)
 	{
-		CPCDcommand* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe CPCDcommand* GetCommandSibling(CPCDcommand* self)
 	{
-		CPCDcommand* result = null;
-		return result;
+		return null;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCommandEnabled(CPCDcommand* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCommandMeasured(CPCDcommand* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	internal static unsafe int GetCommandCount(CPCDcommand* self)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe void ResetCommand(CPCDcommand* self)
@@ -643,15 +580,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCommandValid(CPCDcommand* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCommandComplete(CPCDcommand* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	internal static unsafe void ResetBasicFeature(CPCDbasic_feature* self)
@@ -665,8 +600,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CheckBasicFeatureStripes(CPCDbasic_feature* self, int nTotalNumStripes, CloudPointsArray* cloudpointsarray, double BoxLength, double BoxWidth)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -674,15 +608,13 @@ internal partial class Module1
 	{
 		// Ready, can-measure and allowed all default to true, while locked, hidden and dirty
 		// default to false.
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsBasicFeatureLocked(CPCDbasic_feature* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	internal static unsafe void UpdateBasicFeature(CPCDbasic_feature* self)
@@ -700,29 +632,25 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CanBasicFeatureMeasure(CPCDbasic_feature* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsBasicFeatureAllowed(CPCDbasic_feature* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsBasicFeatureHidden(CPCDbasic_feature* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsBasicFeatureDirty(CPCDbasic_feature* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	internal static unsafe void SetBasicFeatureFlag(CPCDbasic_feature* self, [MarshalAs(UnmanagedType.U1)] bool flag)
@@ -767,8 +695,7 @@ internal partial class Module1
 
 	internal static unsafe int GetBasicFeatureCount(CPCDbasic_feature* self)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -776,39 +703,33 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe double GetBasicFeatureNominal(CPCDbasic_feature* self)
 	{
-		double result = 0.0;
-		return result;
+		return 0.0;
 	}
 
 	internal static unsafe double GetBasicFeatureMeasured(CPCDbasic_feature* self)
 	{
-		double result = 0.0;
-		return result;
+		return 0.0;
 	}
 
 	internal static unsafe double GetBasicFeatureDeviation(CPCDbasic_feature* self)
 	{
-		double result = 0.0;
-		return result;
+		return 0.0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool HasBasicFeatureTolerance(CPCDbasic_feature* self)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	internal static unsafe double GetBasicFeatureUpper(CPCDbasic_feature* self)
 	{
-		double result = 0.0;
-		return result;
+		return 0.0;
 	}
 
 	internal static unsafe double GetBasicFeatureLower(CPCDbasic_feature* self)
 	{
-		double result = 0.0;
-		return result;
+		return 0.0;
 	}
 
 	internal static unsafe int GetCircleParamType(CAFParameterCircle* self, int ParamType)
@@ -845,44 +766,38 @@ internal partial class Module1
 	{
 		// Fixed identifiers per shape: circle 2, cylinder 4, line 308, cone 276, vector and high
 		// point 13. Vector point and high point share 13.
-		uint result = 2u;
-		return result;
+		return 2u;
 	}
 
 	internal static unsafe uint GetCircleSchemaId(CPCDAFCircle* self)
 	{
 		// The schema ids form a run: circle 26007, cone 26008, cylinder 26009, line 26016. Keep
 		// them unique if you add shapes.
-		uint result = 26007u;
-		return result;
+		return 26007u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCircleVectorValid(CPCDAFCircle* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe int GetCircleVectorType(CPCDAFCircle* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCircleSupported(CPCDAFCircle* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe uint GetCircleSchemaCode(CPCDAFCircle* self)
 	{
 		// The schema codes differ per shape: circle 4333, cylinder 4339, line 4331, cone 11013,
 		// vector point 11000.
-		uint result = 4333u;
-		return result;
+		return 4333u;
 	}
 
 	internal static unsafe int GetCircleContactParamType(CAFParameterCircleContact* self, int ParamType)
@@ -911,47 +826,40 @@ internal partial class Module1
 	{
 		// The contact ids are circle 612 and cone 615. The cone contact schema threshold reuses
 		// 612.
-		int result = 612;
-		return result;
+		return 612;
 	}
 
 	internal static unsafe int GetCircleContactSchema(CPCDAFCircleContact* self, int Schema)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetCircleContactVectorType(CPCDAFCircleContact* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetCircleContactCount(CPCDAFCircleContact* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetCircleContactFlag(CPCDAFCircleContact* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCircleContactSupported(CPCDAFCircleContact* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe ulong GetCylinderValue(CPCDcylinder_feature* self, ulong hCad, int MeasOrTheo, CPCDcommand* pAlign, int CoorSys)
 	{
 		// The cylinder pointer is cast to the basic feature, and all arguments and the result pass
 		// through unchanged, so the behaviour comes entirely from the basic feature.
-		ulong result = GetBasicFeatureValue((CPCDbasic_feature*)self, hCad, MeasOrTheo, pAlign, CoorSys);
-		return result;
+		return GetBasicFeatureValue((CPCDbasic_feature*)self, hCad, MeasOrTheo, pAlign, CoorSys);
 	}
 
 	internal static unsafe int GetCylinderParamType(CAFParameterCylinder* self, int ParamType)
@@ -985,40 +893,34 @@ internal partial class Module1
 
 	internal static unsafe uint GetCylinderTypeId(CPCDAFCylinder* self)
 	{
-		uint result = 4u;
-		return result;
+		return 4u;
 	}
 
 	internal static unsafe uint GetCylinderSchemaId(CPCDAFCylinder* self)
 	{
-		uint result = 26009u;
-		return result;
+		return 26009u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCylinderVectorValid(CPCDAFCylinder* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe int GetCylinderVectorType(CPCDAFCylinder* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCylinderSupported(CPCDAFCylinder* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe uint GetCylinderSchemaCode(CPCDAFCylinder* self)
 	{
-		uint result = 4339u;
-		return result;
+		return 4339u;
 	}
 
 	/// <summary>
@@ -1026,15 +928,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CAFParameterCylinderContactTMT* ResolveCylinderContactTmt(CAFParameterCylinderContactTMT* self, CAFParameterCylinderContactTMT* other)
 	{
-		CAFParameterCylinderContactTMT* result = self;
-		return result;
+		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCylinderContactTmtEqual(CAFParameterCylinderContactTMT* self, CAFParameterCylinderContactTMT* other)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe int GetCylinderContactParamType(CAFParameterCylinderContact* self, int ParamType)
@@ -1060,22 +960,19 @@ internal partial class Module1
 
 	internal static unsafe int GetCylinderContactSchema(CPCDAFCylinderContact* self, int Schema)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetCylinderContactCount(CPCDAFCylinderContact* self)
 	{
 		// The cylinder, cone and vector point contacts report a count of 0, while the circle
 		// contact, line contact and base shapes report 1.
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetCylinderContactVectorType(CPCDAFCylinderContact* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	/// <summary>
@@ -1084,21 +981,18 @@ internal partial class Module1
 	internal static unsafe int GetCylinderContactVectorTypeOut(CPCDAFCylinderContact* self, int* outVectorType)
 	{
 		*outVectorType = 1;
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetCylinderContactFlag(CPCDAFCylinderContact* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCylinderContactSupported(CPCDAFCylinderContact* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe int GetLineParamType(CAFParameterLine* self, int ParamType)
@@ -1120,60 +1014,51 @@ internal partial class Module1
 
 	internal static unsafe uint GetLineTypeId(CPCDAFLine* self)
 	{
-		uint result = 308u;
-		return result;
+		return 308u;
 	}
 
 	internal static unsafe uint GetLineSchemaId(CPCDAFLine* self)
 	{
-		uint result = 26016u;
-		return result;
+		return 26016u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsLineVectorValid(CPCDAFLine* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe uint GetLineSchemaCode(CPCDAFLine* self)
 	{
-		uint result = 4331u;
-		return result;
+		return 4331u;
 	}
 
 	internal static unsafe int GetLineVectorType(CPCDAFLine* self)
 	{
 		// Lines report vector type 2, while every other shape shown here reports 1.
-		int result = 2;
-		return result;
+		return 2;
 	}
 
 	internal static unsafe int GetLineCount(CPCDAFLine* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetLineContactSchemaFlag(CPCDAFLineContact* self, int Schema)
 	{
 		// Schema 800 and above yields 1, and anything lower yields 0. For example, 799 gives 0 and
 		// 800 gives 1.
-		int result = ((Schema >= 800) ? 1 : 0);
-		return result;
+		return ((Schema >= 800) ? 1 : 0);
 	}
 
 	internal static unsafe int GetLineContactCount(CPCDAFLineContact* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetLineContactFlag(CPCDAFLineContact* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe void GenerateLineContactHits(CPCDAFLineContact* self, [MarshalAs(UnmanagedType.U1)] bool bExternalCallToGenerateHits)
@@ -1187,8 +1072,7 @@ internal partial class Module1
 	{
 		// Same delegation as the cylinder. Any change to the basic feature's value lookup affects
 		// both shapes.
-		ulong result = GetBasicFeatureValue((CPCDbasic_feature*)self, hCad, MeasOrTheo, pAlign, CoorSys);
-		return result;
+		return GetBasicFeatureValue((CPCDbasic_feature*)self, hCad, MeasOrTheo, pAlign, CoorSys);
 	}
 
 	internal static unsafe int GetConeParamType(CAFParameterCone* self, int ParamType)
@@ -1222,40 +1106,34 @@ internal partial class Module1
 
 	internal static unsafe uint GetConeTypeId(CPCDAFCone* self)
 	{
-		uint result = 276u;
-		return result;
+		return 276u;
 	}
 
 	internal static unsafe uint GetConeSchemaId(CPCDAFCone* self)
 	{
-		uint result = 26008u;
-		return result;
+		return 26008u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsConeVectorValid(CPCDAFCone* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe int GetConeVectorType(CPCDAFCone* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsConeSupported(CPCDAFCone* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe uint GetConeSchemaCode(CPCDAFCone* self)
 	{
-		uint result = 11013u;
-		return result;
+		return 11013u;
 	}
 
 	internal static unsafe int GetConeContactParamType(CAFParameterConeContact* self, int ParamType)
@@ -1281,28 +1159,24 @@ internal partial class Module1
 
 	internal static unsafe int GetConeContactId(CPCDAFConeContact* self)
 	{
-		int result = 615;
-		return result;
+		return 615;
 	}
 
 	internal static unsafe int GetConeContactSchemaFlag(CPCDAFConeContact* self, int Schema)
 	{
 		// The threshold here is 612, not the 800 used for line contacts, so schema 612 gives 1 and
 		// 611 gives 0.
-		int result = ((Schema >= 612) ? 1 : 0);
-		return result;
+		return ((Schema >= 612) ? 1 : 0);
 	}
 
 	internal static unsafe int GetConeContactCount(CPCDAFConeContact* self)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int GetConeContactVectorType(CPCDAFConeContact* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	/// <summary>
@@ -1311,27 +1185,23 @@ internal partial class Module1
 	internal static unsafe int GetConeContactVectorTypeOut(CPCDAFConeContact* self, int* outVectorType)
 	{
 		*outVectorType = 1;
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetConeContactFlag(CPCDAFConeContact* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsConeContactSupported(CPCDAFConeContact* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe int GetPointFeatureCount(CPCDpoint_feature* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetVectorPointParamType(CAFParameterVectorPoint* self, int ParamType)
@@ -1352,38 +1222,32 @@ internal partial class Module1
 
 	internal static unsafe uint GetVectorPointTypeId(CPCDAFVectorPoint* self)
 	{
-		uint result = 13u;
-		return result;
+		return 13u;
 	}
 
 	internal static unsafe int GetVectorPointVectorType(CPCDAFVectorPoint* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetVectorPointCount(CPCDAFVectorPoint* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe uint GetVectorPointSchemaCode(CPCDAFVectorPoint* self)
 	{
-		uint result = 11000u;
-		return result;
+		return 11000u;
 	}
 
 	internal static unsafe int GetVectorPointContactSchema(CPCDAFVectorPointContact* self, int Schema)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetVectorPointContactCount(CPCDAFVectorPointContact* self)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -1394,21 +1258,18 @@ internal partial class Module1
 	internal static unsafe int GetVectorPointContactVectorType(CPCDAFVectorPointContact* self, int* outVectorType)
 	{
 		*outVectorType = 1;
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsVectorPointContactSupported(CPCDAFVectorPointContact* self)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	internal static unsafe int GetVectorPointContactFlag(CPCDAFVectorPointContact* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int GetHighPointParamType(CAFParameterHighPoint* self, int ParamType)
@@ -1429,13 +1290,11 @@ internal partial class Module1
 
 	internal static unsafe uint GetHighPointTypeId(CPCDAFHighPoint* self)
 	{
-		uint result = 13u;
-		return result;
+		return 13u;
 	}
 
 	internal static unsafe int GetHighPointCount(CPCDAFHighPoint* self)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 }

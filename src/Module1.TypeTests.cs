@@ -20,26 +20,22 @@ internal unsafe partial class Module1
 {
 	internal static D_TYPES.D_TYPE2* GetPlaneContactTypeInfo(CommandTypeJ* d, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
 	{
-		D_TYPES.D_TYPE2* result = PlaneContactGetTypeInfo((CPCDAFPlaneContact*)d, dtype, typeindex, ToggleString, ToggleValue);
-		return result;
+		return PlaneContactGetTypeInfo((CPCDAFPlaneContact*)d, dtype, typeindex, ToggleString, ToggleValue);
 	}
 	internal static D_TYPES.D_TYPE2* GetPlaneContactTypeRecord(CommandTypeJ* d, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
 	{
-		D_TYPES.D_TYPE2* result = PlaneContactGetTypeRecord((CPCDAFPlaneContact*)d, dtype, typeindex, ToggleString, ToggleValue);
-		return result;
+		return PlaneContactGetTypeRecord((CPCDAFPlaneContact*)d, dtype, typeindex, ToggleString, ToggleValue);
 	}
 	internal static int ValidatePlaneContactSchema(CommandTypeJ* d, int Schema)
 	{
-		int result = PlaneContactValidateSchema((CPCDAFPlaneContact*)d, Schema);
-		return result;
+		return PlaneContactValidateSchema((CPCDAFPlaneContact*)d, Schema);
 	}
 	/// <summary>
 	/// Every schema is accepted, as for the other contact kinds.
 	/// </summary>
 	internal static int PlaneContactValidateSchema(CPCDAFPlaneContact* d, int Schema)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 	/// <summary>
 	/// The command pointer is treated as a toolkit command before the type test, and there is no
@@ -50,13 +46,11 @@ internal unsafe partial class Module1
 	{
 		IToolkitCommand toolkitCmd = null;
 		toolkitCmd = GetIToolkitCommand((CPCDcommand*)d);
-		bool result = IsStepExecute(toolkitCmd);
-		return result;
+		return IsStepExecute(toolkitCmd);
 	}
 	internal static int ProcessPlaneContactStep(CommandTypeJ* d, int step_number, int mode)
 	{
-		int result = PlaneContactProcessStep((CPCDAFPlaneContact*)d, step_number, mode);
-		return result;
+		return PlaneContactProcessStep((CPCDAFPlaneContact*)d, step_number, mode);
 	}
 	/// <summary>
 	/// Matches the type description exactly against the two names; case or spacing changes fail.
@@ -89,8 +83,7 @@ internal unsafe partial class Module1
 	}
 	internal static int GetPlaneContactTheoMeasMode(CommandTypeJ* d, int theo_or_meas)
 	{
-		int result = PlaneContactGetTheoMeasMode((CPCDAFPlaneContact*)d, theo_or_meas);
-		return result;
+		return PlaneContactGetTheoMeasMode((CPCDAFPlaneContact*)d, theo_or_meas);
 	}
 	/// <summary>
 	/// Shared destructor shape for every slot below: the object is always destructed, and its
@@ -104,8 +97,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	internal static void* DestroySecondSlot(OpaqueBlockMedium* d, uint A_0)
 	{
@@ -114,8 +106,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	internal static void* DestroyThirdSlot(CommandTypeC* d, uint A_0)
 	{
@@ -124,8 +115,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	internal static void* DestroyFourthSlot(CommandTypeK* d, uint A_0)
 	{
@@ -134,8 +124,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	internal static void* DestroyFifthSlot(OpaqueBlockLarge* d, uint A_0)
 	{
@@ -144,8 +133,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	internal static void* DestroySixthSlot(CommandTypeE* d, uint A_0)
 	{
@@ -154,8 +142,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	internal static void* DestroySeventhSlot(CommandTypeF* d, uint A_0)
 	{
@@ -164,8 +151,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	internal static void* DestroyEighthSlot(CommandTypeG* d, uint A_0)
 	{
@@ -174,8 +160,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	internal static void* DestroyNinthSlot(CommandTypeH* d, uint A_0)
 	{
@@ -184,8 +169,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	internal static void* DestroyTenthSlot(CommandTypeI* d, uint A_0)
 	{
@@ -194,8 +178,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	internal static void* DestroyPlaneContactSlot(CommandTypeJ* d, uint A_0)
 	{
@@ -204,8 +187,7 @@ internal unsafe partial class Module1
 		{
 			DeleteBuffer((void*)d);
 		}
-		void* result = d;
-		return result;
+		return d;
 	}
 	/// <summary>
 	/// The container's first field is its data pointer; the result is base plus _Pos bytes, with no
@@ -213,13 +195,11 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static byte* GetIteratorAt(std.NativeBlock24N* d, ulong _Pos)
 	{
-		byte* result = (byte*)(*(long*)d + (long)_Pos);
-		return result;
+		return (byte*)(*(long*)d + (long)_Pos);
 	}
 	internal static byte* GetIteratorBase(std.NativeBlock24N* d)
 	{
-		byte* result = *(byte**)d;
-		return result;
+		return *(byte**)d;
 	}
 	/// <summary>
 	/// The first eight bytes of the root hold a GCHandle as an integer. The handle is freed and
@@ -243,8 +223,7 @@ internal unsafe partial class Module1
 	{
 		IntPtr ptr = new IntPtr(*(long*)d);
 		GCHandle handle = (GCHandle)ptr;
-		XmlTextWriter result = (XmlTextWriter)handle.Target;
-		return result;
+		return (XmlTextWriter)handle.Target;
 	}
 	[SecurityCritical]
 	[DebuggerStepThrough]
@@ -263,8 +242,7 @@ internal unsafe partial class Module1
 	{
 		IntPtr ptr = new IntPtr(*(long*)d);
 		GCHandle handle = (GCHandle)ptr;
-		XmlTextReader result = (XmlTextReader)handle.Target;
-		return result;
+		return (XmlTextReader)handle.Target;
 	}
 	/// <summary>
 	/// Gets the slot for key, which may add an entry, and overwrites the stored pointer without
@@ -277,195 +255,163 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsMeasurementStrategy(object u)
 	{
-		bool result = u is IMeasurementStrategy;
-		return result;
+		return u is IMeasurementStrategy;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsPCDMISCommandManager(ICommandManager u)
 	{
-		bool result = u is PCDMISCommandManager;
-		return result;
+		return u is PCDMISCommandManager;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsExtendedCommandCreationInfo(ICommandCreationInfo u)
 	{
-		bool result = u is IExtendedCommandCreationInfo;
-		return result;
+		return u is IExtendedCommandCreationInfo;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsFeature(IToolkitCommand u)
 	{
-		bool result = u is IFeature;
-		return result;
+		return u is IFeature;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsUseAsGlobalFeature(IToolkitCommand u)
 	{
-		bool result = u is IUseAsGlobalFeature;
-		return result;
+		return u is IUseAsGlobalFeature;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsCircle(IToolkitCommand u)
 	{
-		bool result = u is ICircle;
-		return result;
+		return u is ICircle;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDraw(IToolkitCommand u)
 	{
-		bool result = u is IDraw;
-		return result;
+		return u is IDraw;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsCommandTemplate(IToolkitCommand u)
 	{
-		bool result = u is ICommandTemplate;
-		return result;
+		return u is ICommandTemplate;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsCommandMultipleTemplates(IToolkitCommand u)
 	{
-		bool result = u is ICommandMultipleTemplates;
-		return result;
+		return u is ICommandMultipleTemplates;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsBoolValue(object u)
 	{
-		bool result = u is bool;
-		return result;
+		return u is bool;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNotNullCommand(IToolkitCommand u)
 	{
-		bool result = u != null;
-		return result;
+		return u != null;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsShortValue(object u)
 	{
-		bool result = u is short;
-		return result;
+		return u is short;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsIntValue(object u)
 	{
-		bool result = u is int;
-		return result;
+		return u is int;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLongValue(object u)
 	{
-		bool result = u is long;
-		return result;
+		return u is long;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsToggle(object u)
 	{
-		bool result = u is IToggle;
-		return result;
+		return u is IToggle;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDoBeforePaste(IToolkitCommand u)
 	{
-		bool result = u is IDoBeforePaste;
-		return result;
+		return u is IDoBeforePaste;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDoAfterPaste(IToolkitCommand u)
 	{
-		bool result = u is IDoAfterPaste;
-		return result;
+		return u is IDoAfterPaste;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDoAfterMirror(IToolkitCommand u)
 	{
-		bool result = u is IDoAfterMirror;
-		return result;
+		return u is IDoAfterMirror;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsUniqueIdsOfInternalCommands(IToolkitCommand u)
 	{
-		bool result = u is IUniqueIDsOfInternalCommands;
-		return result;
+		return u is IUniqueIDsOfInternalCommands;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsPCDMISCADManager(ICADManager u)
 	{
-		bool result = u is PCDMISCADManager;
-		return result;
+		return u is PCDMISCADManager;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsExternalCommandContainerReplace(IToolkitCommand u)
 	{
-		bool result = u is IExternalCommandContainerReplace;
-		return result;
+		return u is IExternalCommandContainerReplace;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsStepExecute(IToolkitCommand u)
 	{
-		bool result = u is IStepExecute;
-		return result;
+		return u is IStepExecute;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsExecute(IToolkitCommand u)
 	{
-		bool result = u is IExecute;
-		return result;
+		return u is IExecute;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsExecuteDialog(IExecutionManager u)
 	{
-		bool result = u is IExecuteDialog;
-		return result;
+		return u is IExecuteDialog;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsFloatValue(object u)
 	{
-		bool result = u is float;
-		return result;
+		return u is float;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDataDictionary(object u)
 	{
-		bool result = u is IDataDictionary;
-		return result;
+		return u is IDataDictionary;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsCylinder(IToolkitCommand u)
 	{
-		bool result = u is ICylinder;
-		return result;
+		return u is ICylinder;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsContactPointCommand(IToolkitCommand u)
 	{
-		bool result = u is IContactPoint;
-		return result;
+		return u is IContactPoint;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsContactPointPoint(IPoint u)
 	{
-		bool result = u is IContactPoint;
-		return result;
+		return u is IContactPoint;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsPoint3(object u)
 	{
 		// Uses as plus a null check, so a null argument gives false, as with is.
-		bool result = u as CytaVik.Toolkit.MathTools.Point3 != null;
-		return result;
+		return u as CytaVik.Toolkit.MathTools.Point3 != null;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsOverrideMath(IToolkitCommand u)
 	{
-		bool result = u is IOverrideMath;
-		return result;
+		return u is IOverrideMath;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsProbeTypeSupport(IToolkitCommand u)
 	{
-		bool result = u is IProbeTypeSupport;
-		return result;
+		return u is IProbeTypeSupport;
 	}
 
 	internal static void ReleaseAssoc(DTypeInfoListMap.CAssoc* d)
@@ -489,8 +435,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool AreStringsEqual(ATL.HandleWrapper* str1, char* psz2)
 	{
-		bool result = CompareHandleWrapper(str1, psz2) == 0;
-		return result;
+		return CompareHandleWrapper(str1, psz2) == 0;
 	}
 	/// <summary>
 	/// Returns 1 for equal and 0 otherwise, the opposite of the usual compare convention in which 0
@@ -501,14 +446,12 @@ internal unsafe partial class Module1
 		if (pElement1 == null || pElement2 == null) {
 			AfxThrowInvalidArgException();
 		}
-		int result = AreStringsEqual(pElement1, *pElement2) ? 1 : 0;
-		return result;
+		return AreStringsEqual(pElement1, *pElement2) ? 1 : 0;
 	}
 
 	internal static DTypeInfoObjectList* GetObjectInfoList(DTypeInformationLibrary* d, int ObjectType)
 	{
-		DTypeInfoObjectList* result = GetObjectInfoListBase((DTypeInformationLibraryBase*)d, ObjectType);
-		return result;
+		return GetObjectInfoListBase((DTypeInformationLibraryBase*)d, ObjectType);
 	}
 
 	/// <summary>
@@ -523,20 +466,17 @@ internal unsafe partial class Module1
 	{
 		ValidateIteratorCompatibility(d, _Right);
 		// Equal only when both hold the same raw pointer.
-		bool result = *(long*)d == *(long*)_Right;
-		return result;
+		return *(long*)d == *(long*)_Right;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsIteratorNotEqual(std.TextIterator* d, std.TextIterator* _Right)
 	{
-		bool result = !IsIteratorEqual(d, _Right);
-		return result;
+		return !IsIteratorEqual(d, _Right);
 	}
 	internal static byte* CopyScalarRange(byte* _First, byte* _Last, byte* _Dest)
 	{
 		std._Scalar_ptr_iterator_tag tag = GetScalarIteratorTag(_First, _Dest);
-		byte* result = CopyScalarRange(_First, _Last, _Dest, tag);
-		return result;
+		return CopyScalarRange(_First, _Last, _Dest, tag);
 	}
 	/// <summary>
 	/// Scalar bytes are copied with one memmove, so overlapping ranges are safe. Returns the end of
@@ -546,8 +486,7 @@ internal unsafe partial class Module1
 	{
 		ulong count = (ulong)(_Last - _First);
 		memmove((void*)_Dest, (void*)_First, count);
-		byte* result = _Dest + count;
-		return result;
+		return _Dest + count;
 	}
 	/// <summary>
 	/// Moves by _Off bytes; a negative offset moves backwards. No range check is made.
@@ -603,19 +542,16 @@ internal unsafe partial class Module1
 	}
 	internal static byte* AllocateBufferLb(std.ByteAllocator* d, ulong _Count)
 	{
-		byte* result = AllocateBuffer(_Count, null);
-		return result;
+		return AllocateBuffer(_Count, null);
 	}
 	internal static byte* AllocateBufferLd(std.WrappedByteAllocator* d, ulong _Count)
 	{
-		byte* result = AllocateBufferLb((std.ByteAllocator*)d, _Count);
-		return result;
+		return AllocateBufferLb((std.ByteAllocator*)d, _Count);
 	}
 	internal static byte* CopyRangeWithAllocator(byte* _First, byte* _Last, byte* _Dest, std.WrappedByteAllocator* _Al)
 	{
 		std._Scalar_ptr_iterator_tag tag = GetScalarIteratorTag(_First, _Dest);
-		byte* result = CopyRangeWithAllocatorImpl(_First, _Last, _Dest, _Al, GetNullPointer(_First), tag);
-		return result;
+		return CopyRangeWithAllocatorImpl(_First, _Last, _Dest, _Al, GetNullPointer(_First), tag);
 	}
 	/// <summary>
 	/// Since the element size is one byte, the limit is the full range of ulong.
@@ -626,13 +562,11 @@ internal unsafe partial class Module1
 	}
 	internal static ulong GetMaxAllocationSizeAl(std.ByteAllocator* _Al)
 	{
-		ulong result = GetMaxAllocationSize(_Al);
-		return result;
+		return GetMaxAllocationSize(_Al);
 	}
 	internal static ulong GetMaxAllocationSizeLd(std.WrappedByteAllocator* d)
 	{
-		ulong result = GetMaxAllocationSizeAl((std.ByteAllocator*)d);
-		return result;
+		return GetMaxAllocationSizeAl((std.ByteAllocator*)d);
 	}
 	internal static ulong CalculateGrowCapacity(std.NativeBlock24N* d, ulong _Count)
 	{
@@ -680,13 +614,11 @@ internal unsafe partial class Module1
 	}
 	internal static CArchive* ReadIntFromArchive(CArchive* d, int* i)
 	{
-		CArchive* result = ArchiveReadInt(d, i);
-		return result;
+		return ArchiveReadInt(d, i);
 	}
 	internal static CArchive* WriteIntToArchive(CArchive* d, int i)
 	{
-		CArchive* result = ArchiveWriteInt(d, i);
-		return result;
+		return ArchiveWriteInt(d, i);
 	}
 	/// <summary>
 	/// Bytes need no destruction, so this overload is empty on purpose.
@@ -699,8 +631,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static std._Scalar_ptr_iterator_tag GetScalarIteratorTag(byte* A_0, byte* A_1)
 	{
-		std._Scalar_ptr_iterator_tag tag = default(std._Scalar_ptr_iterator_tag);
-		return tag;
+		return default(std._Scalar_ptr_iterator_tag);
 	}
 	internal static void DestroyRange(byte* _First, byte* _Last, std.WrappedByteAllocator* _Al)
 	{
@@ -744,8 +675,7 @@ internal unsafe partial class Module1
 
 	internal static int MessageBox(HWND__* hWnd, char* lpText, char* lpCaption, uint uType)
 	{
-		int result = MessageBoxW(hWnd, lpText, lpCaption, uType);
-		return result;
+		return MessageBoxW(hWnd, lpText, lpCaption, uType);
 	}
 	/// <summary>
 	/// Truncates to 32 bits and reports through the assert hook when the value changed. The
@@ -763,14 +693,12 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsContactCalibrationPoint(IContactPoint u)
 	{
-		bool result = u is IContactCalibrationPoint;
-		return result;
+		return u is IContactCalibrationPoint;
 	}
 
 	internal static double* GETXYZ(CPCDGenArray* input, int i)
 	{
-		double* xyzbuf = (double*)CPCDGenArray_Item(input, i);
-		return xyzbuf;
+		return (double*)CPCDGenArray_Item(input, i);
 	}
 
 	/// <summary>
@@ -783,8 +711,7 @@ internal unsafe partial class Module1
 		if ((A_0 & 1) != 0) {
 			delete((void*)d);
 		}
-		void* result = (void*)d;
-		return result;
+		return (void*)d;
 	}
 
 	/// <summary>
@@ -857,20 +784,17 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static float GetMagnitude(DisVector* d)
 	{
-		float result = (float)sqrt(DisVector_LengthSquared(d));
-		return result;
+		return (float)sqrt(DisVector_LengthSquared(d));
 	}
 
 	internal static CCadPointOnSurface* GetPointOnSurfaceAt(CadPointOnSurfaceArray* d, long nIndex)
 	{
-		CCadPointOnSurface* result = GetPointOnSurfaceItem(d, nIndex);
-		return result;
+		return GetPointOnSurfaceItem(d, nIndex);
 	}
 
 	internal static CCadPolylineOnSurface* GetPolylineOnSurfaceAt(CadPolylineOnSurfaceArray* d, long nIndex)
 	{
-		CCadPolylineOnSurface* result = GetPolylineOnSurfaceItem(d, nIndex);
-		return result;
+		return GetPolylineOnSurfaceItem(d, nIndex);
 	}
 
 	/// <summary>
@@ -878,8 +802,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static double* AsDoublePtr(Point* d)
 	{
-		double* result = (double*)d;
-		return result;
+		return (double*)d;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -891,8 +814,7 @@ internal unsafe partial class Module1
 
 	internal static double* AsDoublePtrVector(VectorBase3* d)
 	{
-		double* result = (double*)d;
-		return result;
+		return (double*)d;
 	}
 
 	/// <summary>
@@ -929,7 +851,6 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static float* AsFloatPtr(PointBase* d)
 	{
-		float* result = (float*)d;
-		return result;
+		return (float*)d;
 	}
 }

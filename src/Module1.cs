@@ -104,14 +104,12 @@ static internal partial class Module1
 
     internal static unsafe NotificationConnectionStatusEnum TestMetrologyConnection(CNotificationWrapper* self)
     {
-        NotificationConnectionStatusEnum result = MapConnectionStatus(NotificationEventManager.testConnectionToMetrologyService());
-        return result;
+        return MapConnectionStatus(NotificationEventManager.testConnectionToMetrologyService());
     }
 
     internal static unsafe IAtlStringMgr* GetAtlStringManager()
     {
-        IAtlStringMgr* result = (IAtlStringMgr*)AfxGetStringManager();
-        return result;
+        return (IAtlStringMgr*)AfxGetStringManager();
     }
 
     internal static unsafe CNotificationWrapper* AsNotificationWrapper(CNotificationWrapper* @this)
@@ -359,20 +357,17 @@ static internal partial class Module1
     {
         // Byte-wise comparison over the whole GUID structure. Returns 1 for equal and 0 otherwise,
         // not a bool.
-        int IsEqualGUIDRet = memcmp(rguid1, rguid2, (ulong)(sizeof(_GUID))) == 0 ? 1 : 0;
-        return IsEqualGUIDRet;
+        return memcmp(rguid1, rguid2, (ulong)(sizeof(_GUID))) == 0 ? 1 : 0;
     }
 
     internal static unsafe int AreGuidsEqual(_GUID* guidOne, _GUID* guidOther)
     {
-        int result = IsEqualGUID(guidOne, guidOther);
-        return result;
+        return IsEqualGUID(guidOne, guidOther);
     }
 
     internal static unsafe int AreGuidsDifferent(_GUID* guidOne, _GUID* guidOther)
     {
-        int result = AreGuidsEqual(guidOne, guidOther) == 0 ? 1 : 0;
-        return result;
+        return AreGuidsEqual(guidOne, guidOther) == 0 ? 1 : 0;
     }
 
     internal static int HRESULT_FROM_WIN32(uint x)
@@ -380,8 +375,7 @@ static internal partial class Module1
         // Values that are zero or negative as int pass through unchanged, so 0 stays 0 (success).
         // Otherwise the low 16 bits are kept, with facility 7 and the failure bit set. Example: 5
         // becomes 0x80070005.
-        int HRESULT_FROM_WIN32Ret = (int)((int)x <= 0 ? x : (x & 0xFFFF) | 7 << 16 | 0x80000000u);
-        return HRESULT_FROM_WIN32Ret;
+        return (int)((int)x <= 0 ? x : (x & 0xFFFF) | 7 << 16 | 0x80000000u);
     }
 
     internal static unsafe char* wmemcpy(char* _S1, char* _S2, ulong _N)
@@ -564,8 +558,7 @@ static internal partial class Module1
 
     internal static int _AfxInitManaged()
     {
-        int __AfxInitManagedRet = 0;
-        return __AfxInitManagedRet;
+        return 0;
     }
 
     internal static unsafe CObject* AsObject(CObject* @this)
@@ -752,8 +745,7 @@ static internal partial class Module1
     {
         // An empty string returns 0 without calling strlen. _First must not be null, because its
         // first byte is always read.
-        ulong result = (ulong)((*_First) == 0 ? (long)0 : (long)strlen(_First));
-        return result;
+        return (ulong)((*_First) == 0 ? (long)0 : (long)strlen(_First));
     }
 
     internal static unsafe sbyte* CopyNarrowChars(sbyte* _First1, sbyte* _First2, ulong _Count)
@@ -932,39 +924,33 @@ static internal partial class Module1
     {
         // Precondition: the SID has at least one sub-authority. A count of 0 wraps the index to
         // 0xFFFFFFFF.
-        uint result = GetSubAuthority(sid, GetSubAuthorityCount(sid) - 1u);
-        return result;
+        return GetSubAuthority(sid, GetSubAuthorityCount(sid) - 1u);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreSidsEqual(SecurityIdentifier* element1, SecurityIdentifier* element2)
     {
-        bool result = IsSidEqual(element1, element2);
-        return result;
+        return IsSidEqual(element1, element2);
     }
 
     internal static unsafe _SID* GetSidPointer(SecurityIdentifier* @this)
     {
-        _SID* result = GetSidData(@this);
-        return result;
+        return GetSidData(@this);
     }
 
     internal static unsafe uint GetSidLength(SecurityIdentifier* @this)
     {
-        uint result = GetLengthSid((void*)GetSidData(@this));
-        return result;
+        return GetLengthSid((void*)GetSidData(@this));
     }
 
     internal static unsafe uint GetSubAuthority(SecurityIdentifier* @this, uint nSubAuthority)
     {
-        uint result = (uint)(*(int*)GetSidSubAuthority((void*)GetSidData(@this), nSubAuthority));
-        return result;
+        return (uint)(*(int*)GetSidSubAuthority((void*)GetSidData(@this), nSubAuthority));
     }
 
     internal static unsafe byte GetSubAuthorityCount(SecurityIdentifier* @this)
     {
-        byte result = (*(byte*)GetSidSubAuthorityCount((void*)GetSidData(@this)));
-        return result;
+        return (*(byte*)GetSidSubAuthorityCount((void*)GetSidData(@this)));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -992,8 +978,7 @@ static internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsAceInherited(AccessControlList.CAce* @this)
     {
-        bool result = false;
-        return result;
+        return false;
     }
 
     internal static unsafe void DisposeOwnerSecurity(OwnerSecurityWrapper* @this)
@@ -1004,8 +989,7 @@ static internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsObjectAceGranted(CDacl.CAccessObjectAce* @this)
     {
-        bool result = true;
-        return result;
+        return true;
     }
 
     internal static unsafe void DisposeOwnerSacl(OwnerSaclWrapper* @this)
@@ -1015,21 +999,18 @@ static internal partial class Module1
 
     internal static unsafe byte GetAuditAceType(CSacl.CAuditAce* @this)
     {
-        byte result = 2;
-        return result;
+        return 2;
     }
 
     internal static unsafe byte GetAuditObjectAceType(CSacl.CAuditObjectAce* @this)
     {
-        byte result = 7;
-        return result;
+        return 7;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsAuditObjectAceEnabled(CSacl.CAuditObjectAce* @this)
     {
-        bool result = true;
-        return result;
+        return true;
     }
 
     internal static unsafe void DisposeConfigurationQuery(GetConfigurationByName* @this)

@@ -77,8 +77,7 @@ internal class PCDMISFilterObj : IFilter
         
         public virtual Boolean Active {
             get {
-                Boolean retval_251 = m_bIsFilterActive;
-                return retval_251; }
+                return m_bIsFilterActive; }
             set {
                 // Setting the current value again does not force a rebuild.
                 if((m_bIsFilterActive != value)) {

@@ -194,8 +194,7 @@ public virtual CytaVik.Toolkit.MathTools.Point3 EdgeVector
 	get
 	{
 	    // Always a zero vector; nothing is read from the native fit.
-	    CytaVik.Toolkit.MathTools.Point3 edgeVector = new CytaVik.Toolkit.MathTools.Point3(0.0, 0.0, 0.0);
-	    return edgeVector;
+	    return new CytaVik.Toolkit.MathTools.Point3(0.0, 0.0, 0.0);
 	}
 }
 
@@ -235,20 +234,17 @@ public override int DoMath()
 {
 	// Every DoMath overload funnels into the three-argument form with a 0.0 third argument,
 	// so a null centre and vector mean no seed values.
-	int nError = DoMath(null, null, 0.0);
-    return nError;
+	return DoMath(null, null, 0.0);
 }
 
 public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr)
 {
-	int nError = DoMath(i_dCtr, null, 0.0);
-    return nError;
+	return DoMath(i_dCtr, null, 0.0);
 }
 
 public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr, CytaVik.Toolkit.MathTools.Point3 i_dVec)
 {
-	int nError = DoMath(i_dCtr, i_dVec, 0.0);
-    return nError;
+	return DoMath(i_dCtr, i_dVec, 0.0);
 }
 
 /// <summary>
@@ -383,8 +379,7 @@ public virtual bool IsCircularPlane
 {
 	get
 	{
-	    bool bUseCircularPlane = false;
-	    return bUseCircularPlane;
+	    return false;
 	}
 	set
 	{
@@ -395,8 +390,7 @@ public virtual bool IsCenterSelectionEnabled
 {
 	get
 	{
-	    bool bUseCenterSelection = false;
-	    return bUseCenterSelection;
+	    return false;
 	}
 	set
 	{
@@ -427,20 +421,17 @@ public virtual void SetOutlierRemoval(bool i_bRemoveOutliers, double i_dStdDevMu
 
 public override int DoMath()
 {
-	int nError = DoMath(null, null, 0.0);
-    return nError;
+	return DoMath(null, null, 0.0);
 }
 
 public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr)
 {
-	int nError = DoMath(i_dCtr, null, 0.0);
-    return nError;
+	return DoMath(i_dCtr, null, 0.0);
 }
 
 public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr, CytaVik.Toolkit.MathTools.Point3 i_dVec)
 {
-	int nError = DoMath(i_dCtr, i_dVec, 0.0);
-    return nError;
+	return DoMath(i_dCtr, i_dVec, 0.0);
 }
 
 /// <summary>
@@ -565,8 +556,7 @@ public virtual int NumberOfSides
 {
 	get
 	{
-		int nNumSides = m_nNumSides;
-	    return nNumSides;
+		return m_nNumSides;
 	}
 	// With no native fit object the set is dropped entirely and the cached count is left
 	// unchanged, so both stay in step.
@@ -640,14 +630,12 @@ public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr)
 {
 	// The one- and zero-argument overloads route here with nulls, so every DoMath form on a
 	// polygon reaches the same native call.
-	int nError = DoMath(i_dCtr, null);
-    return nError;
+	return DoMath(i_dCtr, null);
 }
 
 public override int DoMath()
 {
-	int nError = DoMath(null, null);
-    return nError;
+	return DoMath(null, null);
 }
 
 #endregion
@@ -805,14 +793,12 @@ public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr, CytaVik.Tool
 
 public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr)
 {
-	int nError = DoMath(i_dCtr, null);
-    return nError;
+	return DoMath(i_dCtr, null);
 }
 
 public override int DoMath()
 {
-	int nError = DoMath(null, null);
-    return nError;
+	return DoMath(null, null);
 }
 #endregion
 protected override void Dispose(bool __dispose)
@@ -894,8 +880,7 @@ public virtual bool Clockwise
 {
 	get
 	{
-		bool BValue = false;
-		return BValue;
+		return false;
 	}
 	set
 	{
@@ -975,20 +960,17 @@ public virtual void PreserveINOUT()
 /// </summary>
 public override int DoMath()
 {
-	int nError = DoMath(null, null, 0.0);
-    return nError;
+	return DoMath(null, null, 0.0);
 }
 
 public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr)
 {
-	int nError = DoMath(i_dCtr, null, 0.0);
-    return nError;
+	return DoMath(i_dCtr, null, 0.0);
 }
 
 public override int DoMath(CytaVik.Toolkit.MathTools.Point3 i_dCtr, CytaVik.Toolkit.MathTools.Point3 i_dVec)
 {
-	int nError = DoMath(i_dCtr, i_dVec, 0.0);
-    return nError;
+	return DoMath(i_dCtr, i_dVec, 0.0);
 }
 
 /// <summary>

@@ -19,8 +19,7 @@ internal class PCDMISControlManager : BaseControlManager, IPCDMISControlManager,
     }
     public virtual IPCDMISControlHostWindow ShowHostWindow(string i_ControlName)
     {
-        IPCDMISControlHostWindow i_HostWindow = null;
-        return i_HostWindow;
+        return null;
     }
     public virtual void HideHostWindow(string i_ControlName)
     {

@@ -176,8 +176,7 @@ internal class PCDMISFilterCylindricalObj : PCDMISFilterObj, IFilterCylindrical,
 	{
 		get
 		{
-			IOutlierRemoval returnValue = m_OutlierRemoval;
-			return returnValue;
+			return m_OutlierRemoval;
 		}
 	}
 
@@ -185,8 +184,7 @@ internal class PCDMISFilterCylindricalObj : PCDMISFilterObj, IFilterCylindrical,
 	{
 		get
 		{
-			double returnValue = m_dCutoffFrequency;
-			return returnValue;
+			return m_dCutoffFrequency;
 		}
 
 		set
@@ -205,8 +203,7 @@ internal class PCDMISFilterCylindricalObj : PCDMISFilterObj, IFilterCylindrical,
 	{
 		get
 		{
-			double returnValue = m_dCutoffWavelength;
-			return returnValue;
+			return m_dCutoffWavelength;
 		}
 
 		set
@@ -223,8 +220,7 @@ internal class PCDMISFilterCylindricalObj : PCDMISFilterObj, IFilterCylindrical,
 	{
 		get
 		{
-			double returnValue = m_dFilterWidth;
-			return returnValue;
+			return m_dFilterWidth;
 		}
 
 		set

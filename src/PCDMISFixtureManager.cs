@@ -17,8 +17,7 @@ internal class PCDMISFixtureManager : BaseFixtureManager
 		get
 		{
 			// A new fixture data object is returned on every read, so two reads never share state.
-			IFixtureData result = new PCDMISFixtureData(m_Path);
-			return result;
+			return new PCDMISFixtureData(m_Path);
 		}
 	}
 

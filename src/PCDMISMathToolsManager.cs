@@ -167,8 +167,7 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
     /// </summary>
     public virtual IOutlierRemoval CreateOutlier(Point3 i_Center, Point3 i_Vector, double i_dDiameter, double i_dStdDevOutlierMultiple)
     {
-        IOutlierRemoval iOutlier = new PCDMISOutlierRemovalObj(i_Center, i_Vector, i_dDiameter, i_dStdDevOutlierMultiple, null,this);
-        return iOutlier;
+        return new PCDMISOutlierRemovalObj(i_Center, i_Vector, i_dDiameter, i_dStdDevOutlierMultiple, null,this);
     }
 
     /// <summary>
@@ -177,14 +176,12 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
     /// </summary>
     public virtual int ProjectObjectPlane(Point3 i_obj_ctr, Point3 i_obj_vec, Point3 i_pln_ctr, Point3 i_pln_vec, ref Point3 o_ctr, ref Point3 o_vec)
     {
-        int nRet = ProjectObjectPlane(i_obj_ctr, i_obj_vec, i_pln_ctr, i_pln_vec, ref o_ctr, ref o_vec, 0);
-        return nRet;
+        return ProjectObjectPlane(i_obj_ctr, i_obj_vec, i_pln_ctr, i_pln_vec, ref o_ctr, ref o_vec, 0);
     }
 
     public virtual int IntersectCircleCircle(List<Point3> i_Ctrs, Point3 i_CirVec, List<double> i_Diams, ref Point3 o_MidPnt, ref Point3 o_IntPnt)
     {
-        int nRet = IntersectCircleCircle(i_Ctrs, i_CirVec, i_Diams, ref o_MidPnt, ref o_IntPnt,0);
-        return nRet;
+        return IntersectCircleCircle(i_Ctrs, i_CirVec, i_Diams, ref o_MidPnt, ref o_IntPnt,0);
     }
 
     public virtual int IntersectLineLine(Point3 i_ln1_start, Point3 i_ln1_vec, Point3 i_ln2_start, Point3 i_ln2_end, Point3 i_ln2_vec, ref Point3 o_int_pnt, ref Point3 o_int_vec)
@@ -192,8 +189,7 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
         // Unlike the projection and circle-circle shortcuts, which pass 0 as the last argument,
         // this one passes 1: line 2 runs from i_ln2_start to i_ln2_end (0 would take i_ln2_vec).
         // Callers of the short form rely on that, so keep the value when editing.
-        int nRet = IntersectLineLine(i_ln1_start, i_ln1_vec, i_ln2_start, i_ln2_end, i_ln2_vec, ref o_int_pnt, ref o_int_vec, 1);
-        return nRet;
+        return IntersectLineLine(i_ln1_start, i_ln1_vec, i_ln2_start, i_ln2_end, i_ln2_vec, ref o_int_pnt, ref o_int_vec, 1);
     }
 
     /// <summary>
@@ -204,25 +200,22 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
     public virtual int LeastSquareRemoveCircularOutliers(List<Point3> i_x, List<Point3> i_T, List<double> i_dTipRadii, ref int o_nNumValidInputs, ref List<bool> o_bRemovedIndices, ref Point3 io_dCntr, 
                                         ref double io_dRad, double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev)
     {
-        int nRet = LeastSquareRemoveCircularOutliers(i_x,i_T,i_dTipRadii,ref o_nNumValidInputs,ref o_bRemovedIndices,ref io_dCntr,
+        return LeastSquareRemoveCircularOutliers(i_x,i_T,i_dTipRadii,ref o_nNumValidInputs,ref o_bRemovedIndices,ref io_dCntr,
                                         ref io_dRad, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,null,0,false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemoveCircularOutliers(List<Point3> i_x, List<Point3> i_T, List<double> i_dTipRadii, ref int o_nNumValidInputs, ref List<bool> o_bRemovedIndices, ref Point3 io_dCntr,
                                         ref double io_dRad, double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev, Point3 i_dInitXYZ)
     {
-        int nRet = LeastSquareRemoveCircularOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
+        return LeastSquareRemoveCircularOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
                                         ref io_dRad, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev, i_dInitXYZ, 0,false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemoveCircularOutliers(List<Point3> i_x, List<Point3> i_T, List<double> i_dTipRadii, ref int o_nNumValidInputs, ref List<bool> o_bRemovedIndices, ref Point3 io_dCntr,
                                         ref double io_dRad, double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev, Point3 i_dInitXYZ,double i_dInitDiam)
     {
-        int nRet = LeastSquareRemoveCircularOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
+        return LeastSquareRemoveCircularOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
                                         ref io_dRad, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev, i_dInitXYZ, i_dInitDiam,false,false);
-        return nRet;
     }
 
     /// <summary>
@@ -233,9 +226,8 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                         ref double io_dRad, double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev, Point3 i_dInitXYZ, 
                                         double i_dInitDiam, bool i_bUseInitialInfo)
     {
-        int nRet = LeastSquareRemoveCircularOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
+        return LeastSquareRemoveCircularOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
                                         ref io_dRad, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev, i_dInitXYZ, i_dInitDiam,i_bUseInitialInfo,false);
-        return nRet;
     }
 
     /// <summary>
@@ -246,10 +238,9 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                         ref List<bool> o_bRemovedIndices, ref Point3 io_dCntr, ref double io_dTheta, ref double io_dARad, ref double io_dBRad, 
                                         double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev)
     {
-        int nRet = LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
+        return LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
                                         ref io_dTheta, ref io_dARad, ref io_dBRad, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                         null,0,0,0,false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemoveEllipticalOutliers(List<Point3> i_x, List<Point3> i_T, List<double> i_dTipRadii, ref int o_nNumValidInputs, 
@@ -257,10 +248,9 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                         double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev ,
                                         Point3 i_dInitXYZ)
     {
-        int nRet = LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
+        return LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
                                         ref io_dTheta, ref io_dARad, ref io_dBRad, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                         i_dInitXYZ,0,0,0,false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemoveEllipticalOutliers(List<Point3> i_x, List<Point3> i_T, List<double> i_dTipRadii, ref int o_nNumValidInputs, 
@@ -268,10 +258,9 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                         double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev ,
                                         Point3 i_dInitXYZ, double i_dInitTheta)
     {
-        int nRet = LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
+        return LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
                                         ref io_dTheta, ref io_dARad, ref io_dBRad, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                         i_dInitXYZ, i_dInitTheta,0,0,false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemoveEllipticalOutliers(List<Point3> i_x, List<Point3> i_T, List<double> i_dTipRadii, ref int o_nNumValidInputs,
@@ -279,10 +268,9 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                         double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                         Point3 i_dInitXYZ, double i_dInitTheta, double i_dInitDiam_a)
     {
-        int nRet = LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
+        return LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
                                         ref io_dTheta, ref io_dARad, ref io_dBRad, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                         i_dInitXYZ, i_dInitTheta, i_dInitDiam_a,0,false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemoveEllipticalOutliers(List<Point3> i_x, List<Point3> i_T, List<double> i_dTipRadii, ref int o_nNumValidInputs, 
@@ -290,10 +278,9 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                         double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                         Point3 i_dInitXYZ, double i_dInitTheta, double i_dInitDiam_a,double i_dInitDiam_b)
     {
-        int nRet = LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
+        return LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
                                         ref io_dTheta, ref io_dARad, ref io_dBRad, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                         i_dInitXYZ, i_dInitTheta,  i_dInitDiam_a, i_dInitDiam_b,false,false);
-        return nRet;
     }
 
     /// <summary>
@@ -305,10 +292,9 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                         double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev ,
                                         Point3 i_dInitXYZ, double i_dInitTheta, double i_dInitDiam_a, double i_dInitDiam_b, bool i_bUseInitialInfo)
     {
-        int nRet = LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
+        return LeastSquareRemoveEllipticalOutliers(i_x, i_T, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, ref io_dCntr,
                                         ref io_dTheta, ref io_dARad, ref io_dBRad, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                         i_dInitXYZ, i_dInitTheta, i_dInitDiam_a, i_dInitDiam_b, i_bUseInitialInfo,false);
-        return nRet;
     }
 
     /// <summary>
@@ -320,11 +306,10 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                                 ref List<bool> o_bRemovedIndices, Point3 i_dCntr, Point3 i_dVect,
                                                 ref double o_dLength, double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev)
     {
-        int nRet = LeastSquareRemoveLineOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, i_compRefVector,
+        return LeastSquareRemoveLineOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, i_compRefVector,
                                                 ref o_bRemovedIndices, i_dCntr, i_dVect,
                                                 ref o_dLength, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev, 
                                                 null,null,false,false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemoveLineOutliers(List<Point3> i_x, List<Point3> i_v, List<double> i_dTipRadii, ref int o_nNumValidInputs, Point3 i_compRefVector,
@@ -332,11 +317,10 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                                 ref double o_dLength, double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                                 Point3 i_initXYZ)
     {
-        int nRet = LeastSquareRemoveLineOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, i_compRefVector,
+        return LeastSquareRemoveLineOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, i_compRefVector,
                                                 ref o_bRemovedIndices, i_dCntr, i_dVect,
                                                 ref o_dLength, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                                 i_initXYZ, null, false, false, false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemoveLineOutliers(List<Point3> i_x, List<Point3> i_v, List<double> i_dTipRadii, ref int o_nNumValidInputs, Point3 i_compRefVector,
@@ -344,11 +328,10 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                                 ref double o_dLength, double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                                 Point3 i_initXYZ, Point3 i_initVector)
     {
-        int nRet = LeastSquareRemoveLineOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, i_compRefVector,
+        return LeastSquareRemoveLineOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, i_compRefVector,
                                                 ref o_bRemovedIndices, i_dCntr, i_dVect,
                                                 ref o_dLength, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                                 i_initXYZ, i_initVector, false,false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemoveLineOutliers(List<Point3> i_x, List<Point3> i_v, List<double> i_dTipRadii, ref int o_nNumValidInputs, Point3 i_compRefVector,
@@ -356,11 +339,10 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                                 ref double o_dLength, double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                                 Point3 i_initXYZ, Point3 i_initVector, bool i_bUseInitialInfo )
     {
-        int nRet = LeastSquareRemoveLineOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, i_compRefVector,
+        return LeastSquareRemoveLineOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, i_compRefVector,
                                                 ref o_bRemovedIndices, i_dCntr, i_dVect,
                                                 ref o_dLength, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                                 i_initXYZ, i_initVector, i_bUseInitialInfo,false,false);
-        return nRet;
     }
 
     /// <summary>
@@ -371,11 +353,10 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                                 ref double o_dLength, double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                                 Point3 i_initXYZ, Point3 i_initVector, bool i_bUseInitialInfo, bool i_bUseVectors)
     {
-        int nRet = LeastSquareRemoveLineOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, i_compRefVector,
+        return LeastSquareRemoveLineOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, i_compRefVector,
                                                 ref o_bRemovedIndices, i_dCntr, i_dVect,
                                                 ref o_dLength, i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                                 i_initXYZ, i_initVector, i_bUseInitialInfo, i_bUseVectors,false);
-        return nRet;
     }
 
     /// <summary>
@@ -387,11 +368,10 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                                 Point3 i_dCntr, Point3 i_dVect,
                                                 double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev)
     {
-        int nRet = LeastSquareRemovePlaneOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, 
+        return LeastSquareRemovePlaneOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, 
                                                 i_dCntr, i_dVect,
                                                 i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                                 null,null, false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemovePlaneOutliers(List<Point3> i_x, List<Point3> i_v, List<double> i_dTipRadii, ref int o_nNumValidInputs, ref List<bool> o_bRemovedIndices, 
@@ -399,11 +379,10 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                                 double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                                 Point3 i_initXYZ)
     {
-        int nRet = LeastSquareRemovePlaneOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, 
+        return LeastSquareRemovePlaneOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, 
                                                 i_dCntr, i_dVect,
                                                 i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                                 i_initXYZ, null, false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemovePlaneOutliers(List<Point3> i_x, List<Point3> i_v, List<double> i_dTipRadii, ref int o_nNumValidInputs, ref List<bool> o_bRemovedIndices, 
@@ -411,11 +390,10 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                                 double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                                 Point3 i_initXYZ, Point3 i_initVector)
     {
-        int nRet = LeastSquareRemovePlaneOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, 
+        return LeastSquareRemovePlaneOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, 
                                                 i_dCntr, i_dVect,
                                                 i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                                 i_initXYZ, i_initVector,false,false);
-        return nRet;
     }
 
     public virtual int LeastSquareRemovePlaneOutliers(List<Point3> i_x, List<Point3> i_v, List<double> i_dTipRadii, ref int o_nNumValidInputs, ref List<bool> o_bRemovedIndices, 
@@ -423,11 +401,10 @@ internal partial class PCDMISMathToolsManager : IPCDMISMathToolsManager, IDispos
                                                 double i_dStdDevMultiplier, ref double o_dMaxDev, ref double o_dMinDev, ref double o_dStdDev,
                                                 Point3 i_initXYZ, Point3 i_initVector, bool i_bUseInitialInfo)
     {
-        int nRet = LeastSquareRemovePlaneOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, 
+        return LeastSquareRemovePlaneOutliers(i_x, i_v, i_dTipRadii, ref o_nNumValidInputs, ref o_bRemovedIndices, 
                                                 i_dCntr, i_dVect,
                                                 i_dStdDevMultiplier, ref o_dMaxDev, ref o_dMinDev, ref o_dStdDev,
                                                 i_initXYZ, i_initVector, i_bUseInitialInfo,false);
-        return nRet;
     }
 
     #endregion

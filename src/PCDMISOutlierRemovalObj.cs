@@ -48,8 +48,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			Point3 returnValue = m_Center;
-			return returnValue;
+			return m_Center;
 		}
 
 		set
@@ -62,8 +61,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			Point3 returnValue = m_Vector;
-			return returnValue;
+			return m_Vector;
 		}
 
 		set
@@ -76,8 +74,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			List<Boolean> returnValue = m_bOutlierIndex;
-			return returnValue;
+			return m_bOutlierIndex;
 		}
 	}
 
@@ -85,8 +82,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			double returnValue = m_dDiameter;
-			return returnValue;
+			return m_dDiameter;
 		}
 
 		set
@@ -99,8 +95,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			double returnValue = m_dStdDevOutlierMultiple;
-			return returnValue;
+			return m_dStdDevOutlierMultiple;
 		}
 
 		set
@@ -113,8 +108,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			double returnValue = m_dMaxDev;
-			return returnValue;
+			return m_dMaxDev;
 		}
 	}
 
@@ -122,8 +116,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			double returnValue = m_dMinDev;
-			return returnValue;
+			return m_dMinDev;
 		}
 	}
 
@@ -131,8 +124,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			double returnValue = m_dStdDev;
-			return returnValue;
+			return m_dStdDev;
 		}
 	}
 
@@ -140,8 +132,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			int returnValue = m_nNumberOutliersRemoved;
-			return returnValue;
+			return m_nNumberOutliersRemoved;
 		}
 	}
 
@@ -149,8 +140,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			SerializableList<IPoint> returnValue = m_InputPoints;
-			return returnValue;
+			return m_InputPoints;
 		}
 	}
 
@@ -158,8 +148,7 @@ internal class PCDMISOutlierRemovalObj : IOutlierRemoval
 	{
 		get
 		{
-			SerializableList<IPoint> returnValue = m_FilterPoints;
-			return returnValue;
+			return m_FilterPoints;
 		}
 	}
 

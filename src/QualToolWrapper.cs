@@ -14,8 +14,7 @@ internal unsafe class QualToolWrapper : ISphere
         {
             // Measured values mirror the nominal ones, so any measured-minus-nominal deviation is
             // always zero.
-            Point3 result = TheoCenter;
-            return result;
+            return TheoCenter;
         }
     }
 
@@ -23,8 +22,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            Point3 result = Module1.nji(Module1.omg(m_pToolData, m_pPartProgram));
-            return result;
+            return Module1.nji(Module1.omg(m_pToolData, m_pPartProgram));
         }
     }
 
@@ -32,8 +30,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            double result = TheoDiameter;
-            return result;
+            return TheoDiameter;
         }
     }
 
@@ -41,8 +38,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            double result = Module1.ome(m_pToolData, m_pPartProgram);
-            return result;
+            return Module1.ome(m_pToolData, m_pPartProgram);
         }
         // Writes the diameter into the native tool data. MeasDiameter follows, since it reads
         // TheoDiameter.
@@ -56,8 +52,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            bool flag = false;
-            return flag;
+            return false;
         }
         set
         {
@@ -68,8 +63,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            bool flag = false;
-            return flag;
+            return false;
         }
         set
         {
@@ -80,8 +74,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            double num = 0.0;
-            return num;
+            return 0.0;
         }
         set
         {
@@ -92,8 +85,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            double num = 90.0;
-            return num;
+            return 90.0;
         }
         set
         {
@@ -104,8 +96,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            Point3 result = Module1.nji(Module1.omc(m_pToolData, m_pPartProgram));
-            return result;
+            return Module1.nji(Module1.omc(m_pToolData, m_pPartProgram));
         }
     }
 
@@ -115,8 +106,7 @@ internal unsafe class QualToolWrapper : ISphere
         {
             // The angle range is fixed at 0 to 360 around and 0 to 90 in the second direction.
             // Assigning any of these angles has no effect.
-            double num = 0.0;
-            return num;
+            return 0.0;
         }
         set
         {
@@ -127,8 +117,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            double num = 360.0;
-            return num;
+            return 360.0;
         }
         set
         {

@@ -33,8 +33,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
     {
         get
         {
-            ISensorComponent result = null;
-            return result;
+            return null;
         }
     }
 
@@ -43,8 +42,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
     /// </summary>
     public unsafe bool IsCalibrated()
     {
-        bool result = CalibratedState;
-        return result;
+        return CalibratedState;
     }
 
     /// <summary>
@@ -76,8 +74,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            double result = Module1.olu(m_pLoadProbe, 0);
-            return result;
+            return Module1.olu(m_pLoadProbe, 0);
         }
         set
         {
@@ -107,8 +104,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            double result = Module1.olu(m_pLoadProbe, 1);
-            return result;
+            return Module1.olu(m_pLoadProbe, 1);
         }
         set
         {
@@ -136,8 +132,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            double result = Module1.olu(m_pLoadProbe, 2);
-            return result;
+            return Module1.olu(m_pLoadProbe, 2);
         }
         set
         {
@@ -165,8 +160,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            double result = Module1.olu(m_pLoadProbe, 3);
-            return result;
+            return Module1.olu(m_pLoadProbe, 3);
         }
         set
         {
@@ -194,8 +188,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            double result = Module1.olu(m_pLoadProbe, 4);
-            return result;
+            return Module1.olu(m_pLoadProbe, 4);
         }
         set
         {
@@ -263,8 +256,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             // Fills the nominal fields before returning one. They start out unset because
             // m_bMultiAxisStuffComputed is false after construction.
             ComputeMultiAxisScanningSensorInformation();
-            Point3 result = m_NominalPrimarySensorDirection;
-            return result;
+            return m_NominalPrimarySensorDirection;
         }
     }
 
@@ -273,8 +265,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
         get
         {
             ComputeMultiAxisScanningSensorInformation();
-            double result = m_NominalProbeRadius;
-            return result;
+            return m_NominalProbeRadius;
         }
     }
 
@@ -283,8 +274,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
         get
         {
             ComputeMultiAxisScanningSensorInformation();
-            Point3 result = m_NominalSecondarySensorDirection;
-            return result;
+            return m_NominalSecondarySensorDirection;
         }
     }
 
@@ -293,8 +283,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
         get
         {
             ComputeMultiAxisScanningSensorInformation();
-            Point3 result = m_NominalPrimaryOffset;
-            return result;
+            return m_NominalPrimaryOffset;
         }
     }
 
@@ -303,8 +292,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
         get
         {
             ComputeMultiAxisScanningSensorInformation();
-            Point3 result = m_NominalWristOffset;
-            return result;
+            return m_NominalWristOffset;
         }
     }
 
@@ -313,8 +301,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
         get
         {
             ComputeMultiAxisScanningSensorInformation();
-            Point3 result = m_NominalPreWristOffset;
-            return result;
+            return m_NominalPreWristOffset;
         }
     }
 

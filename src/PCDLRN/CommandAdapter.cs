@@ -52,14 +52,12 @@ namespace PCDLRN
 
 		public virtual DictionaryAlias GetDictionaryAlias(string i_Key)
 		{
-			DictionaryAlias result = null;
-			return result;
+			return null;
 		}
 
 		public virtual DictionaryAliasDelegate GetDictionaryAliasDelegate(string i_Key)
 		{
-			DictionaryAliasDelegate result = null;
-			return result;
+			return null;
 		}
 
 		public virtual void Add(object i_obj, IToolkitMetaData i_MetaData)
@@ -141,16 +139,14 @@ namespace PCDLRN
 
 		public virtual IToolkitMetaData GetMetaData(string i_Key)
 		{
-			IToolkitMetaData result = null;
-			return result;
+			return null;
 		}
 
 		public virtual System.Collections.Generic.ICollection<object> Values
 		{
 			get
 			{
-				System.Collections.Generic.ICollection<object> result = null;
-				return result;
+				return null;
 			}
 		}
 
@@ -158,8 +154,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				System.Collections.Generic.ICollection<string> result = null;
-				return result;
+				return null;
 			}
 		}
 
@@ -167,8 +162,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				System.Collections.Generic.ICollection<IToolkitMetaData> result = null;
-				return result;
+				return null;
 			}
 		}
 
@@ -176,8 +170,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				DataChangeListener result = null;
-				return result;
+				return null;
 			}
 		}
 
@@ -185,8 +178,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				Guid result = m_CreationGuid;
-				return result;
+				return m_CreationGuid;
 			}
 		}
 
@@ -198,8 +190,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				Guid guid = m_CreationGuid;
-				return guid;
+				return m_CreationGuid;
 			}
 		}
 
@@ -208,16 +199,14 @@ namespace PCDLRN
 		/// </summary>
 		public virtual object Clone()
 		{
-			object result = this;
-			return result;
+			return this;
 		}
 
 		public virtual string Description
 		{
 			get
 			{
-				string result = "";
-				return result;
+				return "";
 			}
 		}
 
@@ -225,8 +214,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				string result = null;
-				return result;
+				return null;
 			}
 		}
 
@@ -234,8 +222,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				string result = null;
-				return result;
+				return null;
 			}
 		}
 
@@ -245,8 +232,7 @@ namespace PCDLRN
 		/// </summary>
 		public virtual bool Contains(string i_Key)
 		{
-			bool result = Keys != null && Keys.Contains(i_Key.ToUpper());
-			return result;
+			return Keys != null && Keys.Contains(i_Key.ToUpper());
 		}
 
 		/// <summary>

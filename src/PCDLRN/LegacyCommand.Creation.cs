@@ -13,8 +13,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				Guid result = m_CreationInfo.CreationGUID;
-				return result;
+				return m_CreationInfo.CreationGUID;
 			}
 		}
 
@@ -25,8 +24,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				string result = m_CreationInfo.Name;
-				return result;
+				return m_CreationInfo.Name;
 			}
 		}
 

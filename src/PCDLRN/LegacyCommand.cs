@@ -65,14 +65,12 @@ namespace PCDLRN
 
 		public virtual DictionaryAlias GetDictionaryAlias(string i_Key)
 		{
-			DictionaryAlias result = null;
-			return result;
+			return null;
 		}
 
 		public virtual DictionaryAliasDelegate GetDictionaryAliasDelegate(string i_Key)
 		{
-			DictionaryAliasDelegate result = null;
-			return result;
+			return null;
 		}
 
 		public virtual bool CanBeUnmarked
@@ -80,8 +78,7 @@ namespace PCDLRN
 			get
 			{
 				// Unboxed directly, so a null or non-bool value from Get throws.
-				bool result = (bool)Get(CommandAdapter.CAN_BE_UNMARKED);
-				return result;
+				return (bool)Get(CommandAdapter.CAN_BE_UNMARKED);
 			}
 		}
 
@@ -89,8 +86,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				bool result = (bool)Get(CommandAdapter.CAN_EXECUTE_ON_MULTIPLE_ARMS);
-				return result;
+				return (bool)Get(CommandAdapter.CAN_EXECUTE_ON_MULTIPLE_ARMS);
 			}
 		}
 
@@ -98,8 +94,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				bool result = (bool)Get(CommandAdapter.CHANGES_PROBE_TIP);
-				return result;
+				return (bool)Get(CommandAdapter.CHANGES_PROBE_TIP);
 			}
 		}
 
@@ -107,8 +102,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				string result = Get("DisplayID") as string;
-				return result;
+				return Get("DisplayID") as string;
 			}
 		}
 
@@ -116,8 +110,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				bool result = (bool)Get(CommandAdapter.GENERATES_MOTION);
-				return result;
+				return (bool)Get(CommandAdapter.GENERATES_MOTION);
 			}
 		}
 
@@ -125,8 +118,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				string result = Get("ID") as string;
-				return result;
+				return Get("ID") as string;
 			}
 		}
 
@@ -222,8 +214,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				System.Collections.Generic.ICollection<object> result = null;
-				return result;
+				return null;
 			}
 		}
 
@@ -231,8 +222,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				ICommandCreationInfo result = m_CreationInfo;
-				return result;
+				return m_CreationInfo;
 			}
 		}
 
@@ -240,8 +230,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				System.Collections.Generic.ICollection<string> result = null;
-				return result;
+				return null;
 			}
 		}
 
@@ -251,8 +240,7 @@ namespace PCDLRN
 			{
 				// A new empty list is built on every call, so unless this is overridden,
 				// GetMetaData finds no match.
-				System.Collections.Generic.ICollection<IToolkitMetaData> result = new System.Collections.Generic.List<CytaVik.Toolkit.Command.CommandData.IToolkitMetaData>();
-				return result;
+				return new System.Collections.Generic.List<CytaVik.Toolkit.Command.CommandData.IToolkitMetaData>();
 			}
 		}
 
@@ -260,8 +248,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				DataChangeListener result = m_Listener;
-				return result;
+				return m_Listener;
 			}
 		}
 
@@ -324,8 +311,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				ICommandManager result = m_CommandManager;
-				return result;
+				return m_CommandManager;
 			}
 			set
 			{
@@ -337,8 +323,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				IToolkitCommand result = m_ParentCommand;
-				return result;
+				return m_ParentCommand;
 			}
 			set
 			{
@@ -350,8 +335,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				IToolkitCommand result = null;
-				return result;
+				return null;
 			}
 			set
 			{
@@ -362,8 +346,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				bool result = (bool)Get("IsReady");
-				return result;
+				return (bool)Get("IsReady");
 			}
 		}
 
@@ -435,16 +418,14 @@ namespace PCDLRN
 		/// </summary>
 		public virtual object Clone()
 		{
-			object result = this;
-			return result;
+			return this;
 		}
 
 		public virtual string IconName
 		{
 			get
 			{
-				string result = null;
-				return result;
+				return null;
 			}
 		}
 
@@ -452,8 +433,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				string result = null;
-				return result;
+				return null;
 			}
 		}
 		public virtual void DoBeforeSerialization()
@@ -481,8 +461,7 @@ namespace PCDLRN
 				{
 					CreateUnderlyingPCDMISCommand();
 				}
-				CPCDcommand* result = m_PCDMISCommand;
-				return result;
+				return m_PCDMISCommand;
 			}
 		}
 
@@ -490,8 +469,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				int result = 0;
-				return result;
+				return 0;
 			}
 		}
 
@@ -506,8 +484,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				bool result = (bool)Get("HasBeenExecutedFlag");
-				return result;
+				return (bool)Get("HasBeenExecutedFlag");
 			}
 			set
 			{
@@ -519,8 +496,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				bool result = (bool)Get("ExecutingFlag");
-				return result;
+				return (bool)Get("ExecutingFlag");
 			}
 			set
 			{
@@ -532,8 +508,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				bool result = (bool)Get("MarkedFlag");
-				return result;
+				return (bool)Get("MarkedFlag");
 			}
 			set
 			{
@@ -555,8 +530,7 @@ namespace PCDLRN
 
 		protected virtual bool Evaluate()
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
 		protected virtual void Dispose(bool disposing)

@@ -25,8 +25,7 @@ namespace PCDLRN
 
 		public virtual unsafe bool ParseSystemDatFile()
 		{
-			bool bOut = Module1.ParseSystemDatFile(datFile);
-			return bOut;
+			return Module1.ParseSystemDatFile(datFile);
 		}
 
 		public virtual unsafe void ParseUserDatFile()
@@ -36,8 +35,7 @@ namespace PCDLRN
 
 		public virtual unsafe int GetNext(int index)
 		{
-			int result = Module1.GetNextDatFileEntry(datFile, index);
-			return result;
+			return Module1.GetNextDatFileEntry(datFile, index);
 		}
 
 		private unsafe void ReleaseDatFile()

@@ -30,8 +30,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				string result = new string(Module1.GetTipId(m_pTipData, 0u));
-				return result;
+				return new string(Module1.GetTipId(m_pTipData, 0u));
 			}
 			set
 			{
@@ -48,8 +47,7 @@ namespace PCDLRN
 			{
 				Point3 val = null;
 				val = Module1.ToPoint3(Module1.GetTipOffset(m_pTipData));
-				Point3 result = RotateMachineToPart(val);
-				return result;
+				return RotateMachineToPart(val);
 			}
 		}
 
@@ -59,8 +57,7 @@ namespace PCDLRN
 			{
 				Point3 val = null;
 				val = Module1.ToPoint3(Module1.GetTipOrientation(m_pTipData, 1));
-				Point3 result = RotateMachineToPart(val);
-				return result;
+				return RotateMachineToPart(val);
 			}
 		}
 
@@ -70,8 +67,7 @@ namespace PCDLRN
 			{
 				Point3 val = null;
 				val = Module1.ToPoint3(Module1.GetMeasTipOffset(m_pTipData, 1u, 0u));
-				Point3 result = RotateMachineToPart(val);
-				return result;
+				return RotateMachineToPart(val);
 			}
 		}
 
@@ -81,8 +77,7 @@ namespace PCDLRN
 			{
 				Point3 val = null;
 				val = Module1.ToPoint3(Module1.GetWristOffset(m_pTipData));
-				Point3 result = RotateMachineToPart(val);
-				return result;
+				return RotateMachineToPart(val);
 			}
 		}
 
@@ -92,8 +87,7 @@ namespace PCDLRN
 			{
 				Point3 val = null;
 				val = Module1.ToPoint3(Module1.GetWristOrientation(m_pTipData));
-				Point3 result = RotateMachineToPart(val);
-				return result;
+				return RotateMachineToPart(val);
 			}
 		}
 
@@ -104,8 +98,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				double result = Module1.GetAngleA(m_pTipData);
-				return result;
+				return Module1.GetAngleA(m_pTipData);
 			}
 			set
 			{
@@ -117,8 +110,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				double result = Module1.GetAngleB(m_pTipData);
-				return result;
+				return Module1.GetAngleB(m_pTipData);
 			}
 			set
 			{
@@ -130,8 +122,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				double result = Module1.GetAngleC(m_pTipData);
-				return result;
+				return Module1.GetAngleC(m_pTipData);
 			}
 			set
 			{
@@ -143,8 +134,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				double result = Module1.GetTipDiameter(m_pTipData);
-				return result;
+				return Module1.GetTipDiameter(m_pTipData);
 			}
 		}
 
@@ -152,8 +142,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				double result = Module1.GetMeasDiameter(m_pTipData, 0u, 0u);
-				return result;
+				return Module1.GetMeasDiameter(m_pTipData, 0u, 0u);
 			}
 			set
 			{
@@ -166,8 +155,7 @@ namespace PCDLRN
 			get
 			{
 				// Selector 0 is the OD filter and 1 is the ID filter, matching GageOD and GageID.
-				bool result = Module1.HasRingGageFilter(m_pTipData, 0);
-				return result;
+				return Module1.HasRingGageFilter(m_pTipData, 0);
 			}
 		}
 
@@ -175,8 +163,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				bool result = Module1.HasRingGageFilter(m_pTipData, 1);
-				return result;
+				return Module1.HasRingGageFilter(m_pTipData, 1);
 			}
 		}
 
@@ -184,8 +171,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				double result = Module1.GetRingGageDiameter(m_pTipData, 0);
-				return result;
+				return Module1.GetRingGageDiameter(m_pTipData, 0);
 			}
 		}
 
@@ -193,8 +179,7 @@ namespace PCDLRN
 		{
 			get
 			{
-				double result = Module1.GetRingGageDiameter(m_pTipData, 1);
-				return result;
+				return Module1.GetRingGageDiameter(m_pTipData, 1);
 			}
 		}
 
@@ -209,8 +194,7 @@ namespace PCDLRN
 				long num7 = Module1.GetTipTypeHigh(m_pTipData);
 				num7 <<= 32;
 				num7 += Module1.GetTipTypeLow(m_pTipData, 0);
-				long result = num7;
-				return result;
+				return num7;
 			}
 		}
 
@@ -236,8 +220,7 @@ namespace PCDLRN
 					i++;
 				}
 			}
-			Point3 result = point;
-			return result;
+			return point;
 		}
 
 		/// <summary>
@@ -262,8 +245,7 @@ namespace PCDLRN
 					i++;
 				}
 			}
-			Point3 result = point;
-			return result;
+			return point;
 		}
 
 		protected virtual void Dispose(bool disposing)

@@ -73,8 +73,7 @@ namespace CytaVik.LegacyPlugin
 			{
 				// The cast assumes the value stored under "MeasVector" is a Point3; any other
 				// stored type throws InvalidCastException here.
-				Point3 pt = (Point3)Get( "MeasVector" );
-				return pt;
+				return (Point3)Get( "MeasVector" );
 			}
 			set
 			{
@@ -90,8 +89,7 @@ namespace CytaVik.LegacyPlugin
 		{
 			get
 			{
-				Point3 pt = (Point3)Get( "TheoVector" );
-				return pt;
+				return (Point3)Get( "TheoVector" );
 			}
 			set
 			{
@@ -109,8 +107,7 @@ namespace CytaVik.LegacyPlugin
 			{
 				// The measured centroid is stored under the key "MeasCenter", not "MeasCentroid".
 				// Keep this key the same as the one used wherever the value is written.
-				Point3 pt = (Point3)Get( "MeasCenter" );
-				return pt;
+				return (Point3)Get( "MeasCenter" );
 			}
 			set
 			{
@@ -128,8 +125,7 @@ namespace CytaVik.LegacyPlugin
 			{
 				// Stored under "TheoCenter", matching the measured key's naming rather than the
 				// property name.
-				Point3 pt = (Point3)Get( "TheoCenter" );
-				return pt;
+				return (Point3)Get( "TheoCenter" );
 			}
 			set
 			{
@@ -146,8 +142,7 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				// Unboxing to Boolean throws if the stored value is null or not a bool.
-				Boolean bIsCircularPlane = (Boolean)Get( "IsCircularPlane" );
-				return bIsCircularPlane;
+				return (Boolean)Get( "IsCircularPlane" );
 			}
 			set
 			{
@@ -164,8 +159,7 @@ namespace CytaVik.LegacyPlugin
 		{
 			get
 			{
-				Boolean bIsCenterSelEnabled = (Boolean)Get( "IsCenterSelectionEnabled" );
-				return bIsCenterSelEnabled;
+				return (Boolean)Get( "IsCenterSelectionEnabled" );
 			}
 			set
 			{

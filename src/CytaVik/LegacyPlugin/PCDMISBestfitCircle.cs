@@ -270,8 +270,7 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				// Not currently supported in PC-DMIS
-				Point3 pt = new Point3( 0, 0, 0 );
-				return pt;
+				return new Point3( 0, 0, 0 );
 			}
 			set
 			{

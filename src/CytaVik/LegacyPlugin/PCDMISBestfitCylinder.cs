@@ -107,8 +107,7 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				// This always reports true, whatever the native data holds.
-				bool bCW = true;
-				return bCW;
+				return true;
 			}
 			set
 			{
@@ -281,8 +280,7 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				// Not currently supported in PC-DMIS
-				double dStartAngle = 0;
-				return dStartAngle;
+				return 0;
 			}
 			set
 			{
@@ -297,8 +295,7 @@ namespace CytaVik.LegacyPlugin
 				// Index 16 is read from the theoretical set (2), and only X is used as the end
 				// angle; Y and Z are ignored. For example, a returned point (90, 0, 0) gives 90.
 				pt = gp_helper_point3( 16, 2 );
-				double dEndAngle = pt.X;
-				return dEndAngle;
+				return pt.X;
 			}
 			set
 			{

@@ -96,8 +96,7 @@ namespace CytaVik.LegacyPlugin
 			get
 			{
 				// This always reports false, whatever the native data holds.
-				bool bCW = false;
-				return bCW;
+				return false;
 			}
 		}
 
