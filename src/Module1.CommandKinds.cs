@@ -706,9 +706,7 @@ internal partial class Module1
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeAGetToggleTable(CommandTypeA* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* obj;
-        obj = pcs((CPCDcommand*)instance, dtype, typeindex, ToggleString, ToggleValue);
-        return obj;
+        return pcs((CPCDcommand*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -857,16 +855,12 @@ internal partial class Module1
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeBGetToggleTable(OpaqueBlockMedium* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* obj;
-        obj = ozz((CPCDrecall_align*)instance, dtype, typeindex, ToggleString, ToggleValue);
-        return obj;
+        return ozz((CPCDrecall_align*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeBGetToggleTableAlt(OpaqueBlockMedium* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* obj;
-        obj = ozy((CPCDrecall_align*)instance, dtype, typeindex, ToggleString, ToggleValue);
-        return obj;
+        return ozy((CPCDrecall_align*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1015,16 +1009,12 @@ internal partial class Module1
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeCGetToggleTable(CommandTypeC* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* obj;
-        obj = oyq((CPCDAFLineContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
-        return obj;
+        return oyq((CPCDAFLineContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeCGetToggleTableAlt(CommandTypeC* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* obj;
-        obj = oyp((CPCDAFLineContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
-        return obj;
+        return oyp((CPCDAFLineContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe int CommandTypeCSupportsSchema(CommandTypeC* instance, int Schema)
@@ -1178,16 +1168,12 @@ internal partial class Module1
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeKGetToggleTable(CommandTypeK* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* obj;
-        obj = oxk((CPCDAFCircleContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
-        return obj;
+        return oxk((CPCDAFCircleContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeKGetToggleTableAlt(CommandTypeK* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* obj;
-        obj = oxj((CPCDAFCircleContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
-        return obj;
+        return oxj((CPCDAFCircleContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe int CommandTypeKSupportsSchema(CommandTypeK* instance, int Schema)

@@ -747,9 +747,7 @@ internal partial class Module1
         std.NativeBlock16H* first, 
       std.NativeBlock16H* last)
     {
-        std._Nonscalar_ptr_iterator_tag returnValue;
-        returnValue = new std._Nonscalar_ptr_iterator_tag();
-        return returnValue;
+        return new std._Nonscalar_ptr_iterator_tag();
     }
 
     internal static unsafe void* DeleteIy(
@@ -860,9 +858,7 @@ internal partial class Module1
         std.Iterator* iterator, 
       std.NativeBlock16H** value)
     {
-        std._Nonscalar_ptr_iterator_tag returnValue;
-        returnValue = new std._Nonscalar_ptr_iterator_tag();
-        return returnValue;
+        return new std._Nonscalar_ptr_iterator_tag();
     }
 
     internal static unsafe void DestroyByteSlot(

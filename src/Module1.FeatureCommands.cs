@@ -54,23 +54,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe DTypeInfoObjectList* GetConstructionTypeInfoList(OpaqueBlockLarge* command)
     {
-        DTypeInfoObjectList* result;
-        result = owf((CPCDcons_set*)command);
-        return result;
+        return owf((CPCDcons_set*)command);
     }
 
     internal static unsafe int FindConstructionFormatIndex(OpaqueBlockLarge* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        int result;
-        result = owe((CPCDcons_set*)command, FormatInfo, dtype, typeindex);
-        return result;
+        return owe((CPCDcons_set*)command, FormatInfo, dtype, typeindex);
     }
 
     internal static unsafe uint GetConstructionFlags(OpaqueBlockLarge* command)
     {
-        uint result;
-        result = owb((CPCDcons_set*)command);
-        return result;
+        return owb((CPCDcons_set*)command);
     }
 
     /// <summary>
@@ -79,9 +73,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe D_TYPES.D_TYPE2* GetConstructionToggleData(OpaqueBlockLarge* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = owa((CPCDcons_set*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return owa((CPCDcons_set*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -90,9 +82,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe D_TYPES.D_TYPE2* GetConstructionFeatureToggleData(OpaqueBlockLarge* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = ovz((CPCDbasic_feature*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return ovz((CPCDbasic_feature*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -101,9 +91,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int ValidateConstructionSchema(OpaqueBlockLarge* command, int Schema)
     {
-        int result;
-        result = pck((CPCDcommand*)command, Schema);
-        return result;
+        return pck((CPCDcommand*)command, Schema);
     }
 
     /// <summary>
@@ -124,9 +112,7 @@ internal partial class Module1
 
     internal static unsafe int GetConstructionStepResult(OpaqueBlockLarge* command, int step_number, int mode)
     {
-        int result;
-        result = ovt((CPCDcons_set*)command, step_number, mode);
-        return result;
+        return ovt((CPCDcons_set*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -164,9 +150,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetConstructionTheoOrMeasMode(OpaqueBlockLarge* command, int theo_or_meas)
     {
-        int result;
-        result = ovr((CPCDcons_set*)command, theo_or_meas);
-        return result;
+        return ovr((CPCDcons_set*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -198,9 +182,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CountCylinderMaskedBits(CommandTypeE* command, CBitVector* mask)
     {
-        int result;
-        result = pdi((CPCDcommand*)command, mask);
-        return result;
+        return pdi((CPCDcommand*)command, mask);
     }
 
     /// <summary>
@@ -209,17 +191,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetCylinderFeatureCount(CommandTypeE* command)
     {
-        int result;
-        result = kpc((CPCDcylinder_feature*)command);
-        return result;
+        return kpc((CPCDcylinder_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsCylinderEnabled(CommandTypeE* command)
     {
-        bool result;
-        result = pdd((CPCDcommand*)command);
-        return result;
+        return pdd((CPCDcommand*)command);
     }
 
     /// <summary>
@@ -283,16 +261,12 @@ internal partial class Module1
 
     internal static unsafe DTypeInfoObjectList* GetCylinderTypeInfoList(CommandTypeE* command)
     {
-        DTypeInfoObjectList* result;
-        result = ova((CPCDAFCylinderContact*)command);
-        return result;
+        return ova((CPCDAFCylinderContact*)command);
     }
 
     internal static unsafe int FindCylinderFormatIndex(CommandTypeE* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        int result;
-        result = ouz((CPCDAFCylinder*)command, FormatInfo, dtype, typeindex);
-        return result;
+        return ouz((CPCDAFCylinder*)command, FormatInfo, dtype, typeindex);
     }
 
     /// <summary>
@@ -300,16 +274,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetCylinderFlags(CommandTypeE* command)
     {
-        uint result;
-        result = GetCylinderSchemaId((CPCDAFCylinder*)command);
-        return result;
+        return GetCylinderSchemaId((CPCDAFCylinder*)command);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetCylinderToggleData(CommandTypeE* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = ouy((CPCDAFCylinderContact*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return ouy((CPCDAFCylinderContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -318,9 +288,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe D_TYPES.D_TYPE2* GetCylinderToggleState(CommandTypeE* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = oux((CPCDAFCylinderContact*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return oux((CPCDAFCylinderContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -328,9 +296,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int ValidateCylinderSchema(CommandTypeE* command, int Schema)
     {
-        int result;
-        result = GetCylinderContactSchema((CPCDAFCylinderContact*)command, Schema);
-        return result;
+        return GetCylinderContactSchema((CPCDAFCylinderContact*)command, Schema);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -345,9 +311,7 @@ internal partial class Module1
 
     internal static unsafe int GetCylinderStepResult(CommandTypeE* command, int step_number, int mode)
     {
-        int result;
-        result = oun((CPCDAFCylinderContact*)command, step_number, mode);
-        return result;
+        return oun((CPCDAFCylinderContact*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -378,9 +342,7 @@ internal partial class Module1
 
     internal static unsafe int GetCylinderTheoOrMeasMode(CommandTypeE* command, int theo_or_meas)
     {
-        int result;
-        result = oul((CPCDAFCylinderContact*)command, theo_or_meas);
-        return result;
+        return oul((CPCDAFCylinderContact*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -408,9 +370,7 @@ internal partial class Module1
 
     internal static unsafe int CountConeMaskedBits(CommandTypeF* command, CBitVector* mask)
     {
-        int result;
-        result = pdi((CPCDcommand*)command, mask);
-        return result;
+        return pdi((CPCDcommand*)command, mask);
     }
 
     /// <summary>
@@ -418,17 +378,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetConeFeatureCount(CommandTypeF* command)
     {
-        int result;
-        result = oze((CPCDbasic_feature*)command);
-        return result;
+        return oze((CPCDbasic_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsConeEnabled(CommandTypeF* command)
     {
-        bool result;
-        result = pdd((CPCDcommand*)command);
-        return result;
+        return pdd((CPCDcommand*)command);
     }
 
     /// <summary>
@@ -488,16 +444,12 @@ internal partial class Module1
 
     internal static unsafe DTypeInfoObjectList* GetConeTypeInfoList(CommandTypeF* command)
     {
-        DTypeInfoObjectList* result;
-        result = ott((CPCDAFConeContact*)command);
-        return result;
+        return ott((CPCDAFConeContact*)command);
     }
 
     internal static unsafe int FindConeFormatIndex(CommandTypeF* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        int result;
-        result = ots((CPCDAFCone*)command, FormatInfo, dtype, typeindex);
-        return result;
+        return ots((CPCDAFCone*)command, FormatInfo, dtype, typeindex);
     }
 
     /// <summary>
@@ -505,16 +457,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetConeFlags(CommandTypeF* command)
     {
-        uint result;
-        result = GetConeSchemaId((CPCDAFCone*)command);
-        return result;
+        return GetConeSchemaId((CPCDAFCone*)command);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetConeToggleData(CommandTypeF* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = otr((CPCDAFConeContact*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return otr((CPCDAFConeContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -522,9 +470,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe D_TYPES.D_TYPE2* GetConeToggleState(CommandTypeF* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = otq((CPCDAFConeContact*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return otq((CPCDAFConeContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -532,9 +478,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int ValidateConeSchema(CommandTypeF* command, int Schema)
     {
-        int result;
-        result = GetConeContactSchemaFlag((CPCDAFConeContact*)command, Schema);
-        return result;
+        return GetConeContactSchemaFlag((CPCDAFConeContact*)command, Schema);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -549,9 +493,7 @@ internal partial class Module1
 
     internal static unsafe int GetConeStepResult(CommandTypeF* command, int step_number, int mode)
     {
-        int result;
-        result = oth((CPCDAFConeContact*)command, step_number, mode);
-        return result;
+        return oth((CPCDAFConeContact*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -582,9 +524,7 @@ internal partial class Module1
 
     internal static unsafe int GetConeTheoOrMeasMode(CommandTypeF* command, int theo_or_meas)
     {
-        int result;
-        result = otf((CPCDAFConeContact*)command, theo_or_meas);
-        return result;
+        return otf((CPCDAFConeContact*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -612,24 +552,18 @@ internal partial class Module1
 
     internal static unsafe int CountVectorPointMaskedBits(CommandTypeG* command, CBitVector* mask)
     {
-        int result;
-        result = pdi((CPCDcommand*)command, mask);
-        return result;
+        return pdi((CPCDcommand*)command, mask);
     }
 
     internal static unsafe int GetVectorPointFeatureCount(CommandTypeG* command)
     {
-        int result;
-        result = oze((CPCDbasic_feature*)command);
-        return result;
+        return oze((CPCDbasic_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsVectorPointEnabled(CommandTypeG* command)
     {
-        bool result;
-        result = pdd((CPCDcommand*)command);
-        return result;
+        return pdd((CPCDcommand*)command);
     }
 
     /// <summary>
@@ -688,30 +622,22 @@ internal partial class Module1
 
     internal static unsafe DTypeInfoObjectList* GetVectorPointTypeInfoList(CommandTypeG* command)
     {
-        DTypeInfoObjectList* result;
-        result = osn((CPCDAFVectorPointContact*)command);
-        return result;
+        return osn((CPCDAFVectorPointContact*)command);
     }
 
     internal static unsafe int FindVectorPointFormatIndex(CommandTypeG* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        int result;
-        result = osm((CPCDAFVectorPoint*)command, FormatInfo, dtype, typeindex);
-        return result;
+        return osm((CPCDAFVectorPoint*)command, FormatInfo, dtype, typeindex);
     }
 
     internal static unsafe uint GetVectorPointFlags(CommandTypeG* command)
     {
-        uint result;
-        result = osl((CPCDAFVectorPoint*)command);
-        return result;
+        return osl((CPCDAFVectorPoint*)command);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetVectorPointToggleData(CommandTypeG* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = osk((CPCDAFVectorPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return osk((CPCDAFVectorPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -719,16 +645,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe D_TYPES.D_TYPE2* GetVectorPointToggleState(CommandTypeG* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = osj((CPCDAFVectorPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return osj((CPCDAFVectorPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe int ValidateVectorPointSchema(CommandTypeG* command, int Schema)
     {
-        int result;
-        result = GetVectorPointContactSchema((CPCDAFVectorPointContact*)command, Schema);
-        return result;
+        return GetVectorPointContactSchema((CPCDAFVectorPointContact*)command, Schema);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -743,9 +665,7 @@ internal partial class Module1
 
     internal static unsafe int GetVectorPointStepResult(CommandTypeG* command, int step_number, int mode)
     {
-        int result;
-        result = osb((CPCDAFVectorPointContact*)command, step_number, mode);
-        return result;
+        return osb((CPCDAFVectorPointContact*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -776,9 +696,7 @@ internal partial class Module1
 
     internal static unsafe int GetVectorPointTheoOrMeasMode(CommandTypeG* command, int theo_or_meas)
     {
-        int result;
-        result = orz((CPCDAFVectorPointContact*)command, theo_or_meas);
-        return result;
+        return orz((CPCDAFVectorPointContact*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -806,24 +724,18 @@ internal partial class Module1
 
     internal static unsafe int CountHighPointMaskedBits(CommandTypeH* command, CBitVector* mask)
     {
-        int result;
-        result = pdi((CPCDcommand*)command, mask);
-        return result;
+        return pdi((CPCDcommand*)command, mask);
     }
 
     internal static unsafe int GetHighPointFeatureCount(CommandTypeH* command)
     {
-        int result;
-        result = oze((CPCDbasic_feature*)command);
-        return result;
+        return oze((CPCDbasic_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsHighPointEnabled(CommandTypeH* command)
     {
-        bool result;
-        result = pdd((CPCDcommand*)command);
-        return result;
+        return pdd((CPCDcommand*)command);
     }
 
     /// <summary>
@@ -882,37 +794,27 @@ internal partial class Module1
 
     internal static unsafe DTypeInfoObjectList* GetHighPointTypeInfoList(CommandTypeH* command)
     {
-        DTypeInfoObjectList* result;
-        result = ori((CPCDAFHighPointContact*)command);
-        return result;
+        return ori((CPCDAFHighPointContact*)command);
     }
 
     internal static unsafe int FindHighPointFormatIndex(CommandTypeH* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        int result;
-        result = orh((CPCDAFHighPoint*)command, FormatInfo, dtype, typeindex);
-        return result;
+        return orh((CPCDAFHighPoint*)command, FormatInfo, dtype, typeindex);
     }
 
     internal static unsafe uint GetHighPointFlags(CommandTypeH* command)
     {
-        uint result;
-        result = org((CPCDAFHighPoint*)command);
-        return result;
+        return org((CPCDAFHighPoint*)command);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetHighPointToggleData(CommandTypeH* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = orf((CPCDAFHighPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return orf((CPCDAFHighPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetHighPointToggleState(CommandTypeH* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = ore((CPCDAFHighPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return ore((CPCDAFHighPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -920,9 +822,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int ValidateHighPointSchema(CommandTypeH* command, int Schema)
     {
-        int result;
-        result = HighPointContactSupportsSchema((CPCDAFHighPointContact*)command, Schema);
-        return result;
+        return HighPointContactSupportsSchema((CPCDAFHighPointContact*)command, Schema);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -937,9 +837,7 @@ internal partial class Module1
 
     internal static unsafe int GetHighPointStepResult(CommandTypeH* command, int step_number, int mode)
     {
-        int result;
-        result = oqw((CPCDAFHighPointContact*)command, step_number, mode);
-        return result;
+        return oqw((CPCDAFHighPointContact*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -974,9 +872,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetHighPointTheoOrMeasMode(CommandTypeH* command, int theo_or_meas)
     {
-        int result;
-        result = oqv((CPCDbasic_feature*)command, theo_or_meas);
-        return result;
+        return oqv((CPCDbasic_feature*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -1004,24 +900,18 @@ internal partial class Module1
 
     internal static unsafe int CountSphereMaskedBits(CommandTypeI* command, CBitVector* mask)
     {
-        int result;
-        result = pdi((CPCDcommand*)command, mask);
-        return result;
+        return pdi((CPCDcommand*)command, mask);
     }
 
     internal static unsafe int GetSphereFeatureCount(CommandTypeI* command)
     {
-        int result;
-        result = oze((CPCDbasic_feature*)command);
-        return result;
+        return oze((CPCDbasic_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsSphereEnabled(CommandTypeI* command)
     {
-        bool result;
-        result = pdd((CPCDcommand*)command);
-        return result;
+        return pdd((CPCDcommand*)command);
     }
 
     /// <summary>
@@ -1080,16 +970,12 @@ internal partial class Module1
 
     internal static unsafe DTypeInfoObjectList* GetSphereTypeInfoList(CommandTypeI* command)
     {
-        DTypeInfoObjectList* result;
-        result = oqe((CPCDAFSphereContact*)command);
-        return result;
+        return oqe((CPCDAFSphereContact*)command);
     }
 
     internal static unsafe int FindSphereFormatIndex(CommandTypeI* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        int result;
-        result = oqd((CPCDAFSphere*)command, FormatInfo, dtype, typeindex);
-        return result;
+        return oqd((CPCDAFSphere*)command, FormatInfo, dtype, typeindex);
     }
 
     /// <summary>
@@ -1097,23 +983,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetSphereFlags(CommandTypeI* command)
     {
-        uint result;
-        result = SphereDataSize((CPCDAFSphere*)command);
-        return result;
+        return SphereDataSize((CPCDAFSphere*)command);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetSphereToggleData(CommandTypeI* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = oqc((CPCDAFSphereContact*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return oqc((CPCDAFSphereContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetSphereToggleState(CommandTypeI* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        D_TYPES.D_TYPE2* result;
-        result = oqb((CPCDAFSphereContact*)command, dtype, typeindex, ToggleString, ToggleValue);
-        return result;
+        return oqb((CPCDAFSphereContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -1121,9 +1001,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int ValidateSphereSchema(CommandTypeI* command, int Schema)
     {
-        int result;
-        result = SphereContactSupportsSchema((CPCDAFSphereContact*)command, Schema);
-        return result;
+        return SphereContactSupportsSchema((CPCDAFSphereContact*)command, Schema);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1138,9 +1016,7 @@ internal partial class Module1
 
     internal static unsafe int GetSphereStepResult(CommandTypeI* command, int step_number, int mode)
     {
-        int result;
-        result = opt((CPCDAFSphereContact*)command, step_number, mode);
-        return result;
+        return opt((CPCDAFSphereContact*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1174,9 +1050,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetSphereTheoOrMeasMode(CommandTypeI* command, int theo_or_meas)
     {
-        int result;
-        result = oqv((CPCDbasic_feature*)command, theo_or_meas);
-        return result;
+        return oqv((CPCDbasic_feature*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -1204,24 +1078,18 @@ internal partial class Module1
 
     internal static unsafe int CountPlaneMaskedBits(CommandTypeJ* command, CBitVector* mask)
     {
-        int result;
-        result = pdi((CPCDcommand*)command, mask);
-        return result;
+        return pdi((CPCDcommand*)command, mask);
     }
 
     internal static unsafe int GetPlaneFeatureCount(CommandTypeJ* command)
     {
-        int result;
-        result = oze((CPCDbasic_feature*)command);
-        return result;
+        return oze((CPCDbasic_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsPlaneEnabled(CommandTypeJ* command)
     {
-        bool result;
-        result = pdd((CPCDcommand*)command);
-        return result;
+        return pdd((CPCDcommand*)command);
     }
 
     /// <summary>
@@ -1280,16 +1148,12 @@ internal partial class Module1
 
     internal static unsafe DTypeInfoObjectList* GetPlaneTypeInfoList(CommandTypeJ* command)
     {
-        DTypeInfoObjectList* result;
-        result = ooz((CPCDAFPlaneContact*)command);
-        return result;
+        return ooz((CPCDAFPlaneContact*)command);
     }
 
     internal static unsafe int FindPlaneFormatIndex(CommandTypeJ* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        int result;
-        result = ooy((CPCDAFPlane*)command, FormatInfo, dtype, typeindex);
-        return result;
+        return ooy((CPCDAFPlane*)command, FormatInfo, dtype, typeindex);
     }
 
     /// <summary>
@@ -1297,8 +1161,6 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetPlaneFlags(CommandTypeJ* command)
     {
-        uint result;
-        result = PlaneDataSize((CPCDAFPlane*)command);
-        return result;
+        return PlaneDataSize((CPCDAFPlane*)command);
     }
 }

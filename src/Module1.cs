@@ -380,16 +380,12 @@ static internal partial class Module1
 
     internal static unsafe char* wmemcpy(char* _S1, char* _S2, ulong _N)
     {
-        char* wmemcpyRet;
-        wmemcpyRet = (char*)memcpy(_S1, _S2, _N * (ulong)sizeof(char));
-        return wmemcpyRet;
+        return (char*)memcpy(_S1, _S2, _N * (ulong)sizeof(char));
     }
 
     internal static unsafe char* wmemmove(char* _S1, char* _S2, ulong _N)
     {
-        char* wmemmoveRet;
-        wmemmoveRet = (char*)memmove(_S1, _S2, _N * (ulong)sizeof(char));
-        return wmemmoveRet;
+        return (char*)memmove(_S1, _S2, _N * (ulong)sizeof(char));
     }
 
     internal static int AfxCrtErrorCheck(int error)
@@ -525,9 +521,7 @@ static internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsBstrEmpty(CComBSTR* @this)
     {
-        bool result;
-        result = (*(long*)@this) == 0;
-        return result;
+        return (*(long*)@this) == 0;
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
@@ -805,9 +799,7 @@ static internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreCategoriesSame(std.error_category* @this, std.error_category* _Right)
     {
-        bool result;
-        result = @this == _Right;
-        return result;
+        return @this == _Right;
     }
 
     internal static unsafe int GetErrorCodeValue(std.error_code* @this)
@@ -849,9 +841,7 @@ static internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsErrorCodeEqual(std.error_category* @this, std.error_code* _Code, int _Errval)
     {
-        bool result;
-        result = AreCategoriesSame(@this, GetErrorCodeCategory(_Code)) && GetErrorCodeValue(_Code) == _Errval;
-        return result;
+        return AreCategoriesSame(@this, GetErrorCodeCategory(_Code)) && GetErrorCodeValue(_Code) == _Errval;
     }
 
     internal static unsafe void DisposeSystemError(std.system_error* @this)
@@ -1267,9 +1257,7 @@ static internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreAccessAceHandlesEqual(AccessAceHandle* @this, AccessAceHandle* p)
     {
-        bool result;
-        result = (*(long*)@this) == (*(long*)p);
-        return result;
+        return (*(long*)@this) == (*(long*)p);
     }
 
     internal static unsafe CDacl.CAccessAce* DetachAccessAce(AccessAceHandle* @this)

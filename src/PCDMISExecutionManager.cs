@@ -289,9 +289,7 @@ internal partial class PCDMISExecutionManager : ToolkitManager, IExecutionManage
    
    private double GetCircleScanAngle(ICircle i_Circle)
    {
-      double cur;
-      cur = Module1.ngd(i_Circle);
-      return cur;
+      return Module1.ngd(i_Circle);
    }
    
    public virtual unsafe void ExecuteDone(DataStore* i_DataStore)

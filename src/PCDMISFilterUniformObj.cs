@@ -191,9 +191,7 @@ internal class PCDMISFilterUniformObj : PCDMISFilterObj, IFilterUniform, IFilter
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            bool returnvar;
-            returnvar = m_bIsPolarFilter;
-            return returnvar;
+            return m_bIsPolarFilter;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
@@ -211,9 +209,7 @@ internal class PCDMISFilterUniformObj : PCDMISFilterObj, IFilterUniform, IFilter
     {
         get
         {
-            IOutlierRemoval returnvar;
-            returnvar = m_OutlierRemoval;
-            return returnvar;
+            return m_OutlierRemoval;
         }
     }
 
@@ -228,9 +224,7 @@ internal class PCDMISFilterUniformObj : PCDMISFilterObj, IFilterUniform, IFilter
     {
         get
         {
-            double returnvar;
-            returnvar = m_dFilterWidth;
-            return returnvar;
+            return m_dFilterWidth;
         }
         set
         {
@@ -247,9 +241,7 @@ internal class PCDMISFilterUniformObj : PCDMISFilterObj, IFilterUniform, IFilter
     {
         get
         {
-            double returnvar;
-            returnvar = m_dSmoothParm;
-            return returnvar;
+            return m_dSmoothParm;
         }
         set
         {

@@ -325,9 +325,7 @@ internal class PCDMISGraphicsManager : BaseGraphicsManager, ILastGraphicElementI
     {
         get
         {
-            int returnvar;
-            returnvar = (int)m_LastGraphicElement;
-            return returnvar;
+            return (int)m_LastGraphicElement;
         }
     }
     #endregion
