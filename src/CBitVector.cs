@@ -10,7 +10,7 @@ internal struct CBitVector
     [SpecialName]
     public static unsafe void CopyFrom(CBitVector* target, CBitVector* source)
     {
-        Module1.omi(target, source);
+        Module1.CopyBitVector(target, source);
     }
 
     private long _data;

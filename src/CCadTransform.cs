@@ -10,7 +10,7 @@ internal struct CCadTransform
     [SpecialName]
     public static unsafe void CopyFrom(CCadTransform* target, CCadTransform* source)
     {
-        Module1.jih(target, source);
+        Module1.CopyCadTransform(target, source);
     }
     private long _data;
 }

@@ -10,12 +10,12 @@ internal struct CConfiguration
     [SpecialName]
     public static unsafe void CopyFrom(CConfiguration* target, CConfiguration* source)
     {
-        Module1.nmn(target, source);
+        Module1.CopyConfiguration(target, source);
     }
     [SpecialName]
     public static unsafe void Release(CConfiguration* target)
     {
-        Module1.nrw(target);
+        Module1.ReleaseConfiguration(target);
     }
     private long _data;
 }

@@ -10,7 +10,7 @@ internal struct CMFCRestoredTabInfo
     [SpecialName]
     public static unsafe void CopyFrom(CMFCRestoredTabInfo* target, CMFCRestoredTabInfo* source)
     {
-        Module1.jsq(target, source);
+        Module1.CopyTabInfo(target, source);
     }
     [SpecialName]
     public static unsafe void Release(CMFCRestoredTabInfo* target)

@@ -11,12 +11,12 @@ internal struct CPoint3
     [SpecialName]
     public static unsafe void CopyFrom(CPoint3* target, CPoint3* source)
     {
-        Module1.ojl(target, source);
+        Module1.CopyPoint3(target, source);
     }
     [SpecialName]
     public static unsafe void Release(CPoint3* target)
     {
-        Module1.ojm(target);
+        Module1.ReleasePoint3(target);
     }
     private long _data;
 }

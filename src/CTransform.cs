@@ -10,12 +10,12 @@ internal struct CTransform
     [SpecialName]
     public static unsafe void CopyFrom(CTransform* target, CTransform* source)
     {
-        Module1.oli(target, source);
+        Module1.CopyTransform(target, source);
     }
     [SpecialName]
     public static unsafe void Release(CTransform* target)
     {
-        Module1.olh(target);
+        Module1.ReleaseTransform(target);
     }
     private long _data;
 }

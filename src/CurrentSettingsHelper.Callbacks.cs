@@ -180,7 +180,7 @@ internal partial class CurrentSettingsHelper
 
     unsafe object GetManualMode()
     {
-        return Module1.ols(m_pPartProgram)->m_ManualMode != 0;
+        return Module1.GetMachine(m_pPartProgram)->m_ManualMode != 0;
     }
 
     object GetMainFrame_hWnd()

@@ -225,16 +225,16 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
             switch (i_Index)
             {
                 case 0:
-                    Module1.peb((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
+                    Module1.setNominalFeature((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
                     break;
                 case 1:
-                    Module1.pea((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
+                    Module1.setFeat1Measured((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
                     break;
                 case 2:
-                    Module1.pdz((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
+                    Module1.setFeat2Measured((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
                     break;
                 case 3:
-                    Module1.pdy((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
+                    Module1.setFeat3Measured((CPCDbasic_dimension*)PCDMISCommand, pCDcommand);
                     break;
             }
         }
@@ -277,7 +277,7 @@ internal unsafe class FcFDimension : LegacyCommand, IDimension
         // This does nothing when no native command can be made.
         if (PCDMISCommand != null)
         {
-            Module1.pdx(PCDMISCommand, i_Value);
+            Module1.set_HiddenCommand(PCDMISCommand, i_Value);
         }
     }
 

@@ -11,13 +11,13 @@ internal struct IconInfo
     [SpecialName]
     public static unsafe void CopyValue(IconInfo* target, IconInfo* source)
     {
-        Module1.ngn(target, source);
+        Module1.CopyIconInfo(target, source);
     }
 
     [SpecialName]
     public static unsafe void ReleaseValue(IconInfo* target)
     {
-        Module1.ngm(target);
+        Module1.ReleaseIconInfo(target);
     }
 
     private long value;

@@ -8,15 +8,15 @@ internal class ManagedCalibrationHelper
     public unsafe static bool SensorIsOptical(CPCDload_probes* i_pLoadProbe)
     {
         bool result;
-        if (Module1.oma(i_pLoadProbe) == null)
+        if (Module1.GetProbeProps(i_pLoadProbe) == null)
         {
             result = false;
         }
-        else if ((Module1.olz(Module1.oma(i_pLoadProbe), 0) & 128) != 0)
+        else if ((Module1.GetSubType(Module1.GetProbeProps(i_pLoadProbe), 0) & 128) != 0)
         {
             result = true;
         }
-        else if ((Module1.oly(Module1.oma(i_pLoadProbe)) & 2) != 0)
+        else if ((Module1.GetProperties(Module1.GetProbeProps(i_pLoadProbe)) & 2) != 0)
         {
             result = true;
         }

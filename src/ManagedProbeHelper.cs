@@ -28,10 +28,10 @@ internal partial class ManagedProbeHelper
         }
         else
         {
-            flag = Module1.ooc(i_pLoadProbe) != null;
+            flag = Module1.GetSubProbe(i_pLoadProbe) != null;
             if (flag)
             {
-                flag = Module1.pee(Module1.ooc(i_pLoadProbe)) != null;
+                flag = Module1.GetAnalogProbe(Module1.GetSubProbe(i_pLoadProbe)) != null;
                 if (flag)
                 {
                     result = 1;

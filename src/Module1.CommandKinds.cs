@@ -230,7 +230,7 @@ internal partial class Module1
     {
         // The fixed value 2 is passed through together with the caller's flag that says whether
         // hit generation was requested from outside.
-        pbs(instance, 2, bExternalCallToGenerateHits);
+        GenerateHits(instance, 2, bExternalCallToGenerateHits);
     }
 
     internal static unsafe int ConsSetIsReady(CPCDcons_set* instance)
@@ -313,7 +313,7 @@ internal partial class Module1
     {
         // The medium block is reinterpreted as a recall-align command, so its memory layout must
         // match that type for the call to read valid fields.
-        return pbn((CPCDrecall_align*)instance);
+        return GetMeasuredMode((CPCDrecall_align*)instance);
     }
 
     internal static unsafe int CommandTypeAZero(CommandTypeA* instance)
@@ -640,13 +640,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CommandTypeAMaskedCount(CommandTypeA* instance, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)instance, mask);
+        return CountMaskedHits((CPCDcommand*)instance, mask);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CommandTypeAHasChildren(CommandTypeA* instance)
     {
-        return pdd((CPCDcommand*)instance);
+        return HasChildren((CPCDcommand*)instance);
     }
 
     /// <summary>
@@ -664,19 +664,19 @@ internal partial class Module1
             // not implement that interface throws InvalidCastException here instead of taking the
             // fallback path.
             Guid instanceGuid = ((IObjectDescription)argresult).InstanceGUID;
-            njw(guid, instanceGuid);
+            SetGuid(guid, instanceGuid);
             obj = guid;
         }
         else
         {
-            pcd((CPCDcommand*)instance, guid);
+            GetInstanceGuid((CPCDcommand*)instance, guid);
             obj = guid;
         }
         return obj;
     }
 
     /// <summary>
-    /// The creation GUID comes from the toolkit command when there is one. Without it, kgs fills
+    /// The creation GUID comes from the toolkit command when there is one. Without it, GetCreationGuid fills
     /// the buffer and the instance is not used at all, unlike the instance-GUID path.
     /// </summary>
     internal static unsafe PCDMISGuid* CommandTypeAGetCreationGuid(CommandTypeA* instance, PCDMISGuid* guid)
@@ -686,12 +686,12 @@ internal partial class Module1
         if ((!ReferenceEquals(argresult, null)))
         {
             Guid creationGuid = ((IObjectDescription)argresult).CreationGUID;
-            njw(guid, creationGuid);
+            SetGuid(guid, creationGuid);
             obj = guid;
         }
         else
         {
-            kgs(guid);
+            GetCreationGuid(guid);
             obj = guid;
         }
         return obj;
@@ -701,12 +701,12 @@ internal partial class Module1
     {
         // The instance is read as a generic command, so this gives the same result as the count
         // for the medium block kind.
-        return pcm((CPCDcommand*)instance);
+        return GetHitCount((CPCDcommand*)instance);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeAGetToggleTable(CommandTypeA* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return pcs((CPCDcommand*)instance, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDcommand*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -747,16 +747,14 @@ internal partial class Module1
 
     internal static unsafe int CommandTypeAPassCount(CommandTypeA* instance, int theo_or_meas)
     {
-        return pdk((CPCDcommand*)instance, theo_or_meas);
+        return GetTheoMeasMode((CPCDcommand*)instance, theo_or_meas);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsLeaderLineCommand(IToolkitCommand command)
     {
-        bool urv;
         // This is a pure type test: a null command is not an ILeaderLineID, so null gives false.
-        urv = (object)command is ILeaderLineID;
-        return urv;
+        return command is ILeaderLineID;
     }
 
     internal static unsafe void CommandTypeBFillArray(OpaqueBlockMedium* instance, OutputArray* outArray)
@@ -775,14 +773,14 @@ internal partial class Module1
 
     internal static unsafe int CommandTypeBMaskedCount(OpaqueBlockMedium* instance, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)instance, mask);
+        return CountMaskedHits((CPCDcommand*)instance, mask);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
 
     internal static unsafe bool CommandTypeBHasChildren(OpaqueBlockMedium* instance)
     {
-        return pdd((CPCDcommand*)instance);
+        return HasChildren((CPCDcommand*)instance);
     }
 
     /// <summary>
@@ -796,12 +794,12 @@ internal partial class Module1
         if ((!ReferenceEquals(argresult, null)))
         {
             Guid instanceGuid = ((IObjectDescription)argresult).InstanceGUID;
-            njw(guid, instanceGuid);
+            SetGuid(guid, instanceGuid);
             obj = guid;
         }
         else
         {
-            pcd((CPCDcommand*)instance, guid);
+            GetInstanceGuid((CPCDcommand*)instance, guid);
             obj = guid;
         }
         return obj;
@@ -809,7 +807,7 @@ internal partial class Module1
 
     /// <summary>
     /// This uses the same creation-GUID rule as the first command kind; without a toolkit command
-    /// the result comes from kgs.
+    /// the result comes from GetCreationGuid.
     /// </summary>
     internal static unsafe PCDMISGuid* CommandTypeBGetCreationGuid(OpaqueBlockMedium* instance, PCDMISGuid* guid)
     {
@@ -818,12 +816,12 @@ internal partial class Module1
         if ((!ReferenceEquals(argresult, null)))
         {
             Guid creationGuid = ((IObjectDescription)argresult).CreationGUID;
-            njw(guid, creationGuid);
+            SetGuid(guid, creationGuid);
             obj = guid;
         }
         else
         {
-            kgs(guid);
+            GetCreationGuid(guid);
             obj = guid;
         }
         return obj;
@@ -831,7 +829,7 @@ internal partial class Module1
 
     internal static unsafe void CommandTypeBSetLanguage(OpaqueBlockMedium* instance, int language)
     {
-        pai((CPCDrecall_align*)instance, language);
+        SetLanguage((CPCDrecall_align*)instance, language);
     }
 
     /// <summary>
@@ -840,27 +838,27 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CommandTypeBMeasureStats(OpaqueBlockMedium* instance, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
-        pdg((CPCDcommand*)instance, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
+        ComputeMinMaxAverage((CPCDcommand*)instance, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
     internal static unsafe int CommandTypeBFormatInfo(OpaqueBlockMedium* instance, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        return pab((CPCDrecall_align*)instance, FormatInfo, dtype, typeindex);
+        return GetFormatInfo((CPCDrecall_align*)instance, FormatInfo, dtype, typeindex);
     }
 
     internal static unsafe uint CommandTypeBCount(OpaqueBlockMedium* instance)
     {
-        return pcm((CPCDcommand*)instance);
+        return GetHitCount((CPCDcommand*)instance);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeBGetToggleTable(OpaqueBlockMedium* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return ozz((CPCDrecall_align*)instance, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDrecall_align*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeBGetToggleTableAlt(OpaqueBlockMedium* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return ozy((CPCDrecall_align*)instance, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleState((CPCDrecall_align*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -875,7 +873,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CommandTypeBPassCount(OpaqueBlockMedium* instance, int step_number, int mode)
     {
-        return ozq((CPCDrecall_align*)instance, step_number, mode);
+        return RunStep((CPCDrecall_align*)instance, step_number, mode);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -904,10 +902,8 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsCommandInstance(IToolkitCommand command)
     {
-        bool urv;
         // A null command gives false, because the is test fails for null.
-        urv = (object)command is Command;
-        return urv;
+        return command is Command;
     }
 
     internal static unsafe void CommandTypeCFillArray(CommandTypeC* instance, OutputArray* outArray)
@@ -926,12 +922,12 @@ internal partial class Module1
 
     internal static unsafe int CommandTypeCMaskedCount(CommandTypeC* instance, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)instance, mask);
+        return CountMaskedHits((CPCDcommand*)instance, mask);
     }
 
     internal static unsafe int CommandTypeCFeatureCode(CommandTypeC* instance)
     {
-        return oze((CPCDbasic_feature*)instance);
+        return GetHitCount((CPCDbasic_feature*)instance);
     }
 
     /// <summary>
@@ -945,19 +941,19 @@ internal partial class Module1
         if ((!ReferenceEquals(argresult, null)))
         {
             Guid instanceGuid = ((IObjectDescription)argresult).InstanceGUID;
-            njw(guid, instanceGuid);
+            SetGuid(guid, instanceGuid);
             obj = guid;
         }
         else
         {
-            pcd((CPCDcommand*)instance, guid);
+            GetInstanceGuid((CPCDcommand*)instance, guid);
             obj = guid;
         }
         return obj;
     }
 
     /// <summary>
-    /// Without a toolkit command, the creation GUID comes from kgs and this instance is ignored.
+    /// Without a toolkit command, the creation GUID comes from GetCreationGuid and this instance is ignored.
     /// </summary>
     internal static unsafe PCDMISGuid* CommandTypeCGetCreationGuid(CommandTypeC* instance, PCDMISGuid* guid)
     {
@@ -966,12 +962,12 @@ internal partial class Module1
         if ((!ReferenceEquals(argresult, null)))
         {
             Guid creationGuid = ((IObjectDescription)argresult).CreationGUID;
-            njw(guid, creationGuid);
+            SetGuid(guid, creationGuid);
             obj = guid;
         }
         else
         {
-            kgs(guid);
+            GetCreationGuid(guid);
             obj = guid;
         }
         return obj;
@@ -982,23 +978,23 @@ internal partial class Module1
         // The command is reinterpreted as a line contact for this and the other line-based calls
         // below. Some of them use the line type instead, so both layouts must line up with
         // CommandTypeC.
-        ozc((CPCDAFLineContact*)instance, language);
+        SetLanguage((CPCDAFLineContact*)instance, language);
     }
 
     internal static unsafe void CommandTypeCMeasureStats(CommandTypeC* instance, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         // The statistics for this kind are computed by the line-specific routine.
-        oyt((CPCDAFLine*)instance, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
+        ComputeMinMaxAverage((CPCDAFLine*)instance, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
     internal static unsafe DTypeInfoObjectList* CommandTypeCObjectList(CommandTypeC* instance)
     {
-        return oys((CPCDAFLineContact*)instance);
+        return GetObjectList((CPCDAFLineContact*)instance);
     }
 
     internal static unsafe int CommandTypeCFormatInfo(CommandTypeC* instance, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        return oyr((CPCDAFLine*)instance, FormatInfo, dtype, typeindex);
+        return GetFormatInfo((CPCDAFLine*)instance, FormatInfo, dtype, typeindex);
     }
 
     internal static unsafe uint CommandTypeCCountValue(CommandTypeC* instance)
@@ -1009,12 +1005,12 @@ internal partial class Module1
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeCGetToggleTable(CommandTypeC* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return oyq((CPCDAFLineContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDAFLineContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeCGetToggleTableAlt(CommandTypeC* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return oyp((CPCDAFLineContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleState((CPCDAFLineContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe int CommandTypeCSupportsSchema(CommandTypeC* instance, int Schema)
@@ -1033,7 +1029,7 @@ internal partial class Module1
 
     internal static unsafe int CommandTypeCPassCount(CommandTypeC* instance, int step_number, int mode)
     {
-        return oyg((CPCDAFLineContact*)instance, step_number, mode);
+        return RunStep((CPCDAFLineContact*)instance, step_number, mode);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1061,7 +1057,7 @@ internal partial class Module1
 
     internal static unsafe int CommandTypeCMeasureKind(CommandTypeC* instance, int theo_or_meas)
     {
-        return oye((CPCDAFLineContact*)instance, theo_or_meas);
+        return GetTheoMeasMode((CPCDAFLineContact*)instance, theo_or_meas);
     }
 
     internal static unsafe void CommandTypeKFillArray(CommandTypeK* instance, OutputArray* outArray)
@@ -1080,18 +1076,18 @@ internal partial class Module1
 
     internal static unsafe int CommandTypeKMaskedCount(CommandTypeK* instance, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)instance, mask);
+        return CountMaskedHits((CPCDcommand*)instance, mask);
     }
 
     internal static unsafe int CommandTypeKCircleCode(CommandTypeK* instance)
     {
-        return knd((CPCDcircle_feature*)instance);
+        return GetHitCount((CPCDcircle_feature*)instance);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CommandTypeKHasChildren(CommandTypeK* instance)
     {
-        return pdd((CPCDcommand*)instance);
+        return HasChildren((CPCDcommand*)instance);
     }
 
     /// <summary>
@@ -1105,12 +1101,12 @@ internal partial class Module1
         if ((!ReferenceEquals(argresult, null)))
         {
             Guid instanceGuid = ((IObjectDescription)argresult).InstanceGUID;
-            njw(guid, instanceGuid);
+            SetGuid(guid, instanceGuid);
             obj = guid;
         }
         else
         {
-            pcd((CPCDcommand*)instance, guid);
+            GetInstanceGuid((CPCDcommand*)instance, guid);
             obj = guid;
         }
         return obj;
@@ -1126,12 +1122,12 @@ internal partial class Module1
         if ((!ReferenceEquals(argresult, null)))
         {
             Guid creationGuid = ((IObjectDescription)argresult).CreationGUID;
-            njw(guid, creationGuid);
+            SetGuid(guid, creationGuid);
             obj = guid;
         }
         else
         {
-            kgs(guid);
+            GetCreationGuid(guid);
             obj = guid;
         }
         return obj;
@@ -1141,23 +1137,23 @@ internal partial class Module1
     {
         // The circle-based calls mix contact, circle and circle-feature views of the same
         // instance, so all of these layouts must line up with CommandTypeK.
-        oxw((CPCDAFCircleContact*)instance, language);
+        SetLanguage((CPCDAFCircleContact*)instance, language);
     }
 
     internal static unsafe void CommandTypeKMeasureStats(CommandTypeK* instance, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         // The statistics for this kind are computed by the circle-feature routine.
-        oxn((CPCDcircle_feature*)instance, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
+        ComputeMinMaxAverage((CPCDcircle_feature*)instance, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
     internal static unsafe DTypeInfoObjectList* CommandTypeKObjectList(CommandTypeK* instance)
     {
-        return oxm((CPCDAFCircleContact*)instance);
+        return GetObjectList((CPCDAFCircleContact*)instance);
     }
 
     internal static unsafe int CommandTypeKFormatInfo(CommandTypeK* instance, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        return oxl((CPCDAFCircle*)instance, FormatInfo, dtype, typeindex);
+        return GetFormatInfo((CPCDAFCircle*)instance, FormatInfo, dtype, typeindex);
     }
 
     internal static unsafe uint CommandTypeKCountValue(CommandTypeK* instance)
@@ -1168,12 +1164,12 @@ internal partial class Module1
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeKGetToggleTable(CommandTypeK* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return oxk((CPCDAFCircleContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDAFCircleContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* CommandTypeKGetToggleTableAlt(CommandTypeK* instance, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return oxj((CPCDAFCircleContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleState((CPCDAFCircleContact*)instance, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe int CommandTypeKSupportsSchema(CommandTypeK* instance, int Schema)
@@ -1191,7 +1187,7 @@ internal partial class Module1
 
     internal static unsafe int CommandTypeKPassCount(CommandTypeK* instance, int step_number, int mode)
     {
-        return oxa((CPCDAFCircleContact*)instance, step_number, mode);
+        return RunStep((CPCDAFCircleContact*)instance, step_number, mode);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1219,7 +1215,7 @@ internal partial class Module1
 
     internal static unsafe int CommandTypeKMeasureKind(CommandTypeK* instance, int theo_or_meas)
     {
-        return owy((CPCDAFCircleContact*)instance, theo_or_meas);
+        return GetTheoMeasMode((CPCDAFCircleContact*)instance, theo_or_meas);
     }
 
     internal static unsafe int CommandTypeDExcludeRange(OpaqueBlockLarge* instance, int ExcludeEnd, int ExcludeScans)
@@ -1234,13 +1230,13 @@ internal partial class Module1
 
     internal static unsafe int CommandTypeDMaskedCount(OpaqueBlockLarge* instance, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)instance, mask);
+        return CountMaskedHits((CPCDcommand*)instance, mask);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CommandTypeDHasChildren(OpaqueBlockLarge* instance)
     {
-        return pdd((CPCDcommand*)instance);
+        return HasChildren((CPCDcommand*)instance);
     }
 
     /// <summary>
@@ -1253,12 +1249,12 @@ internal partial class Module1
         if ((!ReferenceEquals(argresult, null)))
         {
             Guid instanceGuid = ((IObjectDescription)argresult).InstanceGUID;
-            njw(guid, instanceGuid);
+            SetGuid(guid, instanceGuid);
             obj = guid;
         }
         else
         {
-            pcd((CPCDcommand*)instance, guid);
+            GetInstanceGuid((CPCDcommand*)instance, guid);
             obj = guid;
         }
         return obj;

@@ -48,7 +48,7 @@ internal partial class Module1
         [System.Runtime.InteropServices.OutAttribute()]
       std.StringBase* self)
     {
-        ResetStdKe((std.StringAllocator*)self);
+        InitStringAllocator((std.StringAllocator*)self);
         return self;
     }
 
@@ -520,7 +520,7 @@ internal partial class Module1
         [System.Runtime.InteropServices.OutAttribute()]
       CMFCRestoredTabInfo* self)
     {
-        ReleaseHandleWrapper(((ATL.HandleWrapper*)self));
+        DisposeHandleWrapper(((ATL.HandleWrapper*)self));
     }
 
     internal static unsafe void* DeleteCadLevel(
@@ -611,7 +611,7 @@ internal partial class Module1
         ReleaseException(((std.exception*)self));
     }
 
-    internal static unsafe void CopyElementsIy(
+    internal static unsafe void RelocateAccessAceHandles(
         [System.Runtime.InteropServices.OutAttribute()]
       ATL.AccessAceHandle* pDest, 
       ATL.AccessAceHandle* pSrc, 
@@ -622,7 +622,7 @@ internal partial class Module1
         MoveMemorySecure(((void*)pDest), (nElements * 8ul), ((void*)pSrc), (nElements * 8ul));
     }
 
-    internal static unsafe void CopyElementsIz(
+    internal static unsafe void RelocateAuditAceHandles(
         [System.Runtime.InteropServices.OutAttribute()]
       ATL.AuditAceHandle* pDest, 
       ATL.AuditAceHandle* pSrc, 
@@ -632,7 +632,7 @@ internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe ATL.AccessAceHandle* AssignIy(
+    internal static unsafe ATL.AccessAceHandle* MoveAccessAceHandle(
         [System.Runtime.InteropServices.OutAttribute()]
       ATL.AccessAceHandle* self, 
       [System.Runtime.InteropServices.InAttribute()]
@@ -643,7 +643,7 @@ internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe ATL.AuditAceHandle* AssignIz(
+    internal static unsafe ATL.AuditAceHandle* MoveAuditAceHandle(
         [System.Runtime.InteropServices.OutAttribute()]
       ATL.AuditAceHandle* self, 
       ATL.AuditAceHandle* p)
@@ -750,7 +750,7 @@ internal partial class Module1
         return new std._Nonscalar_ptr_iterator_tag();
     }
 
-    internal static unsafe void* DeleteIy(
+    internal static unsafe void* DeleteAccessAceHandle(
         [System.Runtime.InteropServices.OutAttribute()]
       ATL.AccessAceHandle* self, 
       uint flags)
@@ -763,7 +763,7 @@ internal partial class Module1
         return ((void*)self);
     }
 
-    internal static unsafe void* DeleteIz(
+    internal static unsafe void* DeleteAuditAceHandle(
         [System.Runtime.InteropServices.OutAttribute()]
       ATL.AuditAceHandle* self, 
       uint flags)
@@ -1361,7 +1361,7 @@ internal partial class Module1
         [System.Runtime.InteropServices.OutAttribute()]
       CProbeCDTolerData* self)
     {
-        ReleaseHandleWrapper(((ATL.HandleWrapper*)self));
+        DisposeHandleWrapper(((ATL.HandleWrapper*)self));
     }
 
     [System.Runtime.CompilerServices.SpecialName()]

@@ -23,7 +23,7 @@ internal partial class Module1 {
 
 
     // Raises the allocation failure (std::bad_alloc) as the managed out-of-memory exception.
-    internal static void ojv()
+    internal static void ThrowBadAlloc()
     {
         throw new OutOfMemoryException("bad allocation");
     }
@@ -31,7 +31,7 @@ internal partial class Module1 {
 
     // Finds the first occurrence of pattern in text (strstr). An empty pattern matches at text;
     // no match, or a null argument, returns null.
-    internal static unsafe sbyte* tia(sbyte* text, sbyte* pattern)
+    internal static unsafe sbyte* FindSubstring(sbyte* text, sbyte* pattern)
     {
         if (text == null || pattern == null)
         {
@@ -173,7 +173,7 @@ internal partial class Module1 {
 
     internal static unsafe std.TreeIterator* FindNodeInto(std.TreeHeader* header, std.TreeIterator* _Pnode, std.ElementPointer* _Keyval)
     {
-        std.TreeNode* node = nzi(header, _Keyval);
+        std.TreeNode* node = FindLowerBound(header, _Keyval);
         *(std.TreeNode**)_Pnode = node;
         return _Pnode;
     }
@@ -199,7 +199,7 @@ internal partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool KeyLess(std.KeyComparer* comparer, std.ElementPointer* _Left, std.ElementPointer* _Right)
     {
-        return oby(_Left, _Right);
+        return IsStringLess(_Left, _Right);
     }
 
     internal static unsafe std.KeyComparer* PassThroughComparer(std.ComparerRef* comparerRef, std.KeyComparer* _Right)
@@ -432,8 +432,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// A count of zero returns null without calling ojv. Any other count above 43506471871956489
-    /// leaves block null, so ojv is called instead of letting count times 424 overflow.
+    /// A count of zero returns null without calling ThrowBadAlloc. Any other count above 43506471871956489
+    /// leaves block null, so ThrowBadAlloc is called instead of letting count times 424 overflow.
     /// </summary>
     internal static unsafe clm.activatable_t* AllocateBlock(std.ArrayAllocator* allocator, ulong _Count)
     {
@@ -448,7 +448,7 @@ internal partial class Module1 {
             // Also catches an allocation that returned null for an in-range count.
             if (block == null)
             {
-                ojv();
+                ThrowBadAlloc();
             }
         }
         return (clm.activatable_t*)block;
@@ -495,7 +495,7 @@ internal partial class Module1 {
             }
             if (block == null)
             {
-                ojv();
+                ThrowBadAlloc();
             }
         }
         return (clm.activatable_t*)block;
@@ -513,7 +513,7 @@ internal partial class Module1 {
 
     internal static unsafe std.TreeIterator* DestroyNode(std.TreeIterator* iterator)
     {
-        oay((std.ListNodeIterator*)iterator);
+        IncrementTreeIterator((std.ListNodeIterator*)iterator);
         return iterator;
     }
 
@@ -524,7 +524,7 @@ internal partial class Module1 {
 
     /// <summary>
     /// A count of zero returns null. Nodes are 64 bytes each, and a count above 288230376151711743
-    /// goes to ojv rather than overflowing the size.
+    /// goes to ThrowBadAlloc rather than overflowing the size.
     /// </summary>
     internal static unsafe std.TreeNode* AllocateNodes(std.NodeAllocatorRef* allocator, ulong _Count)
     {
@@ -537,7 +537,7 @@ internal partial class Module1 {
             }
             if (block == null)
             {
-                ojv();
+                ThrowBadAlloc();
             }
         }
         return (std.TreeNode*)block;
@@ -554,7 +554,7 @@ internal partial class Module1 {
             }
             if (block == null)
             {
-                ojv();
+                ThrowBadAlloc();
             }
         }
         return (std.TreeNode*)block;
@@ -571,7 +571,7 @@ internal partial class Module1 {
             }
             if (block == null)
             {
-                ojv();
+                ThrowBadAlloc();
             }
         }
         return (clm.activatable_t*)block;
@@ -588,7 +588,7 @@ internal partial class Module1 {
             }
             if (block == null)
             {
-                ojv();
+                ThrowBadAlloc();
             }
         }
         return (std.TreeNode*)block;
@@ -606,7 +606,7 @@ internal partial class Module1 {
 
     internal static unsafe void DestroyElement(std.NodeAllocatorRef* allocator, std.ElementPointer* _Ptr)
     {
-        jlt(_Ptr, true, 0uL);
+        TidyString(_Ptr, true, 0uL);
     }
 
     internal static unsafe void NoOpDeleteTag(std.ExceptionTag* tag)
@@ -635,7 +635,7 @@ internal partial class Module1 {
 
     internal static unsafe std.TreeIterator* DestroyListNode(std.TreeIterator* iterator)
     {
-        oco((std.ListNodeIterator*)iterator);
+        DecrementTreeIterator((std.ListNodeIterator*)iterator);
         return iterator;
     }
 
@@ -681,7 +681,7 @@ internal partial class Module1 {
 
     internal static unsafe void DestroyPoint(std.NodeAllocator* _Al, std.ElementPointer* _Ptr)
     {
-        jlt(_Ptr, true, 0uL);
+        TidyString(_Ptr, true, 0uL);
     }
 
     internal static unsafe void NoOpDeallocSlot(std.NodeAllocator* _Al, std.TreeNode** _Ptr)
@@ -705,7 +705,7 @@ internal partial class Module1 {
 
     internal static unsafe std.TreeNode* CreateNode(std.TreeHeader* header, std.NilTag sentinel, std.ElementPointer* _Val)
     {
-        return oeb((std.TreeNodeAllocator*)header, _Val);
+        return CreateTreeNode((std.TreeNodeAllocator*)header, _Val);
     }
 
     internal static unsafe std.TreeIterator* PassThroughNodeRef(std.TreeIterator* _Arg)
@@ -715,7 +715,7 @@ internal partial class Module1 {
 
     internal static unsafe void DestroyElementRef(std.NodeAllocator* _Al, std.ElementPointer* _Ptr)
     {
-        jlt(_Ptr, true, 0uL);
+        TidyString(_Ptr, true, 0uL);
     }
 
     internal static unsafe clm.activatable_t* NullPointer(clm.activatable_t* value)
@@ -733,7 +733,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void* ReleaseBuffer(std.ElementPointer* element, uint flags)
     {
-        jlt(element, true, 0uL);
+        TidyString(element, true, 0uL);
         if ((flags & 1u) != 0u)
         {
             delete(element);
@@ -758,7 +758,7 @@ internal partial class Module1 {
 
     internal static unsafe void ConstructElement(std.NodeAllocatorRef* _Al, std.ElementPointer* _Ptr, std.ElementPointer* _V0)
     {
-        oem((std.NodeAllocator*)_Al, _Ptr, _V0);
+        ConstructStringCopy((std.NodeAllocator*)_Al, _Ptr, _V0);
     }
 
     internal static unsafe clm.activatable_t* PassThroughBlock(clm.activatable_t* _Arg)
@@ -781,7 +781,7 @@ internal partial class Module1 {
 
     internal static unsafe void ConstructAlloc(std.NodeAllocator* _Al, std.ElementPointer* _Ptr, std.ElementPointer* _V0)
     {
-        oem(_Al, _Ptr, _V0);
+        ConstructStringCopy(_Al, _Ptr, _V0);
     }
 
     /// <summary>
@@ -813,7 +813,7 @@ internal partial class Module1 {
 
     internal static unsafe sbyte* strstr(sbyte* _Str, sbyte* _SubStr)
     {
-        return tia(_Str, _SubStr);
+        return FindSubstring(_Str, _SubStr);
     }
 
     internal static unsafe LicenseServerTools* PassThroughLicense(LicenseServerTools* tools)

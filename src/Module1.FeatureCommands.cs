@@ -6,7 +6,7 @@ internal partial class Module1
     /// <summary>
     /// The returned pointer is always the caller's result buffer, so the call can be used inline. A
     /// command with a toolkit object reports that object's CreationGUID. A command without one
-    /// falls back to kgs, which takes only the buffer, so that value does not depend on the
+    /// falls back to GetCreationGuid, which takes only the buffer, so that value does not depend on the
     /// command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadConstructionCreationGuid(OpaqueBlockLarge* command, PCDMISGuid* result)
@@ -19,12 +19,12 @@ internal partial class Module1
             // The cast assumes every toolkit command also implements IObjectDescription. If it
             // does not, this throws InvalidCastException, because no try block guards it.
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).CreationGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            kgs(result);
+            GetCreationGuid(result);
             returned = result;
         }
         return returned;
@@ -36,7 +36,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetConstructionLanguage(OpaqueBlockLarge* command, int language)
     {
-        owo((CPCDcons_set*)command, language);
+        SetLanguage((CPCDcons_set*)command, language);
     }
 
     /// <summary>
@@ -45,35 +45,35 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ComputeConstructionMinMaxAverage(OpaqueBlockLarge* command, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
-        owg((CPCDcons_set*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
+        ComputeMinMaxAverage((CPCDcons_set*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
     /// <summary>
-    /// The list pointer comes straight from owf. This wrapper takes no ownership and does not copy
+    /// The list pointer comes straight from GetObjectList. This wrapper takes no ownership and does not copy
     /// the list.
     /// </summary>
     internal static unsafe DTypeInfoObjectList* GetConstructionTypeInfoList(OpaqueBlockLarge* command)
     {
-        return owf((CPCDcons_set*)command);
+        return GetObjectList((CPCDcons_set*)command);
     }
 
     internal static unsafe int FindConstructionFormatIndex(OpaqueBlockLarge* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        return owe((CPCDcons_set*)command, FormatInfo, dtype, typeindex);
+        return GetFormatInfo((CPCDcons_set*)command, FormatInfo, dtype, typeindex);
     }
 
     internal static unsafe uint GetConstructionFlags(OpaqueBlockLarge* command)
     {
-        return owb((CPCDcons_set*)command);
+        return GetFlags((CPCDcons_set*)command);
     }
 
     /// <summary>
-    /// ToggleString and ToggleValue are out parameters filled by owa. The returned pointer is
-    /// whatever owa yields.
+    /// ToggleString and ToggleValue are out parameters filled by GetToggleData. The returned pointer is
+    /// whatever GetToggleData yields.
     /// </summary>
     internal static unsafe D_TYPES.D_TYPE2* GetConstructionToggleData(OpaqueBlockLarge* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return owa((CPCDcons_set*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDcons_set*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -82,7 +82,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe D_TYPES.D_TYPE2* GetConstructionFeatureToggleData(OpaqueBlockLarge* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return ovz((CPCDbasic_feature*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDbasic_feature*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -91,7 +91,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int ValidateConstructionSchema(OpaqueBlockLarge* command, int Schema)
     {
-        return pck((CPCDcommand*)command, Schema);
+        return SupportsSchema((CPCDcommand*)command, Schema);
     }
 
     /// <summary>
@@ -112,7 +112,7 @@ internal partial class Module1
 
     internal static unsafe int GetConstructionStepResult(OpaqueBlockLarge* command, int step_number, int mode)
     {
-        return ovt((CPCDcons_set*)command, step_number, mode);
+        return RunStep((CPCDcons_set*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -145,12 +145,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The meaning of theo_or_meas and of the returned int is defined by ovr. This wrapper passes
+    /// The meaning of theo_or_meas and of the returned int is defined by GetTheoMeasMode. This wrapper passes
     /// both through unchanged.
     /// </summary>
     internal static unsafe int GetConstructionTheoOrMeasMode(OpaqueBlockLarge* command, int theo_or_meas)
     {
-        return ovr((CPCDcons_set*)command, theo_or_meas);
+        return GetTheoMeasMode((CPCDcons_set*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -177,32 +177,32 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The bit count comes from the shared pdi on the base command type. Every feature kind in this
+    /// The bit count comes from the shared CountMaskedHits on the base command type. Every feature kind in this
     /// file uses that same routine.
     /// </summary>
     internal static unsafe int CountCylinderMaskedBits(CommandTypeE* command, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)command, mask);
+        return CountMaskedHits((CPCDcommand*)command, mask);
     }
 
     /// <summary>
-    /// The cylinder uses kpc on CPCDcylinder_feature. The cone, vector point, high point, sphere
-    /// and plane all share oze on CPCDbasic_feature instead.
+    /// The cylinder uses GetHitCount on CPCDcylinder_feature. The cone, vector point, high point, sphere
+    /// and plane all share GetHitCount on CPCDbasic_feature instead.
     /// </summary>
     internal static unsafe int GetCylinderFeatureCount(CommandTypeE* command)
     {
-        return kpc((CPCDcylinder_feature*)command);
+        return GetHitCount((CPCDcylinder_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsCylinderEnabled(CommandTypeE* command)
     {
-        return pdd((CPCDcommand*)command);
+        return HasChildren((CPCDcommand*)command);
     }
 
     /// <summary>
     /// The returned pointer is always the caller's result buffer. With a toolkit object present,
-    /// its InstanceGUID is used. Without one, pcd fills the buffer from the command itself, unlike
+    /// its InstanceGUID is used. Without one, GetInstanceGuid fills the buffer from the command itself, unlike
     /// the creation reader, whose fallback ignores the command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadCylinderInstanceGuid(CommandTypeE* command, PCDMISGuid* result)
@@ -212,19 +212,19 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).InstanceGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            pcd((CPCDcommand*)command, result);
+            GetInstanceGuid((CPCDcommand*)command, result);
             returned = result;
         }
         return returned;
     }
 
     /// <summary>
-    /// Same contract as the construction creation reader. The fallback kgs does not receive the
+    /// Same contract as the construction creation reader. The fallback GetCreationGuid does not receive the
     /// command, so every cylinder without a toolkit object gets the same kind of value.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadCylinderCreationGuid(CommandTypeE* command, PCDMISGuid* result)
@@ -233,12 +233,12 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).CreationGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            kgs(result);
+            GetCreationGuid(result);
             returned = result;
         }
         return returned;
@@ -251,22 +251,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetCylinderLanguage(CommandTypeE* command, int language)
     {
-        ovi((CPCDAFCylinderContact*)command, language);
+        SetLanguage((CPCDAFCylinderContact*)command, language);
     }
 
     internal static unsafe void ComputeCylinderMinMaxAverage(CommandTypeE* command, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
-        ovb((CPCDAFCylinder*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
+        ComputeMinMaxAverage((CPCDAFCylinder*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
     internal static unsafe DTypeInfoObjectList* GetCylinderTypeInfoList(CommandTypeE* command)
     {
-        return ova((CPCDAFCylinderContact*)command);
+        return GetObjectList((CPCDAFCylinderContact*)command);
     }
 
     internal static unsafe int FindCylinderFormatIndex(CommandTypeE* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        return ouz((CPCDAFCylinder*)command, FormatInfo, dtype, typeindex);
+        return GetFormatInfo((CPCDAFCylinder*)command, FormatInfo, dtype, typeindex);
     }
 
     /// <summary>
@@ -279,16 +279,16 @@ internal partial class Module1
 
     internal static unsafe D_TYPES.D_TYPE2* GetCylinderToggleData(CommandTypeE* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return ouy((CPCDAFCylinderContact*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDAFCylinderContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
     /// This has the same signature as GetCylinderToggleData but calls a different native routine,
-    /// oux instead of ouy. The two are not interchangeable.
+    /// GetToggleState instead of GetToggleData. The two are not interchangeable.
     /// </summary>
     internal static unsafe D_TYPES.D_TYPE2* GetCylinderToggleState(CommandTypeE* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return oux((CPCDAFCylinderContact*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleState((CPCDAFCylinderContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -311,7 +311,7 @@ internal partial class Module1
 
     internal static unsafe int GetCylinderStepResult(CommandTypeE* command, int step_number, int mode)
     {
-        return oun((CPCDAFCylinderContact*)command, step_number, mode);
+        return RunStep((CPCDAFCylinderContact*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -342,7 +342,7 @@ internal partial class Module1
 
     internal static unsafe int GetCylinderTheoOrMeasMode(CommandTypeE* command, int theo_or_meas)
     {
-        return oul((CPCDAFCylinderContact*)command, theo_or_meas);
+        return GetTheoMeasMode((CPCDAFCylinderContact*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -370,25 +370,25 @@ internal partial class Module1
 
     internal static unsafe int CountConeMaskedBits(CommandTypeF* command, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)command, mask);
+        return CountMaskedHits((CPCDcommand*)command, mask);
     }
 
     /// <summary>
-    /// Shares oze with the vector point, high point, sphere and plane.
+    /// Shares GetHitCount with the vector point, high point, sphere and plane.
     /// </summary>
     internal static unsafe int GetConeFeatureCount(CommandTypeF* command)
     {
-        return oze((CPCDbasic_feature*)command);
+        return GetHitCount((CPCDbasic_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsConeEnabled(CommandTypeF* command)
     {
-        return pdd((CPCDcommand*)command);
+        return HasChildren((CPCDcommand*)command);
     }
 
     /// <summary>
-    /// The result buffer is always returned. The fallback pcd uses the command's own data when no
+    /// The result buffer is always returned. The fallback GetInstanceGuid uses the command's own data when no
     /// toolkit object exists.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadConeInstanceGuid(CommandTypeF* command, PCDMISGuid* result)
@@ -397,19 +397,19 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).InstanceGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            pcd((CPCDcommand*)command, result);
+            GetInstanceGuid((CPCDcommand*)command, result);
             returned = result;
         }
         return returned;
     }
 
     /// <summary>
-    /// The fallback kgs ignores the command.
+    /// The fallback GetCreationGuid ignores the command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadConeCreationGuid(CommandTypeF* command, PCDMISGuid* result)
     {
@@ -417,12 +417,12 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).CreationGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            kgs(result);
+            GetCreationGuid(result);
             returned = result;
         }
         return returned;
@@ -434,22 +434,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetConeLanguage(CommandTypeF* command, int language)
     {
-        oud((CPCDAFConeContact*)command, language);
+        SetLanguage((CPCDAFConeContact*)command, language);
     }
 
     internal static unsafe void ComputeConeMinMaxAverage(CommandTypeF* command, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
-        otu((CPCDAFCone*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
+        ComputeMinMaxAverage((CPCDAFCone*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
     internal static unsafe DTypeInfoObjectList* GetConeTypeInfoList(CommandTypeF* command)
     {
-        return ott((CPCDAFConeContact*)command);
+        return GetObjectList((CPCDAFConeContact*)command);
     }
 
     internal static unsafe int FindConeFormatIndex(CommandTypeF* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        return ots((CPCDAFCone*)command, FormatInfo, dtype, typeindex);
+        return GetFormatInfo((CPCDAFCone*)command, FormatInfo, dtype, typeindex);
     }
 
     /// <summary>
@@ -462,7 +462,7 @@ internal partial class Module1
 
     internal static unsafe D_TYPES.D_TYPE2* GetConeToggleData(CommandTypeF* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return otr((CPCDAFConeContact*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDAFConeContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -470,7 +470,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe D_TYPES.D_TYPE2* GetConeToggleState(CommandTypeF* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return otq((CPCDAFConeContact*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleState((CPCDAFConeContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -493,7 +493,7 @@ internal partial class Module1
 
     internal static unsafe int GetConeStepResult(CommandTypeF* command, int step_number, int mode)
     {
-        return oth((CPCDAFConeContact*)command, step_number, mode);
+        return RunStep((CPCDAFConeContact*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -524,7 +524,7 @@ internal partial class Module1
 
     internal static unsafe int GetConeTheoOrMeasMode(CommandTypeF* command, int theo_or_meas)
     {
-        return otf((CPCDAFConeContact*)command, theo_or_meas);
+        return GetTheoMeasMode((CPCDAFConeContact*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -552,22 +552,22 @@ internal partial class Module1
 
     internal static unsafe int CountVectorPointMaskedBits(CommandTypeG* command, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)command, mask);
+        return CountMaskedHits((CPCDcommand*)command, mask);
     }
 
     internal static unsafe int GetVectorPointFeatureCount(CommandTypeG* command)
     {
-        return oze((CPCDbasic_feature*)command);
+        return GetHitCount((CPCDbasic_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsVectorPointEnabled(CommandTypeG* command)
     {
-        return pdd((CPCDcommand*)command);
+        return HasChildren((CPCDcommand*)command);
     }
 
     /// <summary>
-    /// The result buffer is always returned. The fallback pcd reads from the command.
+    /// The result buffer is always returned. The fallback GetInstanceGuid reads from the command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadVectorPointInstanceGuid(CommandTypeG* command, PCDMISGuid* result)
     {
@@ -575,19 +575,19 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).InstanceGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            pcd((CPCDcommand*)command, result);
+            GetInstanceGuid((CPCDcommand*)command, result);
             returned = result;
         }
         return returned;
     }
 
     /// <summary>
-    /// The fallback kgs does not receive the command.
+    /// The fallback GetCreationGuid does not receive the command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadVectorPointCreationGuid(CommandTypeG* command, PCDMISGuid* result)
     {
@@ -595,12 +595,12 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).CreationGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            kgs(result);
+            GetCreationGuid(result);
             returned = result;
         }
         return returned;
@@ -612,40 +612,40 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetVectorPointLanguage(CommandTypeG* command, int language)
     {
-        osx((CPCDAFVectorPointContact*)command, language);
+        SetLanguage((CPCDAFVectorPointContact*)command, language);
     }
 
     internal static unsafe void ComputeVectorPointMinMaxAverage(CommandTypeG* command, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
-        oso((CPCDAFVectorPoint*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
+        ComputeMinMaxAverage((CPCDAFVectorPoint*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
     internal static unsafe DTypeInfoObjectList* GetVectorPointTypeInfoList(CommandTypeG* command)
     {
-        return osn((CPCDAFVectorPointContact*)command);
+        return GetObjectList((CPCDAFVectorPointContact*)command);
     }
 
     internal static unsafe int FindVectorPointFormatIndex(CommandTypeG* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        return osm((CPCDAFVectorPoint*)command, FormatInfo, dtype, typeindex);
+        return GetFormatInfo((CPCDAFVectorPoint*)command, FormatInfo, dtype, typeindex);
     }
 
     internal static unsafe uint GetVectorPointFlags(CommandTypeG* command)
     {
-        return osl((CPCDAFVectorPoint*)command);
+        return GetFlags((CPCDAFVectorPoint*)command);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetVectorPointToggleData(CommandTypeG* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return osk((CPCDAFVectorPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDAFVectorPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
-    /// Uses osj, a routine separate from osk in GetVectorPointToggleData.
+    /// Uses GetToggleState, a routine separate from GetToggleData in GetVectorPointToggleData.
     /// </summary>
     internal static unsafe D_TYPES.D_TYPE2* GetVectorPointToggleState(CommandTypeG* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return osj((CPCDAFVectorPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleState((CPCDAFVectorPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe int ValidateVectorPointSchema(CommandTypeG* command, int Schema)
@@ -665,7 +665,7 @@ internal partial class Module1
 
     internal static unsafe int GetVectorPointStepResult(CommandTypeG* command, int step_number, int mode)
     {
-        return osb((CPCDAFVectorPointContact*)command, step_number, mode);
+        return RunStep((CPCDAFVectorPointContact*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -696,7 +696,7 @@ internal partial class Module1
 
     internal static unsafe int GetVectorPointTheoOrMeasMode(CommandTypeG* command, int theo_or_meas)
     {
-        return orz((CPCDAFVectorPointContact*)command, theo_or_meas);
+        return GetTheoMeasMode((CPCDAFVectorPointContact*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -724,22 +724,22 @@ internal partial class Module1
 
     internal static unsafe int CountHighPointMaskedBits(CommandTypeH* command, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)command, mask);
+        return CountMaskedHits((CPCDcommand*)command, mask);
     }
 
     internal static unsafe int GetHighPointFeatureCount(CommandTypeH* command)
     {
-        return oze((CPCDbasic_feature*)command);
+        return GetHitCount((CPCDbasic_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsHighPointEnabled(CommandTypeH* command)
     {
-        return pdd((CPCDcommand*)command);
+        return HasChildren((CPCDcommand*)command);
     }
 
     /// <summary>
-    /// The result buffer is always returned. The fallback pcd reads from the command.
+    /// The result buffer is always returned. The fallback GetInstanceGuid reads from the command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadHighPointInstanceGuid(CommandTypeH* command, PCDMISGuid* result)
     {
@@ -747,19 +747,19 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).InstanceGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            pcd((CPCDcommand*)command, result);
+            GetInstanceGuid((CPCDcommand*)command, result);
             returned = result;
         }
         return returned;
     }
 
     /// <summary>
-    /// The fallback kgs ignores the command.
+    /// The fallback GetCreationGuid ignores the command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadHighPointCreationGuid(CommandTypeH* command, PCDMISGuid* result)
     {
@@ -767,12 +767,12 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).CreationGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            kgs(result);
+            GetCreationGuid(result);
             returned = result;
         }
         return returned;
@@ -784,37 +784,37 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetHighPointLanguage(CommandTypeH* command, int language)
     {
-        orr((CPCDAFHighPointContact*)command, language);
+        SetLanguage((CPCDAFHighPointContact*)command, language);
     }
 
     internal static unsafe void ComputeHighPointMinMaxAverage(CommandTypeH* command, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
-        orj((CPCDAFHighPoint*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
+        ComputeMinMaxAverage((CPCDAFHighPoint*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
     internal static unsafe DTypeInfoObjectList* GetHighPointTypeInfoList(CommandTypeH* command)
     {
-        return ori((CPCDAFHighPointContact*)command);
+        return GetObjectList((CPCDAFHighPointContact*)command);
     }
 
     internal static unsafe int FindHighPointFormatIndex(CommandTypeH* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        return orh((CPCDAFHighPoint*)command, FormatInfo, dtype, typeindex);
+        return GetFormatInfo((CPCDAFHighPoint*)command, FormatInfo, dtype, typeindex);
     }
 
     internal static unsafe uint GetHighPointFlags(CommandTypeH* command)
     {
-        return org((CPCDAFHighPoint*)command);
+        return GetFlags((CPCDAFHighPoint*)command);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetHighPointToggleData(CommandTypeH* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return orf((CPCDAFHighPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDAFHighPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetHighPointToggleState(CommandTypeH* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return ore((CPCDAFHighPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleState((CPCDAFHighPointContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -837,7 +837,7 @@ internal partial class Module1
 
     internal static unsafe int GetHighPointStepResult(CommandTypeH* command, int step_number, int mode)
     {
-        return oqw((CPCDAFHighPointContact*)command, step_number, mode);
+        return RunStep((CPCDAFHighPointContact*)command, step_number, mode);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -868,11 +868,11 @@ internal partial class Module1
 
     /// <summary>
     /// Unlike the cylinder, cone and vector point, the high point and sphere both use the shared
-    /// oqv on CPCDbasic_feature. Changing oqv affects both.
+    /// GetTheoMeasMode on CPCDbasic_feature. Changing GetTheoMeasMode affects both.
     /// </summary>
     internal static unsafe int GetHighPointTheoOrMeasMode(CommandTypeH* command, int theo_or_meas)
     {
-        return oqv((CPCDbasic_feature*)command, theo_or_meas);
+        return GetTheoMeasMode((CPCDbasic_feature*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -900,22 +900,22 @@ internal partial class Module1
 
     internal static unsafe int CountSphereMaskedBits(CommandTypeI* command, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)command, mask);
+        return CountMaskedHits((CPCDcommand*)command, mask);
     }
 
     internal static unsafe int GetSphereFeatureCount(CommandTypeI* command)
     {
-        return oze((CPCDbasic_feature*)command);
+        return GetHitCount((CPCDbasic_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsSphereEnabled(CommandTypeI* command)
     {
-        return pdd((CPCDcommand*)command);
+        return HasChildren((CPCDcommand*)command);
     }
 
     /// <summary>
-    /// The result buffer is always returned. The fallback pcd reads from the command.
+    /// The result buffer is always returned. The fallback GetInstanceGuid reads from the command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadSphereInstanceGuid(CommandTypeI* command, PCDMISGuid* result)
     {
@@ -923,19 +923,19 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).InstanceGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            pcd((CPCDcommand*)command, result);
+            GetInstanceGuid((CPCDcommand*)command, result);
             returned = result;
         }
         return returned;
     }
 
     /// <summary>
-    /// The fallback kgs ignores the command.
+    /// The fallback GetCreationGuid ignores the command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadSphereCreationGuid(CommandTypeI* command, PCDMISGuid* result)
     {
@@ -943,12 +943,12 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).CreationGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            kgs(result);
+            GetCreationGuid(result);
             returned = result;
         }
         return returned;
@@ -960,22 +960,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetSphereLanguage(CommandTypeI* command, int language)
     {
-        oqn((CPCDAFSphereContact*)command, language);
+        SetLanguage((CPCDAFSphereContact*)command, language);
     }
 
     internal static unsafe void ComputeSphereMinMaxAverage(CommandTypeI* command, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
-        oqf((CPCDsphere_feature*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
+        ComputeMinMaxAverage((CPCDsphere_feature*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
     internal static unsafe DTypeInfoObjectList* GetSphereTypeInfoList(CommandTypeI* command)
     {
-        return oqe((CPCDAFSphereContact*)command);
+        return GetObjectList((CPCDAFSphereContact*)command);
     }
 
     internal static unsafe int FindSphereFormatIndex(CommandTypeI* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        return oqd((CPCDAFSphere*)command, FormatInfo, dtype, typeindex);
+        return GetFormatInfo((CPCDAFSphere*)command, FormatInfo, dtype, typeindex);
     }
 
     /// <summary>
@@ -988,12 +988,12 @@ internal partial class Module1
 
     internal static unsafe D_TYPES.D_TYPE2* GetSphereToggleData(CommandTypeI* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return oqc((CPCDAFSphereContact*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleData((CPCDAFSphereContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     internal static unsafe D_TYPES.D_TYPE2* GetSphereToggleState(CommandTypeI* command, D_TYPES.D_TYPE dtype, int typeindex, HandleWrapper* ToggleString, int* ToggleValue)
     {
-        return oqb((CPCDAFSphereContact*)command, dtype, typeindex, ToggleString, ToggleValue);
+        return GetToggleState((CPCDAFSphereContact*)command, dtype, typeindex, ToggleString, ToggleValue);
     }
 
     /// <summary>
@@ -1046,11 +1046,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Shares oqv with the high point.
+    /// Shares GetTheoMeasMode with the high point.
     /// </summary>
     internal static unsafe int GetSphereTheoOrMeasMode(CommandTypeI* command, int theo_or_meas)
     {
-        return oqv((CPCDbasic_feature*)command, theo_or_meas);
+        return GetTheoMeasMode((CPCDbasic_feature*)command, theo_or_meas);
     }
 
     /// <summary>
@@ -1078,22 +1078,22 @@ internal partial class Module1
 
     internal static unsafe int CountPlaneMaskedBits(CommandTypeJ* command, CBitVector* mask)
     {
-        return pdi((CPCDcommand*)command, mask);
+        return CountMaskedHits((CPCDcommand*)command, mask);
     }
 
     internal static unsafe int GetPlaneFeatureCount(CommandTypeJ* command)
     {
-        return oze((CPCDbasic_feature*)command);
+        return GetHitCount((CPCDbasic_feature*)command);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsPlaneEnabled(CommandTypeJ* command)
     {
-        return pdd((CPCDcommand*)command);
+        return HasChildren((CPCDcommand*)command);
     }
 
     /// <summary>
-    /// The result buffer is always returned. The fallback pcd reads from the command.
+    /// The result buffer is always returned. The fallback GetInstanceGuid reads from the command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadPlaneInstanceGuid(CommandTypeJ* command, PCDMISGuid* result)
     {
@@ -1101,19 +1101,19 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).InstanceGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            pcd((CPCDcommand*)command, result);
+            GetInstanceGuid((CPCDcommand*)command, result);
             returned = result;
         }
         return returned;
     }
 
     /// <summary>
-    /// The fallback kgs ignores the command.
+    /// The fallback GetCreationGuid ignores the command.
     /// </summary>
     internal static unsafe PCDMISGuid* ReadPlaneCreationGuid(CommandTypeJ* command, PCDMISGuid* result)
     {
@@ -1121,12 +1121,12 @@ internal partial class Module1
         if (GetIToolkitCommand((CPCDcommand*)command) != null)
         {
             Guid guid = ((CytaVik.Toolkit.IObjectDescription)GetIToolkitCommand((CPCDcommand*)command)).CreationGUID;
-            njw(result, guid);
+            SetGuid(result, guid);
             returned = result;
         }
         else
         {
-            kgs(result);
+            GetCreationGuid(result);
             returned = result;
         }
         return returned;
@@ -1138,22 +1138,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetPlaneLanguage(CommandTypeJ* command, int language)
     {
-        opj((CPCDAFPlaneContact*)command, language);
+        SetLanguage((CPCDAFPlaneContact*)command, language);
     }
 
     internal static unsafe void ComputePlaneMinMaxAverage(CommandTypeJ* command, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
-        opa((CPCDAFPlane*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
+        ComputeMinMaxAverage((CPCDAFPlane*)command, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
     internal static unsafe DTypeInfoObjectList* GetPlaneTypeInfoList(CommandTypeJ* command)
     {
-        return ooz((CPCDAFPlaneContact*)command);
+        return GetObjectList((CPCDAFPlaneContact*)command);
     }
 
     internal static unsafe int FindPlaneFormatIndex(CommandTypeJ* command, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
-        return ooy((CPCDAFPlane*)command, FormatInfo, dtype, typeindex);
+        return GetFormatInfo((CPCDAFPlane*)command, FormatInfo, dtype, typeindex);
     }
 
     /// <summary>

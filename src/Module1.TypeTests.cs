@@ -420,7 +420,7 @@ internal unsafe partial class Module1
 	}
 	internal static void ReleasePair(DTypeInfoListMap.CPair* d)
 	{
-		DestroyHandleWrapper((ATL.HandleWrapper*)d);
+		DisposeHandleWrapper((ATL.HandleWrapper*)d);
 	}
 	internal static DTypeInfoListMap.CAssoc* SetAssocKey(DTypeInfoListMap.CAssoc* d, char* key)
 	{

@@ -786,7 +786,7 @@ static internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe std.EmptyAllocator* AssignStdFk(std.EmptyAllocator* @this, std.EmptyAllocator* __unnamed0)
+    internal static unsafe std.EmptyAllocator* AssignEmptyAllocator(std.EmptyAllocator* @this, std.EmptyAllocator* __unnamed0)
     {
         return @this;
     }
@@ -1237,20 +1237,20 @@ static internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.AllocTag* ResetStdJp(std.AllocTag* @this)
+    internal static unsafe std.AllocTag* InitByteAllocator(std.AllocTag* @this)
     {
         return @this;
     }
 
-    internal static unsafe std.AllocTagHolder* AssignStdJq(std.AllocTagHolder* @this, std.AllocTag* __unnamed0)
+    internal static unsafe std.AllocTagHolder* InitAllocTagHolder(std.AllocTagHolder* @this, std.AllocTag* __unnamed0)
     {
         InitAllocTagHolder((std.AllocTagHolderBase*)@this);
         return @this;
     }
 
-    internal static unsafe std.ByteBase* AssignStdJr(std.AllocTagHolder* @this, std.ByteBase* os)
+    internal static unsafe std.ByteBase* GetByteBase(std.AllocTagHolder* @this, std.ByteBase* os)
     {
-        ResetStdJr(os);
+        InitByteBase(os);
         return os;
     }
 
@@ -1276,37 +1276,37 @@ static internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe std.VectorAllocator* AssignStdJxFromJy(std.VectorAllocator* @this, std.AllocatorBase* __unnamed0)
+    internal static unsafe std.VectorAllocator* InitVectorAllocator(std.VectorAllocator* @this, std.AllocatorBase* __unnamed0)
     {
         InitVectorAllocator((std.VectorAllocatorBase*)@this);
         return @this;
     }
 
-    internal static unsafe std.VectorBase* AssignStdJz(std.VectorAllocator* @this, std.VectorBase* @is)
+    internal static unsafe std.VectorBase* GetVectorBase(std.VectorAllocator* @this, std.VectorBase* @is)
     {
         InitVectorBase(@is);
         return @is;
     }
 
-    internal static unsafe std.StringAllocator* ResetStdKe(std.StringAllocator* @this)
+    internal static unsafe std.StringAllocator* InitStringAllocator(std.StringAllocator* @this)
     {
         return @this;
     }
 
-    internal static unsafe std.StringAllocatorHolder* AssignStdKfFromKe(std.StringAllocatorHolder* @this, std.StringAllocator* __unnamed0)
+    internal static unsafe std.StringAllocatorHolder* InitStringAllocatorHolder(std.StringAllocatorHolder* @this, std.StringAllocator* __unnamed0)
     {
         InitStringAllocatorHolder((std.StringAllocatorHolderBase*)@this);
         return @this;
     }
 
-    internal static unsafe std.StringBase* AssignStdKg(std.StringAllocatorHolder* @this, std.StringBase* os)
+    internal static unsafe std.StringBase* GetStringBase(std.StringAllocatorHolder* @this, std.StringBase* os)
     {
         InitStringBase(os);
         return os;
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
-    internal static unsafe std.NativeBlock16G* AssignStdGd(std.NativeBlock16G* @this, std.NativeBlock16G* _Other)
+    internal static unsafe std.NativeBlock16G* CopySharedConfigPtr(std.NativeBlock16G* @this, std.NativeBlock16G* _Other)
     {
         InitSharedConfig((std.SharedConfigBase*)@this);
         // The target is initialised before copying, so the copy never works on uninitialised
@@ -1315,9 +1315,9 @@ static internal partial class Module1
         return @this;
     }
 
-    internal static unsafe std.ByteBase* ResetStdJr(std.ByteBase* @this)
+    internal static unsafe std.ByteBase* InitByteBase(std.ByteBase* @this)
     {
-        ResetStdJp((std.AllocTag*)@this);
+        InitByteAllocator((std.AllocTag*)@this);
         return @this;
     }
 

@@ -78,7 +78,7 @@ static internal partial class Module1
     /// <summary>
     /// Copies the 16 bytes of a managed Guid into the host's GUID record.
     /// </summary>
-    internal static unsafe void njw(PCDMISGuid* o_pGuid, System.Guid i_Guid)
+    internal static unsafe void SetGuid(PCDMISGuid* o_pGuid, System.Guid i_Guid)
     {
         *(System.Guid*)o_pGuid = i_Guid;
     }
@@ -90,10 +90,5 @@ static internal partial class Module1
     {
         double* xyz = (double*)i_pPoint;
         return new CytaVik.Toolkit.MathTools.Point3(xyz[0], xyz[1], xyz[2]);
-    }
-
-    internal static unsafe CytaVik.Toolkit.MathTools.Point3 nji(CPoint3* i_pPoint)
-    {
-        return ToPoint3(i_pPoint);
     }
 }

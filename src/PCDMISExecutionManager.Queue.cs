@@ -20,7 +20,7 @@ internal partial class PCDMISExecutionManager
    {
       ReceiveQueueObject queueObject;
       Int32 lActiveFileIndex;
-      lActiveFileIndex = Module1.pbd(Module1.ols(m_pPartProgram));
+      lActiveFileIndex = Module1.GetActiveFileIndex(Module1.GetMachine(m_pPartProgram));
       m_ExecutionCount ++;
       queueObject = new ReceiveQueueObject(i_ExecutionType, m_ExecutionCount, i_Objects);
       queueObject.SetBaseCommand(i_BaseCommand);
@@ -41,7 +41,7 @@ internal partial class PCDMISExecutionManager
          }
       }
       m_ReceiveQueueArray[lActiveFileIndex - 1].Enqueue(queueObject);
-      return Module1.QueueMachineStep(Module1.ols(m_pPartProgram), m_ExecutionCount);
+      return Module1.QueueMachineStep(Module1.GetMachine(m_pPartProgram), m_ExecutionCount);
    }
    
    /// <summary>
@@ -56,9 +56,9 @@ internal partial class PCDMISExecutionManager
       CPoint3* pHits;
       ReceiveQueueObject queueObject;
       ExecutionCallbackDelegate callback;
-      lActiveFileIndex = Module1.pbd(Module1.ols(m_pPartProgram));
+      lActiveFileIndex = Module1.GetActiveFileIndex(Module1.GetMachine(m_pPartProgram));
       queueObject = m_ReceiveQueueArray[lActiveFileIndex - 1].Dequeue();
-      pHits = Module1.GetStepHits(Module1.ols(m_pPartProgram), &nHits);
+      pHits = Module1.GetStepHits(Module1.GetMachine(m_pPartProgram), &nHits);
       if (queueObject.CallbackIContactPoint != null)
       {
          for (Int32 i = 0; i < nHits; i ++)

@@ -103,7 +103,7 @@ internal partial class PCDMISExecutionManager : ToolkitManager, IExecutionManage
       YES,
    }
    
-   unsafe private void soo()
+   unsafe private void ReleasePartProgram()
    {
       m_pPartProgram = null;
    }
@@ -118,7 +118,7 @@ internal partial class PCDMISExecutionManager : ToolkitManager, IExecutionManage
       Int32 lActiveFileIndex;
       // This is a 1-based slot index, so 1 maps to element 0. A value outside 1..4 makes the list
       // indexer throw ArgumentOutOfRangeException.
-      lActiveFileIndex = Module1.paz(m_pPartProgram);
+      lActiveFileIndex = Module1.GetActiveFileIndex(m_pPartProgram);
       // Overwrites any callback already registered for this slot, so only the latest one is kept.
       m_ExecutionCallbackDelegate[lActiveFileIndex - 1] = i_ExecutionCallbackDelegate;
       m_ExecutionCallbackData[lActiveFileIndex - 1] = i_ExecutionData;
@@ -279,17 +279,17 @@ internal partial class PCDMISExecutionManager : ToolkitManager, IExecutionManage
    
    unsafe private void GetSimulatedCircleScanPath(ICircle i_Circle, CPoint3** o_pPnts, CPoint3** o_pVecs, Int32* o_nPnts, Double i_Pitch, Double i_PointDensity, Int32 part_or_machine)
    {
-      Module1.nge(m_pPartProgram, i_Circle, o_pPnts, o_pVecs, o_nPnts, i_Pitch, i_PointDensity, part_or_machine);
+      Module1.GetSimulatedCircleScanPath(m_pPartProgram, i_Circle, o_pPnts, o_pVecs, o_nPnts, i_Pitch, i_PointDensity, part_or_machine);
    }
    
    unsafe private void GetSimulatedDefinedScanPath(SerializableList<IPoint> i_Path, CPoint3** o_pPnts, CPoint3** o_pVecs, Int32* o_nPnts, Int32 part_or_machine)
    {
-      Module1.ngf(m_pPartProgram, i_Path, o_pPnts, o_pVecs, o_nPnts, part_or_machine);
+      Module1.GetSimulatedDefinedScanPath(m_pPartProgram, i_Path, o_pPnts, o_pVecs, o_nPnts, part_or_machine);
    }
    
    private double GetCircleScanAngle(ICircle i_Circle)
    {
-      return Module1.ngd(i_Circle);
+      return Module1.GetCircleScanAngle(i_Circle);
    }
    
    public virtual unsafe void ExecuteDone(DataStore* i_DataStore)
@@ -297,8 +297,8 @@ internal partial class PCDMISExecutionManager : ToolkitManager, IExecutionManage
       // The Count check comes first because Peek throws on an empty queue. An entry is removed
       // only when the front entry's count matches the finished one. A completion that belongs to
       // another request leaves the queue unchanged.
-      if ((m_ReceiveQueueArray[Module1.pbd(Module1.ols(m_pPartProgram)) - 1].Count > 0) && 
-         (m_ReceiveQueueArray[Module1.pbd(Module1.ols(m_pPartProgram)) - 1].Peek().ExecutionCount == Module1.nfo(i_DataStore)))
+      if ((m_ReceiveQueueArray[Module1.GetActiveFileIndex(Module1.GetMachine(m_pPartProgram)) - 1].Count > 0) && 
+         (m_ReceiveQueueArray[Module1.GetActiveFileIndex(Module1.GetMachine(m_pPartProgram)) - 1].Peek().ExecutionCount == Module1.GetExecutionCount(i_DataStore)))
          Dequeue();
    }
    
@@ -333,7 +333,7 @@ internal partial class PCDMISExecutionManager : ToolkitManager, IExecutionManage
    
    public virtual unsafe void GoDCCMode()
    {
-      Module1.pir(Module1.ols(m_pPartProgram), 0);
+      Module1.SetManualMode(Module1.GetMachine(m_pPartProgram), 0);
    }
    
    public virtual void DCCMeasurePoint(IPoint i_Target, Double i_MoveSpeed,
@@ -390,7 +390,7 @@ internal partial class PCDMISExecutionManager : ToolkitManager, IExecutionManage
       // Clears the pointer only when called through Dispose(), not from a finalizer path.
       if (A_0)
       {
-         soo();
+         ReleasePartProgram();
       }
    }
    

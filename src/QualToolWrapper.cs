@@ -22,7 +22,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            return Module1.nji(Module1.omg(m_pToolData, m_pPartProgram));
+            return Module1.ToPoint3(Module1.GetCenter(m_pToolData, m_pPartProgram));
         }
     }
 
@@ -38,13 +38,13 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            return Module1.ome(m_pToolData, m_pPartProgram);
+            return Module1.GetDiameter(m_pToolData, m_pPartProgram);
         }
         // Writes the diameter into the native tool data. MeasDiameter follows, since it reads
         // TheoDiameter.
         set
         {
-            Module1.omd(m_pToolData, m_pPartProgram, value);
+            Module1.SetDiameter(m_pToolData, m_pPartProgram, value);
         }
     }
 
@@ -96,7 +96,7 @@ internal unsafe class QualToolWrapper : ISphere
     {
         get
         {
-            return Module1.nji(Module1.omc(m_pToolData, m_pPartProgram));
+            return Module1.ToPoint3(Module1.GetShankVector(m_pToolData, m_pPartProgram));
         }
     }
 

@@ -22,13 +22,13 @@ internal partial class SummaryViewerHelper
 
    /// <summary>
    /// The current command's list becomes a copy of the host library's list for the command type,
-   /// which this helper owns (stz releases it); the list of the previous type is released first.
+   /// which this helper owns (ReleaseResources releases it); the list of the previous type is released first.
    /// </summary>
    private unsafe void FillCurrentCmdDTypeInfoList(Int32 i_Type)
    {
       if (m_CurrentCmdDTypeInfoList != null)
       {
-         Module1.niq(m_CurrentCmdDTypeInfoList, 1u);
+         Module1.DeleteDTypeInfoObjectList(m_CurrentCmdDTypeInfoList, 1u);
       }
       m_CurrentCmdDTypeInfoList = Module1.CopyDTypeInfoObjectList(Module1.GetObjectInfoList(Module1.GetDTypeInformationLibrary(), i_Type));
    }

@@ -7,7 +7,7 @@ using CytaVik.PCDMIS;
 internal partial class SummaryViewerHelper : IPCDMISSummaryViewerHelper, IDisposable
 {
    /// <summary>
-   /// Released in stz and then set to null, so readers must handle null.
+   /// Released in ReleaseResources and then set to null, so readers must handle null.
    /// </summary>
    private unsafe DTypeInfoObjectList* m_CurrentCmdDTypeInfoList;
    private Int32 m_CurrentCmdType;
@@ -23,15 +23,15 @@ internal partial class SummaryViewerHelper : IPCDMISSummaryViewerHelper, IDispos
       m_WasRegistered = false;
    }
    
-   unsafe private void stz()
+   unsafe private void ReleaseResources()
    {
-      // Module1.niq is called only for a non-null list. The field is nulled afterwards either way,
+      // Module1.DeleteDTypeInfoObjectList is called only for a non-null list. The field is nulled afterwards either way,
       // so a second call does nothing.
       if (m_CurrentCmdDTypeInfoList != null)
       {
          void* lvTemp;
          DTypeInfoObjectList* legacyPtrTemp2;
-         lvTemp = (legacyPtrTemp2 = m_CurrentCmdDTypeInfoList) != null ? Module1.niq(legacyPtrTemp2, (uint)1) : null;
+         lvTemp = (legacyPtrTemp2 = m_CurrentCmdDTypeInfoList) != null ? Module1.DeleteDTypeInfoObjectList(legacyPtrTemp2, (uint)1) : null;
       }
       m_CurrentCmdDTypeInfoList = null;
       // The part program is not owned here; only the reference is dropped.
@@ -68,7 +68,7 @@ internal partial class SummaryViewerHelper : IPCDMISSummaryViewerHelper, IDispos
    {
       if (A_0)
       {
-         stz();
+         ReleaseResources();
       }
    }
    

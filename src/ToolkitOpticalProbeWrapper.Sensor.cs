@@ -18,7 +18,7 @@ partial class ToolkitOpticalProbeWrapper
         {
             if (i != (int)Index.CALIBRATED_INDEX)
             {
-                Module1.olt(m_pLoadProbe, i, 0.0);
+                Module1.SetParameter(m_pLoadProbe, i, 0.0);
             }
         }
         m_bMultiAxisStuffComputed = false;

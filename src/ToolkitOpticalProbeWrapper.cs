@@ -164,12 +164,12 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         get
         {
             CheckCalibratedAndValid();
-            return Module1.olu(m_pLoadProbe, (int) Index.ALPHA_INDEX);
+            return Module1.GetParameter(m_pLoadProbe, (int) Index.ALPHA_INDEX);
         }
         set
         {
             CheckWritableAndValid();
-            Module1.olt(m_pLoadProbe, (int) Index.ALPHA_INDEX, (double)value);
+            Module1.SetParameter(m_pLoadProbe, (int) Index.ALPHA_INDEX, (double)value);
         }
     }
     public virtual unsafe double Eta_T
@@ -177,12 +177,12 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         get
         {
             CheckCalibratedAndValid();
-            return Module1.olu(m_pLoadProbe, (int) Index.ETA_T_INDEX);
+            return Module1.GetParameter(m_pLoadProbe, (int) Index.ETA_T_INDEX);
         }
         set
         {
             CheckWritableAndValid();
-            Module1.olt(m_pLoadProbe, (int) Index.ETA_T_INDEX, (double)value);
+            Module1.SetParameter(m_pLoadProbe, (int) Index.ETA_T_INDEX, (double)value);
         }
     }
     public virtual unsafe double DeltaL_T
@@ -190,12 +190,12 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         get
         {
             CheckCalibratedAndValid();
-            return Module1.olu(m_pLoadProbe, (int) Index.DELTAL_T_INDEX);
+            return Module1.GetParameter(m_pLoadProbe, (int) Index.DELTAL_T_INDEX);
         }
         set
         {
             CheckWritableAndValid();
-            Module1.olt(m_pLoadProbe, (int) Index.DELTAL_T_INDEX, (double)value);
+            Module1.SetParameter(m_pLoadProbe, (int) Index.DELTAL_T_INDEX, (double)value);
         }
     }
     public virtual unsafe double L_T
@@ -203,12 +203,12 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         get
         {
             CheckCalibratedAndValid();
-            return Module1.olu(m_pLoadProbe, (int) Index.L_T_INDEX);
+            return Module1.GetParameter(m_pLoadProbe, (int) Index.L_T_INDEX);
         }
         set
         {
             CheckWritableAndValid();
-            Module1.olt(m_pLoadProbe, (int) Index.L_T_INDEX, (double)value);
+            Module1.SetParameter(m_pLoadProbe, (int) Index.L_T_INDEX, (double)value);
         }
     }
     public virtual unsafe double w_01
@@ -216,12 +216,12 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         get
         {
             CheckCalibratedAndValid();
-            return Module1.olu(m_pLoadProbe, (int) Index.W_01_INDEX);
+            return Module1.GetParameter(m_pLoadProbe, (int) Index.W_01_INDEX);
         }
         set
         {
             CheckWritableAndValid();
-            Module1.olt(m_pLoadProbe, (int) Index.W_01_INDEX, (double)value);
+            Module1.SetParameter(m_pLoadProbe, (int) Index.W_01_INDEX, (double)value);
         }
     }
     public virtual unsafe double w_02
@@ -229,12 +229,12 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         get
         {
             CheckCalibratedAndValid();
-            return Module1.olu(m_pLoadProbe, (int) Index.W_02_INDEX);
+            return Module1.GetParameter(m_pLoadProbe, (int) Index.W_02_INDEX);
         }
         set
         {
             CheckWritableAndValid();
-            Module1.olt(m_pLoadProbe, (int) Index.W_02_INDEX, (double)value);
+            Module1.SetParameter(m_pLoadProbe, (int) Index.W_02_INDEX, (double)value);
         }
     }
     public virtual unsafe double Deltaw_1
@@ -242,12 +242,12 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         get
         {
             CheckCalibratedAndValid();
-            return Module1.olu(m_pLoadProbe, (int) Index.DELTAW_1_INDEX);
+            return Module1.GetParameter(m_pLoadProbe, (int) Index.DELTAW_1_INDEX);
         }
         set
         {
             CheckWritableAndValid();
-            Module1.olt(m_pLoadProbe, (int) Index.DELTAW_1_INDEX, (double)value);
+            Module1.SetParameter(m_pLoadProbe, (int) Index.DELTAW_1_INDEX, (double)value);
         }
     }
     public virtual unsafe double Deltaw_2
@@ -255,12 +255,12 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         get
         {
             CheckCalibratedAndValid();
-            return Module1.olu(m_pLoadProbe, (int) Index.DELTAW_2_INDEX);
+            return Module1.GetParameter(m_pLoadProbe, (int) Index.DELTAW_2_INDEX);
         }
         set
         {
             CheckWritableAndValid();
-            Module1.olt(m_pLoadProbe, (int) Index.DELTAW_2_INDEX, (double)value);
+            Module1.SetParameter(m_pLoadProbe, (int) Index.DELTAW_2_INDEX, (double)value);
         }
     }
     public virtual unsafe double MinRange
@@ -269,15 +269,15 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         {
             // Unlike the other getters, the range is worked out from the probe subtype and needs
             // no validity or calibration check. With no sub-probe data it falls through to 0.0.
-            if (Module1.oma(m_pLoadProbe) != null)
+            if (Module1.GetProbeProps(m_pLoadProbe) != null)
             {
                 // The focus subtype is tested first, so it wins when the laser-stylus bit is also
                 // set.
-                if ((Module1.olz(Module1.oma(m_pLoadProbe), 0) & (int)opt_prop_constants.PROB_SUBTYPE_OPTFOCUS) != 0)
+                if ((Module1.GetSubType(Module1.GetProbeProps(m_pLoadProbe), 0) & (int)opt_prop_constants.PROB_SUBTYPE_OPTFOCUS) != 0)
                 {
                     return -5.0;
                 }
-                if ((Module1.oly(Module1.oma(m_pLoadProbe)) & (int)prob_prop_constants.PROB_LASER_STYLI_BIT) != 0)
+                if ((Module1.GetProperties(Module1.GetProbeProps(m_pLoadProbe)) & (int)prob_prop_constants.PROB_LASER_STYLI_BIT) != 0)
                 {
                     // For example, a stylus length of 10 gives a minimum of -8.
                     return 2.0 - LaserStylusLength();
@@ -290,7 +290,7 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         set
         {
             CheckWritableAndValid();
-            Module1.olt(m_pLoadProbe, (int) Index.MINRANGE_INDEX, (double)value);
+            Module1.SetParameter(m_pLoadProbe, (int) Index.MINRANGE_INDEX, (double)value);
         }
     }
 
@@ -299,13 +299,13 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         get
         {
 
-            if (Module1.oma(m_pLoadProbe) != null)
+            if (Module1.GetProbeProps(m_pLoadProbe) != null)
             {
-                if ((Module1.olz(Module1.oma(m_pLoadProbe), 0) & (int)opt_prop_constants.PROB_SUBTYPE_OPTFOCUS) != 0)
+                if ((Module1.GetSubType(Module1.GetProbeProps(m_pLoadProbe), 0) & (int)opt_prop_constants.PROB_SUBTYPE_OPTFOCUS) != 0)
                 {
                     return 5.0;
                 }
-                if ((Module1.oly(Module1.oma(m_pLoadProbe)) & (int)prob_prop_constants.PROB_LASER_STYLI_BIT) != 0)
+                if ((Module1.GetProperties(Module1.GetProbeProps(m_pLoadProbe)) & (int)prob_prop_constants.PROB_LASER_STYLI_BIT) != 0)
                 {
                     // With a stylus length of 10 this gives 22, so the laser range is 30 wide
                     // whatever the stylus length.
@@ -317,7 +317,7 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         set
         {
             CheckWritableAndValid();
-            Module1.olt(m_pLoadProbe, (int) Index.MAXRANGE_INDEX, (double)value);
+            Module1.SetParameter(m_pLoadProbe, (int) Index.MAXRANGE_INDEX, (double)value);
         }
     }
     public virtual unsafe bool CalibratedState
@@ -326,7 +326,7 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
         {
             CheckValid();
             // A stored 0 means calibrated; any other value, including -1, reads as not calibrated.
-            return (Module1.olu(m_pLoadProbe, (int) Index.CALIBRATED_INDEX) == 0);
+            return (Module1.GetParameter(m_pLoadProbe, (int) Index.CALIBRATED_INDEX) == 0);
 
         }
         set
@@ -336,11 +336,11 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
             // The setter writes only 0 (calibrated) or -1 (not calibrated).
             if (value == true)
             {
-                Module1.olt(m_pLoadProbe, (int) Index.CALIBRATED_INDEX, (double) 0);
+                Module1.SetParameter(m_pLoadProbe, (int) Index.CALIBRATED_INDEX, (double) 0);
             }
             else
             {
-                Module1.olt(m_pLoadProbe, (int) Index.CALIBRATED_INDEX, (double) -1);
+                Module1.SetParameter(m_pLoadProbe, (int) Index.CALIBRATED_INDEX, (double) -1);
             }
 
         }

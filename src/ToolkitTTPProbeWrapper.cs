@@ -74,7 +74,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            return Module1.olu(m_pLoadProbe, 0);
+            return Module1.GetParameter(m_pLoadProbe, 0);
         }
         set
         {
@@ -88,7 +88,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            Module1.olt(m_pLoadProbe, 0, value);
+            Module1.SetParameter(m_pLoadProbe, 0, value);
         }
     }
 
@@ -104,7 +104,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            return Module1.olu(m_pLoadProbe, 1);
+            return Module1.GetParameter(m_pLoadProbe, 1);
         }
         set
         {
@@ -116,7 +116,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            Module1.olt(m_pLoadProbe, 1, value);
+            Module1.SetParameter(m_pLoadProbe, 1, value);
         }
     }
 
@@ -132,7 +132,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            return Module1.olu(m_pLoadProbe, 2);
+            return Module1.GetParameter(m_pLoadProbe, 2);
         }
         set
         {
@@ -144,7 +144,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            Module1.olt(m_pLoadProbe, 2, value);
+            Module1.SetParameter(m_pLoadProbe, 2, value);
         }
     }
 
@@ -160,7 +160,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            return Module1.olu(m_pLoadProbe, 3);
+            return Module1.GetParameter(m_pLoadProbe, 3);
         }
         set
         {
@@ -172,7 +172,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            Module1.olt(m_pLoadProbe, 3, value);
+            Module1.SetParameter(m_pLoadProbe, 3, value);
         }
     }
 
@@ -188,7 +188,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            return Module1.olu(m_pLoadProbe, 4);
+            return Module1.GetParameter(m_pLoadProbe, 4);
         }
         set
         {
@@ -200,7 +200,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            Module1.olt(m_pLoadProbe, 4, value);
+            Module1.SetParameter(m_pLoadProbe, 4, value);
         }
     }
 
@@ -216,7 +216,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             int num;
             // Slot 5 holds 0.0 when calibrated. The test is exact equality, so any other value
             // means not calibrated: the -1.0 written below, and also something like 1e-12.
-            if (Module1.olu(m_pLoadProbe, 5) == 0.0)
+            if (Module1.GetParameter(m_pLoadProbe, 5) == 0.0)
             {
                 num = 1;
             }
@@ -240,11 +240,11 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             // Only 0.0 and -1.0 are ever written here, which matches the exact test in the getter.
             if (value)
             {
-                Module1.olt(m_pLoadProbe, 5, 0.0);
+                Module1.SetParameter(m_pLoadProbe, 5, 0.0);
             }
             else
             {
-                Module1.olt(m_pLoadProbe, 5, -1.0);
+                Module1.SetParameter(m_pLoadProbe, 5, -1.0);
             }
         }
     }

@@ -13,13 +13,13 @@ namespace ATL
         [SpecialName]
         public static unsafe void Release(HandleWrapper* target)
         {
-            Module1.oih(target);
+            Module1.DisposeHandleWrapper(target);
         }
 
         [SpecialName]
         public static unsafe void CopyFrom(HandleWrapper* target, HandleWrapper* source)
         {
-            Module1.ohz(target, source);
+            Module1.CopyHandleWrapper(target, source);
         }
 
         private long _handle;

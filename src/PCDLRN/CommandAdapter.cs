@@ -89,9 +89,9 @@ namespace PCDLRN
 			switch (i_Key)
 			{
 				case "InstanceGUID":
-					return *(Guid*)Module1.pcd(m_pPCDMISCommand, &guid);
+					return *(Guid*)Module1.GetInstanceGuid(m_pPCDMISCommand, &guid);
 				case "CreationGUID":
-					return *(Guid*)Module1.kgs(&guid);
+					return *(Guid*)Module1.GetCreationGuid(&guid);
 				case "PCDMISType":
 					return (int)Module1.GetCommandType(m_pPCDMISCommand);
 				case "CanBeUnmarked":

@@ -48,9 +48,8 @@ namespace PCDLRN
 			CreateAdapter();
 			m_CommandManager = i_CmdMgr;
 			m_ParentCommand = null;
-			var tkf = ToolkitFactory.GetInstance();
 			// Holds keys and values written before a native command exists.
-			m_TempDictionary = tkf.CreateIDataDictionary("Generic");
+			m_TempDictionary = ToolkitFactory.GetInstance().CreateIDataDictionary("Generic");
 			m_pPartProgram = null;
 			m_bTrueLegacy = false;
 			if ((IntPtr)m_PCDMISCommand != IntPtr.Zero)

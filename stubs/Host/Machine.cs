@@ -28,7 +28,7 @@ public static unsafe class HostMachine
     /// </summary>
     public static int Run(CPCDpart_program* i_pPartProgram)
     {
-        CPCDmachine* machine = Module1.ols(i_pPartProgram);
+        CPCDmachine* machine = Module1.GetMachine(i_pPartProgram);
         int steps = 0;
         while (machine->m_ManualMode == 0 && machine->m_pFirstStep != null)
         {
@@ -47,8 +47,8 @@ public static unsafe class HostMachine
                     machine->m_Position[c] = target[c];
                 }
                 machine->m_TableAngle = step->m_pTableAngles[i];
-                Module1.ojl(&step->m_pHits[2 * i], &step->m_pTargets[2 * i]);
-                Module1.ojl(&step->m_pHits[2 * i + 1], &step->m_pTargets[2 * i + 1]);
+                Module1.CopyPoint3(&step->m_pHits[2 * i], &step->m_pTargets[2 * i]);
+                Module1.CopyPoint3(&step->m_pHits[2 * i + 1], &step->m_pTargets[2 * i + 1]);
             }
             IPartProgramManager manager = Module1.GetIPartProgramManager(i_pPartProgram);
             machine->m_pDoneStep = step;
@@ -63,16 +63,16 @@ public static unsafe class HostMachine
     /// <summary>The operator switches the machine between manual and DCC mode.</summary>
     public static void SetManualMode(CPCDpart_program* i_pPartProgram, bool i_bManual)
     {
-        Module1.pir(Module1.ols(i_pPartProgram), i_bManual ? 1 : 0);
+        Module1.SetManualMode(Module1.GetMachine(i_pPartProgram), i_bManual ? 1 : 0);
     }
 
     public static bool IsManualMode(CPCDpart_program* i_pPartProgram)
     {
-        return Module1.ols(i_pPartProgram)->m_ManualMode != 0;
+        return Module1.GetMachine(i_pPartProgram)->m_ManualMode != 0;
     }
 
     public static double TableAngle(CPCDpart_program* i_pPartProgram)
     {
-        return Module1.ols(i_pPartProgram)->m_TableAngle;
+        return Module1.GetMachine(i_pPartProgram)->m_TableAngle;
     }
 }

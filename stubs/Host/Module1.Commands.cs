@@ -28,37 +28,12 @@ static internal unsafe partial class Module1
         HostCommand.Of(i_pDimension).MeasuredFeatures[2] = (long)i_pFeature;
     }
 
-    internal static void peb(CPCDbasic_dimension* i_pDimension, CPCDcommand* i_pFeature)
-    {
-        setNominalFeature(i_pDimension, i_pFeature);
-    }
-
-    internal static void pea(CPCDbasic_dimension* i_pDimension, CPCDcommand* i_pFeature)
-    {
-        setFeat1Measured(i_pDimension, i_pFeature);
-    }
-
-    internal static void pdz(CPCDbasic_dimension* i_pDimension, CPCDcommand* i_pFeature)
-    {
-        setFeat2Measured(i_pDimension, i_pFeature);
-    }
-
-    internal static void pdy(CPCDbasic_dimension* i_pDimension, CPCDcommand* i_pFeature)
-    {
-        setFeat3Measured(i_pDimension, i_pFeature);
-    }
-
     // ---- CPCDcommand ----
 
     /// <summary>Marks the command hidden or visible.</summary>
     internal static void set_HiddenCommand(CPCDcommand* i_pCommand, bool i_bHidden)
     {
         HostCommand.Of(i_pCommand).Hidden = i_bHidden;
-    }
-
-    internal static void pdx(CPCDcommand* i_pCommand, bool i_bHidden)
-    {
-        set_HiddenCommand(i_pCommand, i_bHidden);
     }
 
     /// <summary>The command's type; a plain command when the host has none.</summary>

@@ -20,12 +20,6 @@ static internal unsafe partial class Module1
         }
     }
 
-    // std::_Xbad_alloc: the same failure as ojv.
-    internal static void ThrowBadAlloc()
-    {
-        ojv();
-    }
-
     internal static void* memcpy(void* destination, void* source, ulong count)
     {
         Buffer.MemoryCopy(source, destination, (long)count, (long)count);

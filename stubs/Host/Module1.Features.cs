@@ -146,7 +146,7 @@ static internal unsafe partial class Module1
     }
 
     /// <summary>The number of the command's hits whose bit is set in the mask.</summary>
-    internal static int pdi(CPCDcommand* i_pCommand, CBitVector* mask)
+    internal static int CountMaskedHits(CPCDcommand* i_pCommand, CBitVector* mask)
     {
         HostCommand command = HostCommand.Find(i_pCommand);
         System.Collections.BitArray bits;
@@ -166,42 +166,42 @@ static internal unsafe partial class Module1
     }
 
     /// <summary>True when the command has child commands.</summary>
-    internal static bool pdd(CPCDcommand* i_pCommand)
+    internal static bool HasChildren(CPCDcommand* i_pCommand)
     {
         HostCommand command = HostCommand.Find(i_pCommand);
         return command != null && command.Children.Count > 0;
     }
 
     /// <summary>Writes the command's own instance GUID.</summary>
-    internal static PCDMISGuid* pcd(CPCDcommand* i_pCommand, PCDMISGuid* o_pGuid)
+    internal static PCDMISGuid* GetInstanceGuid(CPCDcommand* i_pCommand, PCDMISGuid* o_pGuid)
     {
-        njw(o_pGuid, HostCommand.Of(i_pCommand).InstanceGuid);
+        SetGuid(o_pGuid, HostCommand.Of(i_pCommand).InstanceGuid);
         return o_pGuid;
     }
 
     /// <summary>The creation GUID of a command made natively: it has none, so the null GUID.</summary>
-    internal static PCDMISGuid* kgs(PCDMISGuid* o_pGuid)
+    internal static PCDMISGuid* GetCreationGuid(PCDMISGuid* o_pGuid)
     {
-        njw(o_pGuid, Guid.Empty);
+        SetGuid(o_pGuid, Guid.Empty);
         return o_pGuid;
     }
 
-    internal static uint pcm(CPCDcommand* i_pCommand)
+    internal static uint GetHitCount(CPCDcommand* i_pCommand)
     {
         return (uint)HostHitCount(i_pCommand);
     }
 
-    internal static D_TYPES.D_TYPE2* pcs(CPCDcommand* i_pCommand, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDcommand* i_pCommand, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pCommand, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static int pdk(CPCDcommand* i_pCommand, int theo_or_meas)
+    internal static int GetTheoMeasMode(CPCDcommand* i_pCommand, int theo_or_meas)
     {
         return HostTheoMeasMode(i_pCommand, theo_or_meas);
     }
 
-    internal static void pdg(CPCDcommand* i_pCommand, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
+    internal static void ComputeMinMaxAverage(CPCDcommand* i_pCommand, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         HostMeasureStats(i_pCommand, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
@@ -209,17 +209,17 @@ static internal unsafe partial class Module1
     // ---- CPCDbasic_feature, CPCDcircle_feature ----
 
     /// <summary>The number of the feature's hits.</summary>
-    internal static int oze(CPCDbasic_feature* i_pFeature)
+    internal static int GetHitCount(CPCDbasic_feature* i_pFeature)
     {
         return HostHitCount(i_pFeature);
     }
 
-    internal static int knd(CPCDcircle_feature* i_pFeature)
+    internal static int GetHitCount(CPCDcircle_feature* i_pFeature)
     {
         return HostHitCount(i_pFeature);
     }
 
-    internal static void oxn(CPCDcircle_feature* i_pFeature, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
+    internal static void ComputeMinMaxAverage(CPCDcircle_feature* i_pFeature, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         HostMeasureStats(i_pFeature, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
@@ -227,119 +227,119 @@ static internal unsafe partial class Module1
     // ---- CPCDrecall_align ----
 
     /// <summary>The recall alignment's measured mode.</summary>
-    internal static int pbn(CPCDrecall_align* i_pAlign)
+    internal static int GetMeasuredMode(CPCDrecall_align* i_pAlign)
     {
         HostCommand command = HostCommand.Find(i_pAlign);
         return command != null ? command.RecallMode : 0;
     }
 
-    internal static void pai(CPCDrecall_align* i_pAlign, int language)
+    internal static void SetLanguage(CPCDrecall_align* i_pAlign, int language)
     {
         HostSetLanguage(i_pAlign, language);
     }
 
-    internal static int pab(CPCDrecall_align* i_pAlign, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
+    internal static int GetFormatInfo(CPCDrecall_align* i_pAlign, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
         return HostFormatInfo(i_pAlign, FormatInfo, dtype, typeindex);
     }
 
-    internal static D_TYPES.D_TYPE2* ozz(CPCDrecall_align* i_pAlign, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDrecall_align* i_pAlign, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pAlign, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static D_TYPES.D_TYPE2* ozy(CPCDrecall_align* i_pAlign, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleState(CPCDrecall_align* i_pAlign, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pAlign, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static int ozq(CPCDrecall_align* i_pAlign, int step_number, int mode)
+    internal static int RunStep(CPCDrecall_align* i_pAlign, int step_number, int mode)
     {
         return HostRunStep(i_pAlign, step_number, mode);
     }
 
     // ---- CPCDAFLine, CPCDAFLineContact ----
 
-    internal static void ozc(CPCDAFLineContact* i_pContact, int language)
+    internal static void SetLanguage(CPCDAFLineContact* i_pContact, int language)
     {
         HostSetLanguage(i_pContact, language);
     }
 
-    internal static void oyt(CPCDAFLine* i_pLine, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
+    internal static void ComputeMinMaxAverage(CPCDAFLine* i_pLine, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         HostMeasureStats(i_pLine, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
-    internal static DTypeInfoObjectList* oys(CPCDAFLineContact* i_pContact)
+    internal static DTypeInfoObjectList* GetObjectList(CPCDAFLineContact* i_pContact)
     {
         return HostObjectList(i_pContact);
     }
 
-    internal static int oyr(CPCDAFLine* i_pLine, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
+    internal static int GetFormatInfo(CPCDAFLine* i_pLine, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
         return HostFormatInfo(i_pLine, FormatInfo, dtype, typeindex);
     }
 
-    internal static D_TYPES.D_TYPE2* oyq(CPCDAFLineContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDAFLineContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static D_TYPES.D_TYPE2* oyp(CPCDAFLineContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleState(CPCDAFLineContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static int oyg(CPCDAFLineContact* i_pContact, int step_number, int mode)
+    internal static int RunStep(CPCDAFLineContact* i_pContact, int step_number, int mode)
     {
         return HostRunStep(i_pContact, step_number, mode);
     }
 
-    internal static int oye(CPCDAFLineContact* i_pContact, int theo_or_meas)
+    internal static int GetTheoMeasMode(CPCDAFLineContact* i_pContact, int theo_or_meas)
     {
         return HostTheoMeasMode(i_pContact, theo_or_meas);
     }
 
     // ---- CPCDAFCircle, CPCDAFCircleContact ----
 
-    internal static void oxw(CPCDAFCircleContact* i_pContact, int language)
+    internal static void SetLanguage(CPCDAFCircleContact* i_pContact, int language)
     {
         HostSetLanguage(i_pContact, language);
     }
 
-    internal static DTypeInfoObjectList* oxm(CPCDAFCircleContact* i_pContact)
+    internal static DTypeInfoObjectList* GetObjectList(CPCDAFCircleContact* i_pContact)
     {
         return HostObjectList(i_pContact);
     }
 
-    internal static int oxl(CPCDAFCircle* i_pCircle, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
+    internal static int GetFormatInfo(CPCDAFCircle* i_pCircle, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
         return HostFormatInfo(i_pCircle, FormatInfo, dtype, typeindex);
     }
 
-    internal static D_TYPES.D_TYPE2* oxk(CPCDAFCircleContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDAFCircleContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static D_TYPES.D_TYPE2* oxj(CPCDAFCircleContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleState(CPCDAFCircleContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static int oxa(CPCDAFCircleContact* i_pContact, int step_number, int mode)
+    internal static int RunStep(CPCDAFCircleContact* i_pContact, int step_number, int mode)
     {
         return HostRunStep(i_pContact, step_number, mode);
     }
 
-    internal static int owy(CPCDAFCircleContact* i_pContact, int theo_or_meas)
+    internal static int GetTheoMeasMode(CPCDAFCircleContact* i_pContact, int theo_or_meas)
     {
         return HostTheoMeasMode(i_pContact, theo_or_meas);
     }
 
     // ---- CPCDAFPlaneContact ----
 
-    internal static void pbs(CPCDAFPlaneContact* i_pContact, int mode, bool bExternalCallToGenerateHits)
+    internal static void GenerateHits(CPCDAFPlaneContact* i_pContact, int mode, bool bExternalCallToGenerateHits)
     {
         HostGenerateHits(i_pContact, mode, bExternalCallToGenerateHits);
     }

@@ -11,7 +11,7 @@ static internal unsafe partial class Module1
     internal static readonly Dictionary<long, int> s_ActiveFileIndices = new Dictionary<long, int>();
 
     /// <summary>The machine of the part program; the host makes it with the part program.</summary>
-    internal static CPCDmachine* ols(CPCDpart_program* i_pPartProgram)
+    internal static CPCDmachine* GetMachine(CPCDpart_program* i_pPartProgram)
     {
         IntPtr machine;
         lock (s_Machines)
@@ -79,8 +79,8 @@ static internal unsafe partial class Module1
         free(i_pStep->m_pTableAngles);
         i_pStep->m_pTargets = targets;
         i_pStep->m_pTableAngles = angles;
-        ojl(&i_pStep->m_pTargets[2 * n - 2], i_pPoint);
-        ojl(&i_pStep->m_pTargets[2 * n - 1], i_pVector);
+        CopyPoint3(&i_pStep->m_pTargets[2 * n - 2], i_pPoint);
+        CopyPoint3(&i_pStep->m_pTargets[2 * n - 1], i_pVector);
         i_pStep->m_pTableAngles[n - 1] = i_TableAngle;
         i_pStep->m_nTargets = n;
     }
@@ -105,7 +105,7 @@ static internal unsafe partial class Module1
     }
 
     /// <summary>The part program's active file, 1-based; a part program opens as file 1.</summary>
-    internal static int paz(CPCDpart_program* i_pPartProgram)
+    internal static int GetActiveFileIndex(CPCDpart_program* i_pPartProgram)
     {
         int index;
         if (!s_ActiveFileIndices.TryGetValue((long)i_pPartProgram, out index))
@@ -116,19 +116,19 @@ static internal unsafe partial class Module1
     }
 
     /// <summary>The active file of the machine's part program.</summary>
-    internal static int pbd(CPCDmachine* i_pMachine)
+    internal static int GetActiveFileIndex(CPCDmachine* i_pMachine)
     {
-        return paz(i_pMachine->m_pPartProgram);
+        return GetActiveFileIndex(i_pMachine->m_pPartProgram);
     }
 
     /// <summary>Sets the machine's mode: 0 DCC, else manual.</summary>
-    internal static void pir(CPCDmachine* i_pMachine, int i_ManualMode)
+    internal static void SetManualMode(CPCDmachine* i_pMachine, int i_ManualMode)
     {
         i_pMachine->m_ManualMode = i_ManualMode;
     }
 
     /// <summary>The execution count of the step that the data store finished.</summary>
-    internal static int nfo(DataStore* i_pDataStore)
+    internal static int GetExecutionCount(DataStore* i_pDataStore)
     {
         return i_pDataStore->m_ExecutionCount;
     }

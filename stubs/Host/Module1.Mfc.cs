@@ -10,7 +10,7 @@ static internal unsafe partial class Module1
     // A CString (ATL.HandleWrapper) holds at +0 a pointer to its null-terminated UTF-16 text, taken
     // with Marshal.AllocHGlobal; a zero pointer is the empty string.
 
-    // The CString destructor (also reached as oih, ReleaseHandleWrapper, DestroyHandleWrapper).
+    // The CString destructor.
     internal static void DisposeHandleWrapper(HandleWrapper* @this)
     {
         IntPtr text = new IntPtr(*(long*)@this);
@@ -19,21 +19,6 @@ static internal unsafe partial class Module1
             Marshal.FreeHGlobal(text);
         }
         *(long*)@this = 0;
-    }
-
-    internal static void ReleaseHandleWrapper(HandleWrapper* @this)
-    {
-        DisposeHandleWrapper(@this);
-    }
-
-    internal static void DestroyHandleWrapper(HandleWrapper* @this)
-    {
-        DisposeHandleWrapper(@this);
-    }
-
-    internal static void oih(HandleWrapper* @this)
-    {
-        DisposeHandleWrapper(@this);
     }
 
     // CString(const wchar_t*): the text is copied; null gives the empty string.
@@ -56,7 +41,7 @@ static internal unsafe partial class Module1
     }
 
     // The CString copy constructor: the new CString gets its own copy of the source text.
-    internal static HandleWrapper* ohz(HandleWrapper* @this, HandleWrapper* source)
+    internal static HandleWrapper* CopyHandleWrapper(HandleWrapper* @this, HandleWrapper* source)
     {
         return ConstructHandleWrapper(@this, GetStringData((SimpleString*)source));
     }

@@ -31,267 +31,267 @@ static internal unsafe partial class Module1
 
     // ---- CPCDcommand, CPCDbasic_feature, CPCDcons_set (constructions) ----
 
-    internal static int pck(CPCDcommand* i_pCommand, int Schema)
+    internal static int SupportsSchema(CPCDcommand* i_pCommand, int Schema)
     {
         return HostSupportsSchema(i_pCommand, Schema);
     }
 
-    internal static D_TYPES.D_TYPE2* ovz(CPCDbasic_feature* i_pFeature, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDbasic_feature* i_pFeature, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pFeature, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static int oqv(CPCDbasic_feature* i_pFeature, int theo_or_meas)
+    internal static int GetTheoMeasMode(CPCDbasic_feature* i_pFeature, int theo_or_meas)
     {
         return HostTheoMeasMode(i_pFeature, theo_or_meas);
     }
 
-    internal static void owo(CPCDcons_set* i_pConstruction, int language)
+    internal static void SetLanguage(CPCDcons_set* i_pConstruction, int language)
     {
         HostSetLanguage(i_pConstruction, language);
     }
 
-    internal static void owg(CPCDcons_set* i_pConstruction, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
+    internal static void ComputeMinMaxAverage(CPCDcons_set* i_pConstruction, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         HostMeasureStats(i_pConstruction, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
-    internal static DTypeInfoObjectList* owf(CPCDcons_set* i_pConstruction)
+    internal static DTypeInfoObjectList* GetObjectList(CPCDcons_set* i_pConstruction)
     {
         return HostObjectList(i_pConstruction);
     }
 
-    internal static int owe(CPCDcons_set* i_pConstruction, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
+    internal static int GetFormatInfo(CPCDcons_set* i_pConstruction, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
         return HostFormatInfo(i_pConstruction, FormatInfo, dtype, typeindex);
     }
 
-    internal static uint owb(CPCDcons_set* i_pConstruction)
+    internal static uint GetFlags(CPCDcons_set* i_pConstruction)
     {
         return HostFlags(i_pConstruction);
     }
 
-    internal static D_TYPES.D_TYPE2* owa(CPCDcons_set* i_pConstruction, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDcons_set* i_pConstruction, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pConstruction, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static int ovt(CPCDcons_set* i_pConstruction, int step_number, int mode)
+    internal static int RunStep(CPCDcons_set* i_pConstruction, int step_number, int mode)
     {
         return HostRunStep(i_pConstruction, step_number, mode);
     }
 
-    internal static int ovr(CPCDcons_set* i_pConstruction, int theo_or_meas)
+    internal static int GetTheoMeasMode(CPCDcons_set* i_pConstruction, int theo_or_meas)
     {
         return HostTheoMeasMode(i_pConstruction, theo_or_meas);
     }
 
     // ---- CPCDcylinder_feature, CPCDAFCylinder, CPCDAFCylinderContact ----
 
-    internal static int kpc(CPCDcylinder_feature* i_pFeature)
+    internal static int GetHitCount(CPCDcylinder_feature* i_pFeature)
     {
         return HostHitCount(i_pFeature);
     }
 
-    internal static void ovi(CPCDAFCylinderContact* i_pContact, int language)
+    internal static void SetLanguage(CPCDAFCylinderContact* i_pContact, int language)
     {
         HostSetLanguage(i_pContact, language);
     }
 
-    internal static void ovb(CPCDAFCylinder* i_pCylinder, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
+    internal static void ComputeMinMaxAverage(CPCDAFCylinder* i_pCylinder, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         HostMeasureStats(i_pCylinder, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
-    internal static DTypeInfoObjectList* ova(CPCDAFCylinderContact* i_pContact)
+    internal static DTypeInfoObjectList* GetObjectList(CPCDAFCylinderContact* i_pContact)
     {
         return HostObjectList(i_pContact);
     }
 
-    internal static int ouz(CPCDAFCylinder* i_pCylinder, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
+    internal static int GetFormatInfo(CPCDAFCylinder* i_pCylinder, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
         return HostFormatInfo(i_pCylinder, FormatInfo, dtype, typeindex);
     }
 
-    internal static D_TYPES.D_TYPE2* ouy(CPCDAFCylinderContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDAFCylinderContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static D_TYPES.D_TYPE2* oux(CPCDAFCylinderContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleState(CPCDAFCylinderContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static int oun(CPCDAFCylinderContact* i_pContact, int step_number, int mode)
+    internal static int RunStep(CPCDAFCylinderContact* i_pContact, int step_number, int mode)
     {
         return HostRunStep(i_pContact, step_number, mode);
     }
 
-    internal static int oul(CPCDAFCylinderContact* i_pContact, int theo_or_meas)
+    internal static int GetTheoMeasMode(CPCDAFCylinderContact* i_pContact, int theo_or_meas)
     {
         return HostTheoMeasMode(i_pContact, theo_or_meas);
     }
 
     // ---- CPCDAFCone, CPCDAFConeContact ----
 
-    internal static void oud(CPCDAFConeContact* i_pContact, int language)
+    internal static void SetLanguage(CPCDAFConeContact* i_pContact, int language)
     {
         HostSetLanguage(i_pContact, language);
     }
 
-    internal static void otu(CPCDAFCone* i_pCone, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
+    internal static void ComputeMinMaxAverage(CPCDAFCone* i_pCone, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         HostMeasureStats(i_pCone, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
-    internal static DTypeInfoObjectList* ott(CPCDAFConeContact* i_pContact)
+    internal static DTypeInfoObjectList* GetObjectList(CPCDAFConeContact* i_pContact)
     {
         return HostObjectList(i_pContact);
     }
 
-    internal static int ots(CPCDAFCone* i_pCone, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
+    internal static int GetFormatInfo(CPCDAFCone* i_pCone, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
         return HostFormatInfo(i_pCone, FormatInfo, dtype, typeindex);
     }
 
-    internal static D_TYPES.D_TYPE2* otr(CPCDAFConeContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDAFConeContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static D_TYPES.D_TYPE2* otq(CPCDAFConeContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleState(CPCDAFConeContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static int oth(CPCDAFConeContact* i_pContact, int step_number, int mode)
+    internal static int RunStep(CPCDAFConeContact* i_pContact, int step_number, int mode)
     {
         return HostRunStep(i_pContact, step_number, mode);
     }
 
-    internal static int otf(CPCDAFConeContact* i_pContact, int theo_or_meas)
+    internal static int GetTheoMeasMode(CPCDAFConeContact* i_pContact, int theo_or_meas)
     {
         return HostTheoMeasMode(i_pContact, theo_or_meas);
     }
 
     // ---- CPCDAFVectorPoint, CPCDAFVectorPointContact ----
 
-    internal static void osx(CPCDAFVectorPointContact* i_pContact, int language)
+    internal static void SetLanguage(CPCDAFVectorPointContact* i_pContact, int language)
     {
         HostSetLanguage(i_pContact, language);
     }
 
-    internal static void oso(CPCDAFVectorPoint* i_pPoint, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
+    internal static void ComputeMinMaxAverage(CPCDAFVectorPoint* i_pPoint, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         HostMeasureStats(i_pPoint, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
-    internal static DTypeInfoObjectList* osn(CPCDAFVectorPointContact* i_pContact)
+    internal static DTypeInfoObjectList* GetObjectList(CPCDAFVectorPointContact* i_pContact)
     {
         return HostObjectList(i_pContact);
     }
 
-    internal static int osm(CPCDAFVectorPoint* i_pPoint, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
+    internal static int GetFormatInfo(CPCDAFVectorPoint* i_pPoint, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
         return HostFormatInfo(i_pPoint, FormatInfo, dtype, typeindex);
     }
 
-    internal static uint osl(CPCDAFVectorPoint* i_pPoint)
+    internal static uint GetFlags(CPCDAFVectorPoint* i_pPoint)
     {
         return HostFlags(i_pPoint);
     }
 
-    internal static D_TYPES.D_TYPE2* osk(CPCDAFVectorPointContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDAFVectorPointContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static D_TYPES.D_TYPE2* osj(CPCDAFVectorPointContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleState(CPCDAFVectorPointContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static int osb(CPCDAFVectorPointContact* i_pContact, int step_number, int mode)
+    internal static int RunStep(CPCDAFVectorPointContact* i_pContact, int step_number, int mode)
     {
         return HostRunStep(i_pContact, step_number, mode);
     }
 
-    internal static int orz(CPCDAFVectorPointContact* i_pContact, int theo_or_meas)
+    internal static int GetTheoMeasMode(CPCDAFVectorPointContact* i_pContact, int theo_or_meas)
     {
         return HostTheoMeasMode(i_pContact, theo_or_meas);
     }
 
     // ---- CPCDAFHighPoint, CPCDAFHighPointContact ----
 
-    internal static void orr(CPCDAFHighPointContact* i_pContact, int language)
+    internal static void SetLanguage(CPCDAFHighPointContact* i_pContact, int language)
     {
         HostSetLanguage(i_pContact, language);
     }
 
-    internal static void orj(CPCDAFHighPoint* i_pPoint, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
+    internal static void ComputeMinMaxAverage(CPCDAFHighPoint* i_pPoint, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         HostMeasureStats(i_pPoint, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
-    internal static DTypeInfoObjectList* ori(CPCDAFHighPointContact* i_pContact)
+    internal static DTypeInfoObjectList* GetObjectList(CPCDAFHighPointContact* i_pContact)
     {
         return HostObjectList(i_pContact);
     }
 
-    internal static int orh(CPCDAFHighPoint* i_pPoint, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
+    internal static int GetFormatInfo(CPCDAFHighPoint* i_pPoint, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
         return HostFormatInfo(i_pPoint, FormatInfo, dtype, typeindex);
     }
 
-    internal static uint org(CPCDAFHighPoint* i_pPoint)
+    internal static uint GetFlags(CPCDAFHighPoint* i_pPoint)
     {
         return HostFlags(i_pPoint);
     }
 
-    internal static D_TYPES.D_TYPE2* orf(CPCDAFHighPointContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDAFHighPointContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static D_TYPES.D_TYPE2* ore(CPCDAFHighPointContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleState(CPCDAFHighPointContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static int oqw(CPCDAFHighPointContact* i_pContact, int step_number, int mode)
+    internal static int RunStep(CPCDAFHighPointContact* i_pContact, int step_number, int mode)
     {
         return HostRunStep(i_pContact, step_number, mode);
     }
 
     // ---- CPCDsphere_feature, CPCDAFSphere, CPCDAFSphereContact ----
 
-    internal static void oqn(CPCDAFSphereContact* i_pContact, int language)
+    internal static void SetLanguage(CPCDAFSphereContact* i_pContact, int language)
     {
         HostSetLanguage(i_pContact, language);
     }
 
-    internal static void oqf(CPCDsphere_feature* i_pFeature, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
+    internal static void ComputeMinMaxAverage(CPCDsphere_feature* i_pFeature, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         HostMeasureStats(i_pFeature, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
-    internal static DTypeInfoObjectList* oqe(CPCDAFSphereContact* i_pContact)
+    internal static DTypeInfoObjectList* GetObjectList(CPCDAFSphereContact* i_pContact)
     {
         return HostObjectList(i_pContact);
     }
 
-    internal static int oqd(CPCDAFSphere* i_pSphere, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
+    internal static int GetFormatInfo(CPCDAFSphere* i_pSphere, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
         return HostFormatInfo(i_pSphere, FormatInfo, dtype, typeindex);
     }
 
-    internal static D_TYPES.D_TYPE2* oqc(CPCDAFSphereContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleData(CPCDAFSphereContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
 
-    internal static D_TYPES.D_TYPE2* oqb(CPCDAFSphereContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
+    internal static D_TYPES.D_TYPE2* GetToggleState(CPCDAFSphereContact* i_pContact, D_TYPES.D_TYPE dtype, int typeindex, ATL.HandleWrapper* ToggleString, int* ToggleValue)
     {
         return HostToggleRecord(i_pContact, dtype, typeindex, ToggleString, ToggleValue);
     }
@@ -303,22 +303,22 @@ static internal unsafe partial class Module1
 
     // ---- CPCDAFPlane, CPCDAFPlaneContact ----
 
-    internal static void opj(CPCDAFPlaneContact* i_pContact, int language)
+    internal static void SetLanguage(CPCDAFPlaneContact* i_pContact, int language)
     {
         HostSetLanguage(i_pContact, language);
     }
 
-    internal static void opa(CPCDAFPlane* i_pPlane, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
+    internal static void ComputeMinMaxAverage(CPCDAFPlane* i_pPlane, double* in_vect, double* out_max, double* out_min, double* out_ave, DeviationResults* out_dev, myOwnForMaxMinDev* max_dev, myOwnForMaxMinDev* min_dev)
     {
         HostMeasureStats(i_pPlane, in_vect, out_max, out_min, out_ave, out_dev, max_dev, min_dev);
     }
 
-    internal static DTypeInfoObjectList* ooz(CPCDAFPlaneContact* i_pContact)
+    internal static DTypeInfoObjectList* GetObjectList(CPCDAFPlaneContact* i_pContact)
     {
         return HostObjectList(i_pContact);
     }
 
-    internal static int ooy(CPCDAFPlane* i_pPlane, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
+    internal static int GetFormatInfo(CPCDAFPlane* i_pPlane, DTypeInfoFormat* FormatInfo, D_TYPES.D_TYPE dtype, int typeindex)
     {
         return HostFormatInfo(i_pPlane, FormatInfo, dtype, typeindex);
     }

@@ -3,43 +3,43 @@
 static internal unsafe partial class Module1
 {
     /// <summary>Reads parameter slot i_Index of the loaded probe.</summary>
-    internal static double olu(CPCDload_probes* i_pLoadProbe, int i_Index)
+    internal static double GetParameter(CPCDload_probes* i_pLoadProbe, int i_Index)
     {
         return i_pLoadProbe->m_Parameters[i_Index];
     }
 
     /// <summary>Writes parameter slot i_Index of the loaded probe.</summary>
-    internal static void olt(CPCDload_probes* i_pLoadProbe, int i_Index, double i_Value)
+    internal static void SetParameter(CPCDload_probes* i_pLoadProbe, int i_Index, double i_Value)
     {
         i_pLoadProbe->m_Parameters[i_Index] = i_Value;
     }
 
     /// <summary>The probe's properties, or null.</summary>
-    internal static CPCDprobe_props* oma(CPCDload_probes* i_pLoadProbe)
+    internal static CPCDprobe_props* GetProbeProps(CPCDload_probes* i_pLoadProbe)
     {
         return i_pLoadProbe->m_pProps;
     }
 
     /// <summary>The subtype of component i_Index.</summary>
-    internal static int olz(CPCDprobe_props* i_pProps, int i_Index)
+    internal static int GetSubType(CPCDprobe_props* i_pProps, int i_Index)
     {
         return i_pProps->m_SubTypes[i_Index];
     }
 
     /// <summary>The property bits.</summary>
-    internal static int oly(CPCDprobe_props* i_pProps)
+    internal static int GetProperties(CPCDprobe_props* i_pProps)
     {
         return i_pProps->m_Properties;
     }
 
     /// <summary>The sub-probe, or null.</summary>
-    internal static CPCDsub_probe* ooc(CPCDload_probes* i_pLoadProbe)
+    internal static CPCDsub_probe* GetSubProbe(CPCDload_probes* i_pLoadProbe)
     {
         return i_pLoadProbe->m_pSubProbe;
     }
 
     /// <summary>The analog probe under a sub-probe, or null.</summary>
-    internal static CPCDanalog_probe* pee(CPCDsub_probe* i_pSubProbe)
+    internal static CPCDanalog_probe* GetAnalogProbe(CPCDsub_probe* i_pSubProbe)
     {
         return i_pSubProbe->m_pAnalogProbe;
     }
@@ -49,22 +49,22 @@ static internal unsafe partial class Module1
         i_pLoadProbe->m_SaveCount++;
     }
 
-    internal static CPoint3* omg(CPCDtool_data* i_pToolData, CPCDpart_program* i_pPartProgram)
+    internal static CPoint3* GetCenter(CPCDtool_data* i_pToolData, CPCDpart_program* i_pPartProgram)
     {
         return &i_pToolData->m_Center;
     }
 
-    internal static CPoint3* omc(CPCDtool_data* i_pToolData, CPCDpart_program* i_pPartProgram)
+    internal static CPoint3* GetShankVector(CPCDtool_data* i_pToolData, CPCDpart_program* i_pPartProgram)
     {
         return &i_pToolData->m_ShankVector;
     }
 
-    internal static double ome(CPCDtool_data* i_pToolData, CPCDpart_program* i_pPartProgram)
+    internal static double GetDiameter(CPCDtool_data* i_pToolData, CPCDpart_program* i_pPartProgram)
     {
         return i_pToolData->m_Diameter;
     }
 
-    internal static void omd(CPCDtool_data* i_pToolData, CPCDpart_program* i_pPartProgram, double i_Diameter)
+    internal static void SetDiameter(CPCDtool_data* i_pToolData, CPCDpart_program* i_pPartProgram, double i_Diameter)
     {
         i_pToolData->m_Diameter = i_Diameter;
     }

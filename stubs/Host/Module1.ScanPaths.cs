@@ -1,4 +1,4 @@
-// Stand-in for the host's scan paths (nge, ngf, ngd) that PCDMISExecutionManager calls.
+// Stand-in for the host's scan paths (GetSimulatedCircleScanPath, GetSimulatedDefinedScanPath, GetCircleScanAngle) that PCDMISExecutionManager calls.
 using System;
 using CytaVik.Toolkit.Command.CommandData;
 using CytaVik.Toolkit.Features;
@@ -16,10 +16,10 @@ static internal partial class Module1
    /// the material: to the centre for a hole, outwards for a boss. The part and machine frames of
    /// a simulated path are one.
    /// </summary>
-   internal static unsafe void nge(CPCDpart_program* i_pPartProgram, ICircle i_Circle, CPoint3** o_pPnts, CPoint3** o_pVecs, Int32* o_nPnts, Double i_Pitch, Double i_PointDensity, Int32 part_or_machine)
+   internal static unsafe void GetSimulatedCircleScanPath(CPCDpart_program* i_pPartProgram, ICircle i_Circle, CPoint3** o_pPnts, CPoint3** o_pVecs, Int32* o_nPnts, Double i_Pitch, Double i_PointDensity, Int32 part_or_machine)
    {
       Transform frame = new Transform(i_Circle.TheoVector, i_Circle.TheoCenter, Transform.WorkPlanes.PLANE_EITHER);
-      Double sweep = ngd(i_Circle);
+      Double sweep = GetCircleScanAngle(i_Circle);
       Double radius = i_Circle.TheoDiameter / 2.0;
       Double side = i_Circle.Inner ? -1.0 : 1.0;
       Int32 n = Math.Max(2, (Int32)Math.Ceiling(radius * sweep * Math.PI / 180.0 * i_PointDensity) + 1);
@@ -43,7 +43,7 @@ static internal partial class Module1
    /// (a contact point: its ball centre and vector). The part and machine frames of a simulated
    /// path are one.
    /// </summary>
-   internal static unsafe void ngf(CPCDpart_program* i_pPartProgram, SerializableList<IPoint> i_Path, CPoint3** o_pPnts, CPoint3** o_pVecs, Int32* o_nPnts, Int32 part_or_machine)
+   internal static unsafe void GetSimulatedDefinedScanPath(CPCDpart_program* i_pPartProgram, SerializableList<IPoint> i_Path, CPoint3** o_pPnts, CPoint3** o_pVecs, Int32* o_nPnts, Int32 part_or_machine)
    {
       Int32 n = i_Path.Count;
       *o_pPnts = (CPoint3*)@new((ulong)(n * sizeof(CPoint3)));
@@ -60,7 +60,7 @@ static internal partial class Module1
    /// The angle that a circle scan sweeps, in degrees: from the start to the end angle, going
    /// round once more when the end does not lie past the start (so equal angles give a full turn).
    /// </summary>
-   internal static double ngd(ICircle i_Circle)
+   internal static double GetCircleScanAngle(ICircle i_Circle)
    {
       Double sweep = i_Circle.EndAngle - i_Circle.StartAngle;
       return sweep > 0.0 ? sweep : sweep + 360.0;

@@ -32,7 +32,7 @@ static internal unsafe partial class Module1
     }
 
     /// <summary>std::less on two strings: byte-wise, a shorter prefix first.</summary>
-    internal static bool oby(std.ElementPointer* left, std.ElementPointer* right)
+    internal static bool IsStringLess(std.ElementPointer* left, std.ElementPointer* right)
     {
         ulong leftSize = StringSize(left);
         ulong rightSize = StringSize(right);
@@ -41,13 +41,13 @@ static internal unsafe partial class Module1
     }
 
     /// <summary>The string's tidy-up: the same routine as TidyElementPointer.</summary>
-    internal static void jlt(std.ElementPointer* text, bool built, ulong newSize)
+    internal static void TidyString(std.ElementPointer* text, bool built, ulong newSize)
     {
         TidyElementPointer(text, built, newSize);
     }
 
     /// <summary>Constructs at target a copy of the string at source.</summary>
-    internal static void oem(std.NodeAllocator* allocator, std.ElementPointer* target, std.ElementPointer* source)
+    internal static void ConstructStringCopy(std.NodeAllocator* allocator, std.ElementPointer* target, std.ElementPointer* source)
     {
         byte* self = (byte*)target;
         ulong size = StringSize(source);
@@ -69,7 +69,7 @@ static internal unsafe partial class Module1
     /// Makes a tree node holding a copy of value: its links point at the tree's head node, it is
     /// red and not nil.
     /// </summary>
-    internal static std.TreeNode* oeb(std.TreeNodeAllocator* tree, std.ElementPointer* value)
+    internal static std.TreeNode* CreateTreeNode(std.TreeNodeAllocator* tree, std.ElementPointer* value)
     {
         byte* head = *(byte**)tree;
         byte* node = (byte*)@new(64uL);
@@ -78,7 +78,7 @@ static internal unsafe partial class Module1
         *(byte**)(node + 16) = head;
         node[24] = 0;
         node[25] = 0;
-        oem(null, (std.ElementPointer*)(node + 32), value);
+        ConstructStringCopy(null, (std.ElementPointer*)(node + 32), value);
         return (std.TreeNode*)node;
     }
 
@@ -86,14 +86,14 @@ static internal unsafe partial class Module1
     /// The tree's lower bound: the first node whose string is not less than key, or the head node
     /// when there is none.
     /// </summary>
-    internal static std.TreeNode* nzi(std.TreeHeader* tree, std.ElementPointer* key)
+    internal static std.TreeNode* FindLowerBound(std.TreeHeader* tree, std.ElementPointer* key)
     {
         byte* head = *(byte**)tree;
         byte* where = head;
         byte* node = NodeLink(head, 8);
         while (!NodeIsNil(node))
         {
-            if (oby((std.ElementPointer*)(node + 32), key))
+            if (IsStringLess((std.ElementPointer*)(node + 32), key))
             {
                 node = NodeLink(node, 16);
             }
@@ -107,7 +107,7 @@ static internal unsafe partial class Module1
     }
 
     /// <summary>Steps a tree iterator to the next node in order; the end (head) stays.</summary>
-    internal static void oay(std.ListNodeIterator* iterator)
+    internal static void IncrementTreeIterator(std.ListNodeIterator* iterator)
     {
         byte* node = *(byte**)iterator;
         if (NodeIsNil(node))
@@ -135,7 +135,7 @@ static internal unsafe partial class Module1
     }
 
     /// <summary>Steps a tree iterator to the previous node in order; the end goes to the last node.</summary>
-    internal static void oco(std.ListNodeIterator* iterator)
+    internal static void DecrementTreeIterator(std.ListNodeIterator* iterator)
     {
         byte* node = *(byte**)iterator;
         if (NodeIsNil(node))

@@ -11,7 +11,7 @@ static internal unsafe partial class Module1
     /// The list's deleting destructor: drops the list's entries, and frees its own block only when
     /// bit 0 of the flags asks for it.
     /// </summary>
-    internal static void* niq(DTypeInfoObjectList* i_pList, uint i_Flags)
+    internal static void* DeleteDTypeInfoObjectList(DTypeInfoObjectList* i_pList, uint i_Flags)
     {
         lock (s_DTypeInfoEntries)
         {

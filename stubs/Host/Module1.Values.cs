@@ -4,57 +4,52 @@ static internal unsafe partial class Module1
     // The values below hold plain data only: a copy is a copy of their bytes and the release has
     // nothing to free.
 
-    internal static void ojl(CPoint3* target, CPoint3* source)
+    internal static void CopyPoint3(CPoint3* target, CPoint3* source)
     {
         memcpy(target, source, (ulong)sizeof(CPoint3));
     }
 
-    internal static void ojm(CPoint3* target)
+    internal static void ReleasePoint3(CPoint3* target)
     {
     }
 
-    internal static void oli(CTransform* target, CTransform* source)
+    internal static void CopyTransform(CTransform* target, CTransform* source)
     {
         memcpy(target, source, (ulong)sizeof(CTransform));
     }
 
-    internal static void olh(CTransform* target)
+    internal static void ReleaseTransform(CTransform* target)
     {
     }
 
-    internal static void jih(CCadTransform* target, CCadTransform* source)
-    {
-        CopyCadTransform(target, source);
-    }
-
-    internal static void omi(CBitVector* target, CBitVector* source)
+    internal static void CopyBitVector(CBitVector* target, CBitVector* source)
     {
         memcpy(target, source, (ulong)sizeof(CBitVector));
     }
 
-    internal static void nmn(CConfiguration* target, CConfiguration* source)
+    internal static void CopyConfiguration(CConfiguration* target, CConfiguration* source)
     {
         memcpy(target, source, (ulong)sizeof(CConfiguration));
     }
 
-    internal static void nrw(CConfiguration* target)
+    internal static void ReleaseConfiguration(CConfiguration* target)
     {
     }
 
-    internal static void ngn(IconInfo* target, IconInfo* source)
+    internal static void CopyIconInfo(IconInfo* target, IconInfo* source)
     {
         memcpy(target, source, (ulong)sizeof(IconInfo));
     }
 
-    internal static void ngm(IconInfo* target)
+    internal static void ReleaseIconInfo(IconInfo* target)
     {
     }
 
     // The restored tab information: its name (a CString) at +0, plain data after it.
-    internal static void jsq(CMFCRestoredTabInfo* target, CMFCRestoredTabInfo* source)
+    internal static void CopyTabInfo(CMFCRestoredTabInfo* target, CMFCRestoredTabInfo* source)
     {
         memcpy(target, source, (ulong)sizeof(CMFCRestoredTabInfo));
-        ohz((ATL.HandleWrapper*)target, (ATL.HandleWrapper*)source);
+        CopyHandleWrapper((ATL.HandleWrapper*)target, (ATL.HandleWrapper*)source);
     }
 
     // Point and VectorBase3 keep their x, y and z as consecutive doubles from +0.

@@ -4,7 +4,7 @@ namespace CytaVik.LegacyPlugin
     internal static unsafe class NativeMethods
     {
         /// <summary>
-        /// Best-fit types of the native fit; the number is what peo returns.
+        /// Best-fit types of the native fit; the number is what GetBestfitMathType returns.
         /// </summary>
         internal enum eBF_TYPE
         {
@@ -16,68 +16,68 @@ namespace CytaVik.LegacyPlugin
         }
 
         // circle: direction
-        internal static bool pez(CPCDbest_fit_circle* i_pFit)
+        internal static bool IsClockwise(CPCDbest_fit_circle* i_pFit)
         {
             return i_pFit->Base.Clockwise != 0;
         }
 
         // any fit: best-fit type
-        internal static int peo(CPCDbest_fit* i_pFit)
+        internal static int GetBestfitMathType(CPCDbest_fit* i_pFit)
         {
             return i_pFit->MathType;
         }
 
         // circle: correct hit vectors
-        internal static void pey(CPCDbest_fit_circle* i_pFit, bool i_bCorrect)
+        internal static void SetCorrectHitVectors(CPCDbest_fit_circle* i_pFit, bool i_bCorrect)
         {
             i_pFit->Base.CorrectHitVectors = i_bCorrect ? 1 : 0;
         }
 
         // circle: number of outliers removed
-        internal static int pex(CPCDbest_fit_circle* i_pFit)
+        internal static int GetNumOutliersRemoved(CPCDbest_fit_circle* i_pFit)
         {
             return i_pFit->Base.NumOutliersRemoved;
         }
 
         // circle: preserve IN/OUT
-        internal static void peq(CPCDbest_fit_circle* i_pFit, bool i_bPreserve)
+        internal static void SetPreserveInOut(CPCDbest_fit_circle* i_pFit, bool i_bPreserve)
         {
             i_pFit->Base.PreserveInOut = i_bPreserve ? 1 : 0;
         }
 
         // circle: outlier removal
-        internal static void pep(CPCDbest_fit_circle* i_pFit, int i_nRemove, double i_dStdDevMultiple)
+        internal static void SetOutlierRemoval(CPCDbest_fit_circle* i_pFit, int i_nRemove, double i_dStdDevMultiple)
         {
             i_pFit->Base.RemoveOutliers = i_nRemove;
             i_pFit->Base.StdDevMultiple = i_dStdDevMultiple;
         }
 
         // cone: preserve IN/OUT
-        internal static void pfb(CPCDbest_fit_cone* i_pFit, bool i_bPreserve)
+        internal static void SetPreserveInOut(CPCDbest_fit_cone* i_pFit, bool i_bPreserve)
         {
             i_pFit->Base.PreserveInOut = i_bPreserve ? 1 : 0;
         }
 
         // cylinder: preserve IN/OUT
-        internal static void pfd(CPCDbest_fit_cylinder* i_pFit, bool i_bPreserve)
+        internal static void SetPreserveInOut(CPCDbest_fit_cylinder* i_pFit, bool i_bPreserve)
         {
             i_pFit->Base.PreserveInOut = i_bPreserve ? 1 : 0;
         }
 
         // ellipse: number of outliers removed
-        internal static int pfj(CPCDbest_fit_ell* i_pFit)
+        internal static int GetNumOutliersRemoved(CPCDbest_fit_ell* i_pFit)
         {
             return i_pFit->Base.NumOutliersRemoved;
         }
 
         // ellipse: preserve IN/OUT
-        internal static void pfg(CPCDbest_fit_ell* i_pFit, bool i_bPreserve)
+        internal static void SetPreserveInOut(CPCDbest_fit_ell* i_pFit, bool i_bPreserve)
         {
             i_pFit->Base.PreserveInOut = i_bPreserve ? 1 : 0;
         }
 
         // ellipse: outlier removal
-        internal static void pff(CPCDbest_fit_ell* i_pFit, int i_nRemove, double i_dStdDevMultiple)
+        internal static void SetOutlierRemoval(CPCDbest_fit_ell* i_pFit, int i_nRemove, double i_dStdDevMultiple)
         {
             i_pFit->Base.RemoveOutliers = i_nRemove;
             i_pFit->Base.StdDevMultiple = i_dStdDevMultiple;

@@ -22,7 +22,7 @@ public static unsafe class HostProbes
 
     public static double GetParameter(CPCDcommand* i_pLoadProbe, int i_Index)
     {
-        return Module1.olu((CPCDload_probes*)i_pLoadProbe, i_Index);
+        return Module1.GetParameter((CPCDload_probes*)i_pLoadProbe, i_Index);
     }
 
     /// <summary>How many times the probe file was saved.</summary>
@@ -50,7 +50,7 @@ public static unsafe class HostProbes
 internal unsafe struct CPCDload_probes
 {
     public CPCDcommand m_Command;
-    /// <summary>The calibrated parameter slots of the probe (read by olu, written by olt).</summary>
+    /// <summary>The calibrated parameter slots of the probe (read by GetParameter, written by SetParameter).</summary>
     public fixed double m_Parameters[11];
     /// <summary>Subtype and property bits of the probe; null when the host has none.</summary>
     public CPCDprobe_props* m_pProps;
@@ -61,7 +61,7 @@ internal unsafe struct CPCDload_probes
 }
 
 /// <summary>
-/// Subtype per probe component (read by olz) and the probe's property bits (read by oly).
+/// Subtype per probe component (read by GetSubType) and the probe's property bits (read by GetProperties).
 /// </summary>
 internal unsafe struct CPCDprobe_props
 {
@@ -111,7 +111,7 @@ internal struct CPCDtool_data
 }
 
 /// <summary>
-/// Property constants of the optical probe subtypes (bits of the subtype read by olz).
+/// Property constants of the optical probe subtypes (bits of the subtype read by GetSubType).
 /// </summary>
 internal enum opt_prop_constants
 {
@@ -119,7 +119,7 @@ internal enum opt_prop_constants
 }
 
 /// <summary>
-/// Property constants of probes (bits of the properties read by oly).
+/// Property constants of probes (bits of the properties read by GetProperties).
 /// </summary>
 internal enum prob_prop_constants
 {

@@ -97,7 +97,7 @@ namespace CytaVik.LegacyPlugin
 				bool bCW = false;
 				// With no native fit, the direction reads as false.
 				if( m_pBestfit != (CPCDbest_fit_circle*)0 )
-					bCW = NativeMethods.pez( (CPCDbest_fit_circle*)m_pBestfit );
+					bCW = NativeMethods.IsClockwise( (CPCDbest_fit_circle*)m_pBestfit );
 				return bCW;
 			}
 			set
@@ -116,7 +116,7 @@ namespace CytaVik.LegacyPlugin
 				MATHTYPE eType = MATHTYPE.MATH_CLSF;
 				if( m_pBestfit != (CPCDbest_fit_circle*)0 )
 				{
-					int iPCDMISType = NativeMethods.peo( m_pBestfit );
+					int iPCDMISType = NativeMethods.GetBestfitMathType( m_pBestfit );
 					// The native and toolkit types are paired by explicit comparison, not by
 					// numeric value. Renumbering either enum leaves the mapping intact, but a new
 					// native type falls back to MATH_CLSF.
@@ -283,7 +283,7 @@ namespace CytaVik.LegacyPlugin
 			{
 				// Without a native fit the assigned value is discarded.
 				if (m_pBestfit != (CPCDbest_fit_circle*)0)
-					NativeMethods.pey((CPCDbest_fit_circle*)m_pBestfit, value);
+					NativeMethods.SetCorrectHitVectors((CPCDbest_fit_circle*)m_pBestfit, value);
 			}
 		}
 
@@ -296,7 +296,7 @@ namespace CytaVik.LegacyPlugin
 			{
 				bool bCW = false;
 				if( m_pBestfit != (CPCDbest_fit_circle*)0 )
-					bCW = NativeMethods.pez( (CPCDbest_fit_circle*)m_pBestfit );
+					bCW = NativeMethods.IsClockwise( (CPCDbest_fit_circle*)m_pBestfit );
 				return bCW;
 			}
 		}
@@ -308,7 +308,7 @@ namespace CytaVik.LegacyPlugin
 				// Zero is returned both when no fit exists and when no outliers were removed.
 				int iRemoved = 0;
 				if( m_pBestfit != (CPCDbest_fit_circle*)0 )
-					iRemoved = NativeMethods.pex( (CPCDbest_fit_circle*)m_pBestfit );
+					iRemoved = NativeMethods.GetNumOutliersRemoved( (CPCDbest_fit_circle*)m_pBestfit );
 				return iRemoved;
 			}
 		}
@@ -317,7 +317,7 @@ namespace CytaVik.LegacyPlugin
 		{
 			// This always passes true; nothing in this class clears the flag.
 			if( m_pBestfit != (CPCDbest_fit_circle*)0 )
-				NativeMethods.peq((CPCDbest_fit_circle*)m_pBestfit, true );
+				NativeMethods.SetPreserveInOut((CPCDbest_fit_circle*)m_pBestfit, true );
 		}
 
 		virtual public unsafe void SetOutlierRemoval(bool i_bRemoveOutliers, double i_dStdDevMultiple)
@@ -327,7 +327,7 @@ namespace CytaVik.LegacyPlugin
 				// The native call takes the flag as 1 or 0, and the multiple is passed unchanged
 				// with no range check. For example, SetOutlierRemoval(true, 2.5) passes (1, 2.5).
 				int iRemoveOutliers = i_bRemoveOutliers ? 1 : 0;
-				NativeMethods.pep( (CPCDbest_fit_circle*)m_pBestfit, iRemoveOutliers, i_dStdDevMultiple );
+				NativeMethods.SetOutlierRemoval( (CPCDbest_fit_circle*)m_pBestfit, iRemoveOutliers, i_dStdDevMultiple );
 			}
 		}
 

@@ -234,7 +234,7 @@ namespace CytaVik.LegacyPlugin
 			// Each shape has its own native entry point, and the pointer is cast to that shape's
 			// type. Passing a pointer of another shape to this call is not valid.
 			if( m_pBestfit != (CPCDbest_fit_cone*)0 )
-				NativeMethods.pfb( (CPCDbest_fit_cone*)m_pBestfit, true );
+				NativeMethods.SetPreserveInOut( (CPCDbest_fit_cone*)m_pBestfit, true );
 		}
 
 		#endregion // Public IBestfitCone Interface Methods - End

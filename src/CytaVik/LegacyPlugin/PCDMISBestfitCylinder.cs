@@ -307,7 +307,7 @@ namespace CytaVik.LegacyPlugin
 			// Cylinders use their own native entry point, with the pointer cast to the cylinder
 			// type.
 			if( m_pBestfit != (CPCDbest_fit_cylinder*)0 )
-				NativeMethods.pfd( (CPCDbest_fit_cylinder*)m_pBestfit, true );
+				NativeMethods.SetPreserveInOut( (CPCDbest_fit_cylinder*)m_pBestfit, true );
 		}
 
 		#endregion // Public IBestfitCylinder Interface Methods - End

@@ -181,7 +181,7 @@ namespace CytaVik.LegacyPlugin
 				// Zero is returned both when no fit exists and when no outliers were removed.
 				int iRemoved = 0;
 				if( m_pBestfit != (CPCDbest_fit_ell*)0 )
-					iRemoved = NativeMethods.pfj( (CPCDbest_fit_ell*)m_pBestfit );
+					iRemoved = NativeMethods.GetNumOutliersRemoved( (CPCDbest_fit_ell*)m_pBestfit );
 				return iRemoved;
 			}
 		}
@@ -190,7 +190,7 @@ namespace CytaVik.LegacyPlugin
 		{
 			// This always passes true through the ellipse's own entry point.
 			if( m_pBestfit != (CPCDbest_fit_ell*)0 )
-				NativeMethods.pfg((CPCDbest_fit_ell*)m_pBestfit, true );
+				NativeMethods.SetPreserveInOut((CPCDbest_fit_ell*)m_pBestfit, true );
 		}
 
 		virtual public unsafe void SetOutlierRemoval(bool i_bRemoveOutliers, double i_dStdDevMultiple)
@@ -200,7 +200,7 @@ namespace CytaVik.LegacyPlugin
 				// The flag is passed as 1 or 0 and the multiple unchanged, with no range check
 				// here. For example, (false, 3.0) passes (0, 3.0).
 				int iRemoveOutliers = i_bRemoveOutliers ? 1 : 0;
-				NativeMethods.pff( (CPCDbest_fit_ell*)m_pBestfit, iRemoveOutliers, i_dStdDevMultiple );
+				NativeMethods.SetOutlierRemoval( (CPCDbest_fit_ell*)m_pBestfit, iRemoveOutliers, i_dStdDevMultiple );
 			}
 		}
 
