@@ -17,26 +17,26 @@ internal struct PackedLong
     private long value;
 
     [SpecialName]
-    public static unsafe void Copy(PackedLong* A_0, PackedLong* A_1)
+    public static unsafe void Copy(PackedLong* self, PackedLong* smartPtr)
     {
-        Module1.InitRefPtr(A_0, A_1);
+        Module1.InitRefPtr(self, smartPtr);
     }
 
     [SpecialName]
-    public static unsafe void Reset(PackedLong* A_0)
+    public static unsafe void Reset(PackedLong* self)
     {
-        Module1.ReleaseRefPtr(A_0);
+        Module1.ReleaseRefPtr(self);
     }
 }
 
 internal class LegacyPointCloud : LegacyCommand, IPointCloud
 {
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // Managed cleanup runs only on explicit disposal; the finalizer path skips OnDispose and
         // goes straight to the base.
-        if (A_0)
+        if (disposing)
         {
             // The finally ensures the wrapped native command is released even if OnDispose throws.
             try

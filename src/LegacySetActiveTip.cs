@@ -27,10 +27,10 @@ internal class LegacySetActiveTip : LegacyCommand, ISetActiveTipCommand
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// Same disposal order as the point cloud: local cleanup first, base release always.
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{

@@ -87,103 +87,103 @@ internal unsafe partial class Module1
 	}
 	/// <summary>
 	/// Shared destructor shape for every slot below: the object is always destructed, and its
-	/// memory is freed only when bit 0 of A_0 is set. The pointer is returned even after the free,
+	/// memory is freed only when bit 0 of flags is set. The pointer is returned even after the free,
 	/// so callers must not dereference it in that case.
 	/// </summary>
-	internal static void* DestroyFirstSlot(CommandTypeA* d, uint A_0)
+	internal static void* DestroyFirstSlot(CommandTypeA* d, uint flags)
 	{
 		DestructCommandTypeA(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
 		return d;
 	}
-	internal static void* DestroySecondSlot(OpaqueBlockMedium* d, uint A_0)
+	internal static void* DestroySecondSlot(OpaqueBlockMedium* d, uint flags)
 	{
 		DestructOpaqueBlockMedium(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
 		return d;
 	}
-	internal static void* DestroyThirdSlot(CommandTypeC* d, uint A_0)
+	internal static void* DestroyThirdSlot(CommandTypeC* d, uint flags)
 	{
 		DestructCommandTypeC(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
 		return d;
 	}
-	internal static void* DestroyFourthSlot(CommandTypeK* d, uint A_0)
+	internal static void* DestroyFourthSlot(CommandTypeK* d, uint flags)
 	{
 		DestructCommandTypeK(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
 		return d;
 	}
-	internal static void* DestroyFifthSlot(OpaqueBlockLarge* d, uint A_0)
+	internal static void* DestroyFifthSlot(OpaqueBlockLarge* d, uint flags)
 	{
 		DestructOpaqueBlockLarge(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
 		return d;
 	}
-	internal static void* DestroySixthSlot(CommandTypeE* d, uint A_0)
+	internal static void* DestroySixthSlot(CommandTypeE* d, uint flags)
 	{
 		DestructCommandTypeE(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
 		return d;
 	}
-	internal static void* DestroySeventhSlot(CommandTypeF* d, uint A_0)
+	internal static void* DestroySeventhSlot(CommandTypeF* d, uint flags)
 	{
 		DestructCommandTypeF(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
 		return d;
 	}
-	internal static void* DestroyEighthSlot(CommandTypeG* d, uint A_0)
+	internal static void* DestroyEighthSlot(CommandTypeG* d, uint flags)
 	{
 		DestructCommandTypeG(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
 		return d;
 	}
-	internal static void* DestroyNinthSlot(CommandTypeH* d, uint A_0)
+	internal static void* DestroyNinthSlot(CommandTypeH* d, uint flags)
 	{
 		DestructCommandTypeH(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
 		return d;
 	}
-	internal static void* DestroyTenthSlot(CommandTypeI* d, uint A_0)
+	internal static void* DestroyTenthSlot(CommandTypeI* d, uint flags)
 	{
 		DestructCommandTypeI(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
 		return d;
 	}
-	internal static void* DestroyPlaneContactSlot(CommandTypeJ* d, uint A_0)
+	internal static void* DestroyPlaneContactSlot(CommandTypeJ* d, uint flags)
 	{
 		DestructCommandTypeJ(d);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			DeleteBuffer((void*)d);
 		}
@@ -458,7 +458,7 @@ internal unsafe partial class Module1
 	/// Intentionally empty; iterators carry no debug container link, so there is nothing to
 	/// compare.
 	/// </summary>
-	internal static void ValidateIteratorCompatibility(std.TextIterator* d, std.TextIterator* A_0)
+	internal static void ValidateIteratorCompatibility(std.TextIterator* d, std.TextIterator* _Right)
 	{
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -705,10 +705,10 @@ internal unsafe partial class Module1
 	/// Same flag rule as the slots above, but the memory is released with delete rather than
 	/// DeleteBuffer.
 	/// </summary>
-	internal static void* DestroyCadPolyline(CCadPolylineOnSurface* d, uint A_0)
+	internal static void* DestroyCadPolyline(CCadPolylineOnSurface* d, uint flags)
 	{
 		DestroyCadPolylineOnSurface(d);
-		if ((A_0 & 1) != 0) {
+		if ((flags & 1) != 0) {
 			delete((void*)d);
 		}
 		return (void*)d;
@@ -768,9 +768,9 @@ internal unsafe partial class Module1
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	internal static Point32* AssignPoint(Point32* d, Point32* A_0)
+	internal static Point32* AssignPoint(Point32* d, Point32* source)
 	{
-		AssignPoint((Point*)d, (Point*)A_0);
+		AssignPoint((Point*)d, (Point*)source);
 		return d;
 	}
 	internal static Vector3* AssignVector(Vector3* d, VectorBase3* vector)

@@ -1046,12 +1046,12 @@ static internal partial class Module1
         return @this;
     }
 
-    internal static unsafe void* DeleteD2Value(D_TYPES.D_TYPE2* @this, uint A_0)
+    internal static unsafe void* DeleteD2Value(D_TYPES.D_TYPE2* @this, uint flags)
     {
         DisposeD2Value(@this);
-        // Bit 0 of A_0 selects delete-after-destroy. When it is clear, only the destructor runs
+        // Bit 0 of flags selects delete-after-destroy. When it is clear, only the destructor runs
         // and the memory stays with the caller.
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete(@this);
         }
@@ -1064,10 +1064,10 @@ static internal partial class Module1
         DisposeD2Value((D_TYPES.D_TYPE2*)@this);
     }
 
-    internal static unsafe void* DeleteDLongValue(D_TYPES.D_TYPELong* @this, uint A_0)
+    internal static unsafe void* DeleteDLongValue(D_TYPES.D_TYPELong* @this, uint flags)
     {
         DisposeDLongValue(@this);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete(@this);
         }
@@ -1080,10 +1080,10 @@ static internal partial class Module1
         DisposeD2Value((D_TYPES.D_TYPE2*)@this);
     }
 
-    internal static unsafe void* DeleteDLongPtrValue(D_TYPES.D_TYPELongPtr* @this, uint A_0)
+    internal static unsafe void* DeleteDLongPtrValue(D_TYPES.D_TYPELongPtr* @this, uint flags)
     {
         DisposeDLongPtrValue(@this);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete(@this);
         }
@@ -1096,10 +1096,10 @@ static internal partial class Module1
         DisposeD2Value((D_TYPES.D_TYPE2*)@this);
     }
 
-    internal static unsafe void* DeleteDDoubleValue(D_TYPES.D_TYPEDouble* @this, uint A_0)
+    internal static unsafe void* DeleteDDoubleValue(D_TYPES.D_TYPEDouble* @this, uint flags)
     {
         DisposeDDoubleValue(@this);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete(@this);
         }

@@ -385,10 +385,10 @@ internal partial class PCDMISExecutionManager : ToolkitManager, IExecutionManage
       m_list_ijk.Clear();
    }
    
-   virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+   virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
    {
       // Clears the pointer only when called through Dispose(), not from a finalizer path.
-      if (A_0)
+      if (disposing)
       {
          ReleasePartProgram();
       }

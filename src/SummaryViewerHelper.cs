@@ -64,9 +64,9 @@ internal partial class SummaryViewerHelper : IPCDMISSummaryViewerHelper, IDispos
       return m_WasRegistered;
    }
    
-   protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+   protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
    {
-      if (A_0)
+      if (disposing)
       {
          ReleaseResources();
       }
