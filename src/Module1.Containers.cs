@@ -535,7 +535,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe void* DeletePolyline(
@@ -548,7 +548,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe void* DeleteDatumRefData(
@@ -561,7 +561,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe void* DeleteToleranceSpecification(
@@ -574,7 +574,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe void* DeleteToleranceContainer(
@@ -587,7 +587,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe void ReleaseSerializeException(
@@ -760,7 +760,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe void* DeleteAuditAceHandle(
@@ -773,7 +773,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe void* DeleteCNode(
@@ -786,7 +786,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe void ReleaseCNode(
@@ -1084,7 +1084,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe void ConstructElementValue(
@@ -1226,7 +1226,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe HardwareComponent** GetHardwareComponentAt(
@@ -1354,7 +1354,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        return ((void*)self);
+        return self;
     }
 
     internal static unsafe void ReleaseProbeTolerData(

@@ -485,7 +485,7 @@ internal unsafe partial class Module1
 	internal static byte* CopyScalarRange(byte* _First, byte* _Last, byte* _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
 	{
 		ulong count = (ulong)(_Last - _First);
-		memmove((void*)_Dest, (void*)_First, count);
+		memmove(_Dest, _First, count);
 		return _Dest + count;
 	}
 	/// <summary>
@@ -711,7 +711,7 @@ internal unsafe partial class Module1
 		if ((flags & 1) != 0) {
 			delete((void*)d);
 		}
-		return (void*)d;
+		return d;
 	}
 
 	/// <summary>

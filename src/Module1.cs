@@ -109,7 +109,7 @@ static internal partial class Module1
 
     internal static unsafe IAtlStringMgr* GetAtlStringManager()
     {
-        return (IAtlStringMgr*)AfxGetStringManager();
+        return AfxGetStringManager();
     }
 
     internal static unsafe CNotificationWrapper* AsNotificationWrapper(CNotificationWrapper* @this)
@@ -380,12 +380,12 @@ static internal partial class Module1
 
     internal static unsafe char* wmemcpy(char* _S1, char* _S2, ulong _N)
     {
-        return (char*)memcpy(_S1, _S2, _N * (ulong)sizeof(char));
+        return (char*)memcpy(_S1, _S2, _N * sizeof(char));
     }
 
     internal static unsafe char* wmemmove(char* _S1, char* _S2, ulong _N)
     {
-        return (char*)memmove(_S1, _S2, _N * (ulong)sizeof(char));
+        return (char*)memmove(_S1, _S2, _N * sizeof(char));
     }
 
     internal static int AfxCrtErrorCheck(int error)
@@ -739,7 +739,7 @@ static internal partial class Module1
     {
         // An empty string returns 0 without calling strlen. _First must not be null, because its
         // first byte is always read.
-        return (ulong)((*_First) == 0 ? (long)0 : (long)strlen(_First));
+        return (ulong)((*_First) == 0 ? 0 : (long)strlen(_First));
     }
 
     internal static unsafe sbyte* CopyNarrowChars(sbyte* _First1, sbyte* _First2, ulong _Count)
@@ -930,17 +930,17 @@ static internal partial class Module1
 
     internal static unsafe uint GetSidLength(SecurityIdentifier* @this)
     {
-        return GetLengthSid((void*)GetSidData(@this));
+        return GetLengthSid(GetSidData(@this));
     }
 
     internal static unsafe uint GetSubAuthority(SecurityIdentifier* @this, uint nSubAuthority)
     {
-        return (uint)(*(int*)GetSidSubAuthority((void*)GetSidData(@this), nSubAuthority));
+        return (uint)(*(int*)GetSidSubAuthority(GetSidData(@this), nSubAuthority));
     }
 
     internal static unsafe byte GetSubAuthorityCount(SecurityIdentifier* @this)
     {
-        return (*(byte*)GetSidSubAuthorityCount((void*)GetSidData(@this)));
+        return (*GetSidSubAuthorityCount(GetSidData(@this)));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

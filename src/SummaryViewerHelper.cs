@@ -31,7 +31,7 @@ internal partial class SummaryViewerHelper : IPCDMISSummaryViewerHelper, IDispos
       {
          void* lvTemp;
          DTypeInfoObjectList* legacyPtrTemp2;
-         lvTemp = (legacyPtrTemp2 = m_CurrentCmdDTypeInfoList) != null ? Module1.DeleteDTypeInfoObjectList(legacyPtrTemp2, (uint)1) : null;
+         lvTemp = (legacyPtrTemp2 = m_CurrentCmdDTypeInfoList) != null ? Module1.DeleteDTypeInfoObjectList(legacyPtrTemp2, 1) : null;
       }
       m_CurrentCmdDTypeInfoList = null;
       // The part program is not owned here; only the reference is dropped.

@@ -336,11 +336,11 @@ partial class ToolkitOpticalProbeWrapper : IOpticalSensor, ICalibratableParamete
             // The setter writes only 0 (calibrated) or -1 (not calibrated).
             if (value == true)
             {
-                Module1.SetParameter(m_pLoadProbe, (int) Index.CALIBRATED_INDEX, (double) 0);
+                Module1.SetParameter(m_pLoadProbe, (int) Index.CALIBRATED_INDEX, 0);
             }
             else
             {
-                Module1.SetParameter(m_pLoadProbe, (int) Index.CALIBRATED_INDEX, (double) -1);
+                Module1.SetParameter(m_pLoadProbe, (int) Index.CALIBRATED_INDEX, -1);
             }
 
         }

@@ -47,9 +47,9 @@ static internal unsafe partial class Module1
         CadPointOnSurfaceArray* points = &i_pPolyline->points;
         for (long i = 0; i < points->count; i++)
         {
-            delete((void*)points->data[i]);
+            delete(points->data[i]);
         }
-        delete((void*)points->data);
+        delete(points->data);
         points->data = null;
         points->count = 0;
         i_pPolyline->closed = 0;

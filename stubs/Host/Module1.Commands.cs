@@ -61,7 +61,7 @@ static internal unsafe partial class Module1
         {
             return new double[3];
         }
-        return s_DoubleKeys.Contains(i_Key) || i_Key.EndsWith("Diameter") || i_Key.EndsWith("Length") || i_Key.Contains("Angle") ? (object)0.0 : null;
+        return s_DoubleKeys.Contains(i_Key) || i_Key.EndsWith("Diameter") || i_Key.EndsWith("Length") || i_Key.Contains("Angle") ? 0.0 : null;
     }
 
     /// <summary>The result keys of a dimension that the native command holds as doubles.</summary>

@@ -23,7 +23,7 @@ static internal unsafe partial class Module1
     private static sbyte* StringText(std.ElementPointer* text)
     {
         ulong capacity = *(ulong*)((byte*)text + 24);
-        return capacity >= (ulong)StringInlineSize ? *(sbyte**)text : (sbyte*)text;
+        return capacity >= StringInlineSize ? *(sbyte**)text : (sbyte*)text;
     }
 
     private static ulong StringSize(std.ElementPointer* text)
@@ -52,8 +52,8 @@ static internal unsafe partial class Module1
         byte* self = (byte*)target;
         ulong size = StringSize(source);
         byte* text = self;
-        ulong capacity = (ulong)(StringInlineSize - 1);
-        if (size >= (ulong)StringInlineSize)
+        ulong capacity = StringInlineSize - 1;
+        if (size >= StringInlineSize)
         {
             text = (byte*)@new(size + 1uL);
             *(byte**)self = text;
@@ -179,7 +179,7 @@ static internal unsafe partial class Module1
     /// </summary>
     internal static clm.activatable_t* odw(clm.activatable_t* first, clm.activatable_t* last, clm.activatable_t* destination, std.ArrayAllocator* allocator, long unused, std._Nonscalar_ptr_iterator_tag tag)
     {
-        long bytes = (long)((byte*)last - (byte*)first);
+        long bytes = (byte*)last - (byte*)first;
         Buffer.MemoryCopy(first, destination, bytes, bytes);
         return destination + (last - first);
     }

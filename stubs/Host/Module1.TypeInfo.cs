@@ -19,9 +19,9 @@ static internal unsafe partial class Module1
         }
         if ((i_Flags & 1u) != 0u)
         {
-            delete((void*)i_pList);
+            delete(i_pList);
         }
-        return (void*)i_pList;
+        return i_pList;
     }
 
     /// <summary>The list's entries, in the order added (a live view).</summary>
