@@ -47,8 +47,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
 
     /// <summary>
     /// Slot numbers passed to the native get/set calls, running from Alpha at 0 to CalibratedState
-    /// at 5. The accessors below use these numbers as literals, so the order must stay in step with
-    /// them.
+    /// at 5.
     /// </summary>
     private enum Index
     {
@@ -74,7 +73,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            return Module1.GetParameter(m_pLoadProbe, 0);
+            return Module1.GetParameter(m_pLoadProbe, (int)Index.ALPHA_INDEX);
         }
         set
         {
@@ -88,7 +87,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            Module1.SetParameter(m_pLoadProbe, 0, value);
+            Module1.SetParameter(m_pLoadProbe, (int)Index.ALPHA_INDEX, value);
         }
     }
 
@@ -104,7 +103,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            return Module1.GetParameter(m_pLoadProbe, 1);
+            return Module1.GetParameter(m_pLoadProbe, (int)Index.ETA_T_INDEX);
         }
         set
         {
@@ -116,7 +115,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            Module1.SetParameter(m_pLoadProbe, 1, value);
+            Module1.SetParameter(m_pLoadProbe, (int)Index.ETA_T_INDEX, value);
         }
     }
 
@@ -132,7 +131,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            return Module1.GetParameter(m_pLoadProbe, 2);
+            return Module1.GetParameter(m_pLoadProbe, (int)Index.DELTAL_T_INDEX);
         }
         set
         {
@@ -144,7 +143,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            Module1.SetParameter(m_pLoadProbe, 2, value);
+            Module1.SetParameter(m_pLoadProbe, (int)Index.DELTAL_T_INDEX, value);
         }
     }
 
@@ -160,7 +159,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            return Module1.GetParameter(m_pLoadProbe, 3);
+            return Module1.GetParameter(m_pLoadProbe, (int)Index.L_T_INDEX);
         }
         set
         {
@@ -172,7 +171,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            Module1.SetParameter(m_pLoadProbe, 3, value);
+            Module1.SetParameter(m_pLoadProbe, (int)Index.L_T_INDEX, value);
         }
     }
 
@@ -188,7 +187,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            return Module1.GetParameter(m_pLoadProbe, 4);
+            return Module1.GetParameter(m_pLoadProbe, (int)Index.MEASPROBERADIUS_INDEX);
         }
         set
         {
@@ -200,7 +199,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             {
                 throw new Exception("Programmer error, Alex Morgan's fault: ToolkitTTPProbeWrapper wrapping a non-touch-trigger probe");
             }
-            Module1.SetParameter(m_pLoadProbe, 4, value);
+            Module1.SetParameter(m_pLoadProbe, (int)Index.MEASPROBERADIUS_INDEX, value);
         }
     }
 
@@ -216,7 +215,7 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             int num;
             // Slot 5 holds 0.0 when calibrated. The test is exact equality, so any other value
             // means not calibrated: the -1.0 written below, and also something like 1e-12.
-            if (Module1.GetParameter(m_pLoadProbe, 5) == 0.0)
+            if (Module1.GetParameter(m_pLoadProbe, (int)Index.CALIBRATED_INDEX) == 0.0)
             {
                 num = 1;
             }
@@ -240,11 +239,11 @@ internal partial class ToolkitTTPProbeWrapper : ITTPSensor, ICalibratableParamet
             // Only 0.0 and -1.0 are ever written here, which matches the exact test in the getter.
             if (value)
             {
-                Module1.SetParameter(m_pLoadProbe, 5, 0.0);
+                Module1.SetParameter(m_pLoadProbe, (int)Index.CALIBRATED_INDEX, 0.0);
             }
             else
             {
-                Module1.SetParameter(m_pLoadProbe, 5, -1.0);
+                Module1.SetParameter(m_pLoadProbe, (int)Index.CALIBRATED_INDEX, -1.0);
             }
         }
     }
