@@ -29,9 +29,7 @@ internal partial class SummaryViewerHelper : IPCDMISSummaryViewerHelper, IDispos
       // so a second call does nothing.
       if (m_CurrentCmdDTypeInfoList != null)
       {
-         void* lvTemp;
-         DTypeInfoObjectList* legacyPtrTemp2;
-         lvTemp = (legacyPtrTemp2 = m_CurrentCmdDTypeInfoList) != null ? Module1.DeleteDTypeInfoObjectList(legacyPtrTemp2, 1) : null;
+         Module1.DeleteDTypeInfoObjectList(m_CurrentCmdDTypeInfoList, 1);
       }
       m_CurrentCmdDTypeInfoList = null;
       // The part program is not owned here; only the reference is dropped.
