@@ -88,7 +88,7 @@ internal partial class Module1
         ((long*)self)[0] = ((long)_Parg);
         // The element pointer is stored first; the container argument is passed on as a plain
         // pointer.
-        DisposeIteratorBase((std._Iterator_base0*)self, (void*)_Pvector);
+        DisposeIteratorBase((std._Iterator_base0*)self, _Pvector);
         return self;
     }
 
@@ -619,7 +619,7 @@ internal partial class Module1
     {
         // The count is multiplied by 8, one pointer-sized handle per element; destination and
         // source get the same size.
-        MoveMemorySecure(((void*)pDest), (nElements * 8ul), ((void*)pSrc), (nElements * 8ul));
+        MoveMemorySecure(pDest, (nElements * 8ul), pSrc, (nElements * 8ul));
     }
 
     internal static unsafe void RelocateAuditAceHandles(
@@ -628,7 +628,7 @@ internal partial class Module1
       ATL.AuditAceHandle* pSrc, 
       ulong nElements)
     {
-        MoveMemorySecure(((void*)pDest), (nElements * 8ul), ((void*)pSrc), (nElements * 8ul));
+        MoveMemorySecure(pDest, (nElements * 8ul), pSrc, (nElements * 8ul));
     }
 
     [System.Runtime.CompilerServices.SpecialName()]
@@ -696,7 +696,7 @@ internal partial class Module1
     {
         // Fixed 24-byte copy: three doubles. Changing the layout of Point without updating this
         // size would copy too little or overrun.
-        memcpy(((void*)self), ((void*)point), 24ul);
+        memcpy(self, point, 24ul);
     }
 
     internal static unsafe sbyte** ForwardBytePtr(
@@ -1094,7 +1094,7 @@ internal partial class Module1
     {
         // Placement construction into caller-owned storage at _Ptr, 16 bytes for one element.
         std.NativeBlock16H* pBlock = 
-            ((std.NativeBlock16H*)PlacementNew(16ul, ((void*)_Ptr)))
+            ((std.NativeBlock16H*)PlacementNew(16ul, _Ptr))
         ;
         std.NativeBlock16H* pBlock2;
         if((pBlock != null))
@@ -1149,7 +1149,7 @@ internal partial class Module1
     {
         // PointBase is copied as 12 raw bytes, half the size used for Point, so it cannot hold
         // three doubles; keep this size in step with its layout.
-        memcpy(((void*)self), ((void*)point), 12ul);
+        memcpy(self, point, 12ul);
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1397,9 +1397,9 @@ internal partial class Module1
       double y, 
       double z)
     {
-        ((double*)GetVectorX(self))[0] = x;
-        ((double*)GetVectorY(self))[0] = y;
-        ((double*)GetVectorZ(self))[0] = z;
+        GetVectorX(self)[0] = x;
+        GetVectorY(self)[0] = y;
+        GetVectorZ(self)[0] = z;
     }
 
     internal static unsafe double* GetVectorX(
@@ -1457,9 +1457,9 @@ internal partial class Module1
       double y, 
       double z)
     {
-        ((double*)GetPointX(self))[0] = x;
-        ((double*)GetPointY(self))[0] = y;
-        ((double*)GetPointZ(self))[0] = z;
+        GetPointX(self)[0] = x;
+        GetPointY(self)[0] = y;
+        GetPointZ(self)[0] = z;
     }
 
     internal static unsafe CAuxiliaryMethodsForFeature* AssignAuxiliaryMethods(
@@ -1702,7 +1702,7 @@ internal partial class Module1
     {
         bool returnValue;
         // Null and non-string values both give false.
-        if((value as string) != (string)null)
+        if((value as string) != null)
         {
             returnValue = true;
         }

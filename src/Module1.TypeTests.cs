@@ -95,7 +95,7 @@ internal unsafe partial class Module1
 		DestructCommandTypeA(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -104,7 +104,7 @@ internal unsafe partial class Module1
 		DestructOpaqueBlockMedium(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -113,7 +113,7 @@ internal unsafe partial class Module1
 		DestructCommandTypeC(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -122,7 +122,7 @@ internal unsafe partial class Module1
 		DestructCommandTypeK(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -131,7 +131,7 @@ internal unsafe partial class Module1
 		DestructOpaqueBlockLarge(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -140,7 +140,7 @@ internal unsafe partial class Module1
 		DestructCommandTypeE(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -149,7 +149,7 @@ internal unsafe partial class Module1
 		DestructCommandTypeF(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -158,7 +158,7 @@ internal unsafe partial class Module1
 		DestructCommandTypeG(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -167,7 +167,7 @@ internal unsafe partial class Module1
 		DestructCommandTypeH(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -176,7 +176,7 @@ internal unsafe partial class Module1
 		DestructCommandTypeI(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -185,7 +185,7 @@ internal unsafe partial class Module1
 		DestructCommandTypeJ(d);
 		if ((flags & 1) != 0)
 		{
-			DeleteBuffer((void*)d);
+			DeleteBuffer(d);
 		}
 		return d;
 	}
@@ -507,7 +507,7 @@ internal unsafe partial class Module1
 	internal static std.TextIterator* SetIteratorContainer(std.TextIterator* d, byte* _Parg, std._Container_base0* _Pvector)
 	{
 		*(byte**)d = _Parg;
-		DisposeIteratorBase((std._Iterator_base0*)d, (void*)_Pvector);
+		DisposeIteratorBase((std._Iterator_base0*)d, _Pvector);
 		return d;
 	}
 	internal static std.ByteIterator* SetIteratorContainerLa(std.ByteIterator* d, byte* _Parg, std._Container_base0* _Pvector)
@@ -643,7 +643,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void DeallocateBlock(std.ByteAllocator* d, byte* _Ptr, ulong __unnamed001)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 	internal static void DeallocateBlockAl(std.WrappedByteAllocator* d, byte* _Ptr, ulong _Count)
 	{
@@ -709,7 +709,7 @@ internal unsafe partial class Module1
 	{
 		DestroyCadPolylineOnSurface(d);
 		if ((flags & 1) != 0) {
-			delete((void*)d);
+			delete(d);
 		}
 		return d;
 	}

@@ -346,7 +346,7 @@ static internal partial class Module1
 
     internal static unsafe void* PlacementNew(ulong __unnamed000, void* @_Where)
     {
-        return (void*)@_Where;
+        return @_Where;
     }
 
     internal static unsafe void delete(void* _Ptr, void* __unnamed1)
@@ -955,7 +955,7 @@ static internal partial class Module1
         }
         else
         {
-            result = 0 != EqualSid((void*)GetSidPointer(lhs), (void*)GetSidPointer(rhs));
+            result = 0 != EqualSid(GetSidPointer(lhs), GetSidPointer(rhs));
         }
 
         return result;

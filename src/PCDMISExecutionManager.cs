@@ -398,6 +398,6 @@ internal partial class PCDMISExecutionManager : ToolkitManager, IExecutionManage
    {
       Dispose(true);
       // Called after cleanup so the finalizer does not run a second pass.
-      GC.SuppressFinalize((Object)this);
+      GC.SuppressFinalize(this);
    }
 }

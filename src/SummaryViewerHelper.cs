@@ -73,6 +73,6 @@ internal partial class SummaryViewerHelper : IPCDMISSummaryViewerHelper, IDispos
    public void Dispose()
    {
       Dispose(true);
-      GC.SuppressFinalize((Object)this);
+      GC.SuppressFinalize(this);
    }
 }

@@ -52,13 +52,13 @@ namespace CytaVik.Toolkit
         /// </summary>
         public virtual Byte Quality
         {
-            get { return (byte)0; }
+            get { return 0; }
             set { }
         }
 
         public virtual Byte Tag
         {
-            get { return (byte)0; }
+            get { return 0; }
             set { }
         }
 
