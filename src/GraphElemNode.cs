@@ -27,12 +27,8 @@ internal unsafe partial class GraphElemNode : System.IDisposable
     /// </summary>
     public int AddGraphElemToList(IntPtr i_hGraphElem)
     {
-        int returnvar;
-
         m_hGraphElemList.Add(i_hGraphElem);
-        returnvar = m_hGraphElemList.Count;
-
-        return returnvar;
+        return m_hGraphElemList.Count;
     }
 
     /// <summary>

@@ -390,7 +390,6 @@ static internal partial class Module1
 
     internal static int AfxCrtErrorCheck(int error)
     {
-        int AfxCrtErrorCheckRet = error;
         switch (error)
         {
             // 0 and 80 are passed back without throwing. Every other code throws: 12 raises a
@@ -421,8 +420,7 @@ static internal partial class Module1
         }
 
         // Reached only for the non-throwing codes, so callers always see 0 or 80.
-        AfxCrtErrorCheckRet = error;
-        return AfxCrtErrorCheckRet;
+        return error;
     }
 
     internal static void ThrowOnFailedHresult(int hr)
@@ -452,10 +450,8 @@ static internal partial class Module1
 
     internal static unsafe int DisposeCriticalSection(CComCriticalSection* @this)
     {
-        int CComCriticalSectionDtorRet;
         DeleteCriticalSection((_RTL_CRITICAL_SECTION*)@this);
-        CComCriticalSectionDtorRet = 0;
-        return CComCriticalSectionDtorRet;
+        return 0;
     }
 
     internal static int GetLastErrorHResult()

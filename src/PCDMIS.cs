@@ -48,7 +48,7 @@ internal class PCDMISFilterObj : IFilter
         public virtual SerializableList<IPoint> FilterPoints {
             get {
                 Int32 length;
-                SerializableList<IPoint> retval_250;
+                SerializableList<IPoint> result;
                 if((m_InputPoints != null)) {
                     length = m_InputPoints.Count; }
                 else {
@@ -67,12 +67,12 @@ internal class PCDMISFilterObj : IFilter
                             IContactPoint iFiltered = ((IContactPoint)(ToolkitFactory.GetInstance().CreateIPoint("Contact")));
                             iFiltered.Copy(oip);
                             m_FilterPoints.Add(iFiltered); }
-                        retval_250 = m_FilterPoints; }
+                        result = m_FilterPoints; }
                     else {
-                        retval_250 = null; } }
+                        result = null; } }
                 else {
-                    retval_250 = m_FilterPoints; }
-                return retval_250; }
+                    result = m_FilterPoints; }
+                return result; }
         }
         
         public virtual Boolean Active {
