@@ -4,7 +4,7 @@ using CytaVik.Toolkit.Command;
 
 static internal unsafe partial class Module1
 {
-    // ---- The shared routines; the host's short names below point at them. ----
+    // ---- The shared routines; the host's member functions below point at them. ----
 
     /// <summary>Records a hit-generation request (mode and whether it came from outside).</summary>
     internal static void HostGenerateHits(void* i_pContact, int i_Mode, bool i_ExternalCall)

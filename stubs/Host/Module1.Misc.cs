@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 static internal unsafe partial class Module1
 {
-    // ---- Shared routines of this file; the host's short names below point at them. ----
+    // ---- Shared routines of this file; the host's member functions below point at them. ----
 
     /// <summary>The command's type flags.</summary>
     internal static uint HostFlags(void* i_pCommand)

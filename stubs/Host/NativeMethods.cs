@@ -1,4 +1,4 @@
-// Stand-in for the host's native best-fit entry points that the legacy plugin calls (short names).
+// Stand-in for the host's native best-fit entry points that the legacy plugin calls.
 namespace CytaVik.LegacyPlugin
 {
     internal static unsafe class NativeMethods
