@@ -511,7 +511,7 @@ internal partial class Module1 {
         return allocator;
     }
 
-    internal static unsafe std.TreeIterator* DestroyNode(std.TreeIterator* iterator)
+    internal static unsafe std.TreeIterator* IncrementTreeIterator(std.TreeIterator* iterator)
     {
         IncrementTreeIterator((std.ListNodeIterator*)iterator);
         return iterator;
@@ -633,7 +633,7 @@ internal partial class Module1 {
     {
     }
 
-    internal static unsafe std.TreeIterator* DestroyListNode(std.TreeIterator* iterator)
+    internal static unsafe std.TreeIterator* DecrementTreeIterator(std.TreeIterator* iterator)
     {
         DecrementTreeIterator((std.ListNodeIterator*)iterator);
         return iterator;
